@@ -8,6 +8,7 @@ using WUL.Configuration;
 using WUL.Localization;
 using WUL.Engine;
 using PdfEditor.BLL;
+using PdfEditor.Base;
 using System.IO;
 using System.Threading;
 

@@ -40,7 +40,7 @@ namespace PdfEditor.BLL {
                 bool failed = false;
                 // 进度条
                 pdfConverter.OnProgress += new ProegressEvenHandle(
-                    delegate(object sender, int eventType, int wParam, int lParam) {
+                    delegate(MsgItem sender, int eventType, int wParam, int lParam) {
                         pgsForm.Progress = (lParam + leftProgress) * 100 / (100 + leftProgress);
                         if ((int)ProgressType.Failed == eventType) {
                             failed = true;

@@ -20,7 +20,7 @@ namespace PdfEditor.BLL
         {
             get
             {
-                return PdfEditor.Config.Instance.general.RecentListCount;
+                return Config.Instance.general.RecentListCount;
             }
         }
         /// <summary>

@@ -17,7 +17,6 @@ using nsPDFEditor_CLR;
 using PdfEditor;
 using PdfEditor.Base;
 using nsQUARAVIK.nsPdfEditor.Interop;
-using StringTable = PdfEditor.Base.StringTable;
 using ClrFontMgr = nsPDFEditor_CLR.ClrFontMgr;
 using OpenFileDialog = WUL.Ctrls.OpenFileDialog;
 using Rectangle = System.Drawing.Rectangle;

@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using PdfEditor.Base.Util;
 using nsPDFEditor_CLR;
 using Rectangle = System.Drawing.Rectangle;
 

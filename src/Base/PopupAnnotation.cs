@@ -88,7 +88,7 @@ namespace PdfEditor.Base
                 {
                     // The lock covers only the native write. IsOpenChanged is raised after the
                     // lock is released.
-                    lock (this.ModifyRenderLockObject())
+                    lock (this.ModifyRenderLockObject)
                         this.ClrPopupAnnot.IsOpen = value;
                     this.OnIsOpenChanged(EventArgs.Empty);
                 }
@@ -104,7 +104,7 @@ namespace PdfEditor.Base
             {
                 // Unlike IsOpen, there is no equality check and no event. Every set calls Valid()
                 // or InValid().
-                lock (this.ModifyRenderLockObject())
+                lock (this.ModifyRenderLockObject)
                 {
                     if (value)
                         this.ClrPopupAnnot.Valid();

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using WUL.Ctrls;
-using WUL.DrawEngine;
 using WUL.Forms;
 using WUL.Localization;
 
@@ -16,7 +15,6 @@ using PdfEditor.BLL;
 using PdfEditor.Base;
 using PdfEditor.Controls.AnnotationCtrls;
 using PdfEditor.Forms;
-using PdfEditor.Source;
 using PdfEditor.Utils;
 
 namespace PdfEditor.Controls {

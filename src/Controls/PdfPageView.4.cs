@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using PdfEditor.Base;
 using PdfEditor.BLL;
-using PdfEditor.Core.Pipe;
 using PdfEditor.Forms;
 using PdfEditor.Forms.CBS;
 using PdfEditor.Utils;
@@ -170,14 +169,14 @@ namespace PdfEditor.Controls
 		}
 		
 		/// <summary>
-		/// Handlers are kept in the field bw through explicit add and remove accessors.
+		/// Handlers are kept in the field textLayoutSelectionChangeEvent through explicit add and remove accessors.
 		/// </summary>
 		public event EventHandler<TextLayoutArgs> CurrentTextLayoutChanged {
 			add {
-                this.bw = (EventHandler<TextLayoutArgs>)System.Delegate.Combine(this.bw, value);
+                this.textLayoutSelectionChangeEvent = (EventHandler<TextLayoutArgs>)System.Delegate.Combine(this.textLayoutSelectionChangeEvent, value);
 			}
 			remove {
-                this.bw = (EventHandler<TextLayoutArgs>)System.Delegate.Remove(this.bw, value);
+                this.textLayoutSelectionChangeEvent = (EventHandler<TextLayoutArgs>)System.Delegate.Remove(this.textLayoutSelectionChangeEvent, value);
 			}
 		}
 		
@@ -186,26 +185,26 @@ namespace PdfEditor.Controls
 		/// the call cannot cause a null call.
 		/// </summary>
 		protected virtual void OnCurrentTextLayoutChanged(TextLayoutArgs e) {
-            EventHandler<TextLayoutArgs> eh = this.bw;
+            EventHandler<TextLayoutArgs> eh = this.textLayoutSelectionChangeEvent;
 			if (eh != null) {
                 eh(this, e);
 			}
 		}
 
 		/// <summary>
-		/// Handlers are kept in the field bx, the same way as CurrentTextLayoutChanged.
+		/// Handlers are kept in the field FillFormTextInfoOnTextElementSelectionChangeEvent, the same way as CurrentTextLayoutChanged.
 		/// </summary>
 		public event EventHandler<FontInfoArgs> CurrentElementFontsChanged {
 			add {
-                this.bx = (EventHandler<FontInfoArgs>)System.Delegate.Combine(this.bx, value);
+                this.FillFormTextInfoOnTextElementSelectionChangeEvent = (EventHandler<FontInfoArgs>)System.Delegate.Combine(this.FillFormTextInfoOnTextElementSelectionChangeEvent, value);
 			}
 			remove {
-                this.bx = (EventHandler<FontInfoArgs>)System.Delegate.Remove(this.bx, value);
+                this.FillFormTextInfoOnTextElementSelectionChangeEvent = (EventHandler<FontInfoArgs>)System.Delegate.Remove(this.FillFormTextInfoOnTextElementSelectionChangeEvent, value);
 			}
 		}
 		
 		protected virtual void OnCurrentElementFontsChanged(FontInfoArgs e) {
-            EventHandler<FontInfoArgs> eh = this.bx;
+            EventHandler<FontInfoArgs> eh = this.FillFormTextInfoOnTextElementSelectionChangeEvent;
 			if (eh != null) {
                 eh(this, e);
 			}

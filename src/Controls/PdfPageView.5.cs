@@ -446,8 +446,8 @@ namespace PdfEditor.Controls
         /// </summary>
         public event EventHandler PageChanged
         {
-            add { bz += value; }
-            remove { bz -= value; }
+            add { onControlPointChangeEvent += value; }
+            remove { onControlPointChangeEvent -= value; }
         }
         #endregion
 

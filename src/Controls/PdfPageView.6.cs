@@ -9,7 +9,6 @@ using PdfEditor.Base;
 using PdfEditor.BLL;
 using PdfEditor.Controls.AnnotationCtrls;
 using PdfEditor.Forms;
-using PdfEditor.Resources;
 using PdfEditor.Utils;
 using PdfEditor.Controls.Search;
 
@@ -564,7 +563,7 @@ namespace PdfEditor.Controls
 		{
 			// The handler is copied to a local first so it cannot become null between the check
 			// and the call.
-			EventHandler ph = bz;
+			EventHandler ph = onControlPointChangeEvent;
 			if (ph != null)
 			{
 				ph(this, e);

@@ -1,7 +1,6 @@
 namespace PdfEditor.Controls
 {
     using PdfEditor.Base;
-    using PdfEditor.Helper;
     using PdfEditor.Properties;
     using System.Drawing;
     using System.Drawing.Drawing2D;
@@ -26,7 +25,11 @@ namespace PdfEditor.Controls
             Text,
             Image,
             Annot,
-            Link
+            Link,
+            None = Null,
+            Others,
+            Blank = Null,
+            BlankArea = Null
         }
     }
 }

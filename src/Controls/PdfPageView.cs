@@ -11,7 +11,6 @@ using PdfEditor.Base;
 using PdfEditor.BLL;
 using PdfEditor.Controls.AnnotationCtrls;
 using PdfEditor.Forms;
-using PdfEditor.Tools;
 using PdfEditor.Utils;
 using nsPDFEditor_CLR;
 
@@ -954,18 +953,6 @@ namespace PdfEditor.Controls
 
         Bitmap caretBitmap = null;
 
-        /// <summary>
-        /// The numbers are set explicitly, so existing values keep their meaning if members are
-        /// reordered.
-        /// </summary>
-        enum MouseDownElementType
-        {
-            None = 0,
-            ResizeRect = 1,
-            Regn = 2,
-            Point = 3,
-            FillRect=4,
-        };
 
         /// <summary>
         /// Records which kind of element was under the mouse at the last button press. None means

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using PdfEditor.BLL.Configs;
 using PdfEditor.Forms;
 using PdfEditor.Utils;
-using PdfEditor.BLL.License;
 
 namespace PdfEditor.Forms
 {

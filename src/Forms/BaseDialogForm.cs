@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using WUL.Ctrls;
 
-using WUL.WinUtil;
 using WUL.Localization;
 using PdfEditor.BLL;
 

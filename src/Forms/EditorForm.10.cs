@@ -1,15 +1,10 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using PdfEditor.Monitor;
 using WUL.Ctrls;
 using WUL.Forms;
-using WUL.Menu;
 using WUL.RibbonCtrls;
 using PdfEditor.Controls;
-using PdfEditor.PdfCore;
-using PdfEditor.OfficeInter;
-using PdfEditor.AppUpgrade;
 
 namespace PdfEditor.Forms
 {

@@ -2,17 +2,10 @@
 
 using System;
 using System.Collections.Generic;
-using PdfEditor.CommonClass;
-using PdfEditor.Configs;
 using PdfEditor.Controls;
 using System.Drawing;
-using PdfEditorCLR;
 using System.Windows.Forms;
-using PdfEditor.Controls.LayOut;
 using System.Linq;
-using PdfEditor.Controls.RibbonControls;
-using FENVITOR.Configs;
-using FENVITOR.Runtime;
 using WUL.Ctrls;
 using WUL.RibbonCtrls;
 using SaveFileDialog = System.Windows.Forms.SaveFileDialog;

@@ -6,10 +6,6 @@ using System.IO.Compression;
 
 using WUL.RibbonCtrls;
 using WUL.Ctrls;
-using PdfEditor.Headers;
-using WUL.CommonClass;
-using WUL.LicenseHelper.Version2;
-using WUL.xFTP;
 
 namespace PdfEditor.Forms
 {

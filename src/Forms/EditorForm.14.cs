@@ -5,10 +5,7 @@ using WUL.Ctrls;
 using WUL.RibbonCtrls;
 using WUL.Localization;
 
-using PdfEditor.Editor;
-using PdfEditor.Actions;
 using PdfEditor.Controls;
-using PdfEditor.Util;
 
 namespace PdfEditor.Forms
 {

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using nsPDFEditor_CLR;
 using PdfEditor.BLL;
 using PdfEditor.Controls;
-using PdfEditor.Events;
 using PdfEditor.Utils;
 using WUL.Localization;
 using PdfEditor.Forms.CBS;

@@ -9,11 +9,8 @@ using PdfEditor.BLL;
 using WUL.Localization;
 using PdfEditor.Utils;
 using PdfEditor.Base;
-using PdfEditor.EditorProj;
 using PdfEditor.Controls;
 using WUL.RibbonCtrls;
-using WUL.Controls;
-using WUL.CtrlBase.Interface;
 using Microsoft.Win32;
 
 

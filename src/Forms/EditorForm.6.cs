@@ -81,7 +81,7 @@ namespace PdfEditor.Forms
             {
                 ToolStripMenuItem tsmiCut = new ToolStripMenuItem(ML.GetText("Menu_Cut", "Cut"), null, new EventHandler(this.rbHomeCut_Click));
                 ToolStripMenuItem tsmiCopy = new ToolStripMenuItem(ML.GetText("Menu_Copy", "Copy"), null, new EventHandler(this.rbHomeCopy_Click));
-                ToolStripMenuItem tsmiPaste = new ToolStripMenuItem(ML.GetText("Menu_Paste", "Paste"), null, new EventHandler(base.rbHomePaste_Click));
+                ToolStripMenuItem tsmiPaste = new ToolStripMenuItem(ML.GetText("Menu_Paste", "Paste"), null, new EventHandler(this.rbHomePaste_Click));
                 ToolStripMenuItem tsmiDelete = new ToolStripMenuItem(ML.GetText("Menu_Delete", "Delete"), null, new EventHandler(this.Delete_Click));
                 this.MenuPdfListView.Items.AddRange(new ToolStripItem[]{ tsmiCut, tsmiCopy, tsmiPaste, tsmiDelete, new ToolStripSeparator(), tsmiSelectPage });
             }
@@ -98,7 +98,7 @@ namespace PdfEditor.Forms
             {
                 ToolStripMenuItem tsmiCut = new ToolStripMenuItem(ML.GetText("Menu_Cut", "Cut"), null, new EventHandler(this.rbHomeCut_Click));
                 ToolStripMenuItem tsmiCopy = new ToolStripMenuItem(ML.GetText("Menu_Copy", "Copy"), null, new EventHandler(this.rbHomeCopy_Click));
-                ToolStripMenuItem tsmiPaste = new ToolStripMenuItem(ML.GetText("Menu_Paste", "Paste"), null, new EventHandler(base.rbHomePaste_Click));
+                ToolStripMenuItem tsmiPaste = new ToolStripMenuItem(ML.GetText("Menu_Paste", "Paste"), null, new EventHandler(this.rbHomePaste_Click));
                 ToolStripMenuItem tsmiDelete = new ToolStripMenuItem(ML.GetText("Menu_Delete", "Delete"), null, new EventHandler(this.Delete_Click));
                 ToolStripMenuItem tsmiSelectPage = new ToolStripMenuItem(ML.GetText("Menu_SelectPage", "Select All"), null, new EventHandler(this.rbHomeSelectPage_Click));
                 tsmiSelectPage.Enabled = this.pdfListView.Items[EditorProj.CurPageIndex].CanSelectAll();
@@ -121,9 +121,9 @@ namespace PdfEditor.Forms
         {
             if (elementType == PdfPageView.MouseDownElementType.Blank)
             {
-                ToolStripMenuItem tsmiTxtEditor = new ToolStripMenuItem(ML.GetText("Menu_TxtEditor", "Text Editor"), null, new EventHandler(base.rbHomeEditTxt_Click));
+                ToolStripMenuItem tsmiTxtEditor = new ToolStripMenuItem(ML.GetText("Menu_TxtEditor", "Text Editor"), null, new EventHandler(this.rbHomeEditTxt_Click));
                 tsmiTxtEditor.Enabled = EditorProj.PermissionInstance.IsChangingTheDoc;
-                ToolStripMenuItem tsmiObjEditor = new ToolStripMenuItem(ML.GetText("Menu_MoveTool", "Move Tool"), null, new EventHandler(base.rbHomeEditObj_Click));
+                ToolStripMenuItem tsmiObjEditor = new ToolStripMenuItem(ML.GetText("Menu_MoveTool", "Move Tool"), null, new EventHandler(this.rbHomeEditObj_Click));
                 tsmiObjEditor.Enabled = EditorProj.PermissionInstance.IsChangingTheDoc;
                 ToolStripMenuItem tsmiPrint = new ToolStripMenuItem(ML.GetText("Menu_Print", "Print"), null, new EventHandler(this.PrintPages_Click));
                 tsmiPrint.Enabled = EditorProj.PermissionInstance.IsPrinting;
@@ -133,7 +133,7 @@ namespace PdfEditor.Forms
                 tsmiBookmark.Enabled = EditorProj.PermissionInstance.IsChangingTheDoc;
                 // Paste, Select Tool, Hand Tool, Previous View and Next View are created inline
                 // and are never disabled by permissions.
-                this.MenuPdfListView.Items.AddRange(new ToolStripItem[]{ new ToolStripMenuItem(ML.GetText("Menu_Paste", "Paste"), null, new EventHandler(base.rbHomePaste_Click)), new ToolStripSeparator(), tsmiInsertNote, tsmiBookmark, new ToolStripSeparator(), new ToolStripMenuItem(ML.GetText("Menu_SelectTool", "Select Tool"), null, new EventHandler(base.rbHomeSelTxt_Click)), new ToolStripMenuItem(ML.GetText("Menu_HandTool", "Hand Tool"), null, new EventHandler(this.rbHomeHand_Click)), tsmiTxtEditor, tsmiObjEditor, new ToolStripSeparator(), new ToolStripMenuItem(ML.GetText("Menu_PreView", "Previous View"), null, new EventHandler(this.rbViewPrevious_Click)), new ToolStripMenuItem(ML.GetText("Menu_NextView", "Next View"), null, new EventHandler(this.rbViewNext_Click)), new ToolStripSeparator(), tsmiPrint });
+                this.MenuPdfListView.Items.AddRange(new ToolStripItem[]{ new ToolStripMenuItem(ML.GetText("Menu_Paste", "Paste"), null, new EventHandler(this.rbHomePaste_Click)), new ToolStripSeparator(), tsmiInsertNote, tsmiBookmark, new ToolStripSeparator(), new ToolStripMenuItem(ML.GetText("Menu_SelectTool", "Select Tool"), null, new EventHandler(this.rbHomeSelTxt_Click)), new ToolStripMenuItem(ML.GetText("Menu_HandTool", "Hand Tool"), null, new EventHandler(this.rbHomeHand_Click)), tsmiTxtEditor, tsmiObjEditor, new ToolStripSeparator(), new ToolStripMenuItem(ML.GetText("Menu_PreView", "Previous View"), null, new EventHandler(this.rbViewPrevious_Click)), new ToolStripMenuItem(ML.GetText("Menu_NextView", "Next View"), null, new EventHandler(this.rbViewNext_Click)), new ToolStripSeparator(), tsmiPrint });
             }
             else if (elementType == PdfPageView.MouseDownElementType.Link)
             {
@@ -144,9 +144,9 @@ namespace PdfEditor.Forms
                 tsmiEditLink.Enabled = EditorProj.PermissionInstance.IsCommenting;
                 // This Select All handler is resolved through base, while the other builders bind
                 // this.rbHomeSelectPage_Click.
-                ToolStripMenuItem tsmiSelectPage = new ToolStripMenuItem(ML.GetText("Menu_SelectPage", "Select All"), null, new EventHandler(base.rbHomeSelectPage_Click));
+                ToolStripMenuItem tsmiSelectPage = new ToolStripMenuItem(ML.GetText("Menu_SelectPage", "Select All"), null, new EventHandler(this.rbHomeSelectPage_Click));
                 tsmiSelectPage.Enabled = this.pdfListView.Items[EditorProj.CurPageIndex].CanSelectAll();
-                this.MenuPdfListView.Items.AddRange(new ToolStripItem[]{ new ToolStripMenuItem(ML.GetText("Menu_Cut", "Cut"), null, new EventHandler(this.rbHomeCut_Click)), new ToolStripMenuItem(ML.GetText("Menu_Copy", "Copy"), null, new EventHandler(this.rbHomeCopy_Click)), new ToolStripMenuItem(ML.GetText("Menu_Paste", "Paste"), null, new EventHandler(base.rbHomePaste_Click)), new ToolStripMenuItem(ML.GetText("Menu_Delete", "Delete"), null, new EventHandler(this.Delete_Click)), tsmiEditLink, new ToolStripSeparator(), tsmiSelectPage });
+                this.MenuPdfListView.Items.AddRange(new ToolStripItem[]{ new ToolStripMenuItem(ML.GetText("Menu_Cut", "Cut"), null, new EventHandler(this.rbHomeCut_Click)), new ToolStripMenuItem(ML.GetText("Menu_Copy", "Copy"), null, new EventHandler(this.rbHomeCopy_Click)), new ToolStripMenuItem(ML.GetText("Menu_Paste", "Paste"), null, new EventHandler(this.rbHomePaste_Click)), new ToolStripMenuItem(ML.GetText("Menu_Delete", "Delete"), null, new EventHandler(this.Delete_Click)), tsmiEditLink, new ToolStripSeparator(), tsmiSelectPage });
             }
         }
 
@@ -221,12 +221,12 @@ namespace PdfEditor.Forms
 
         private void MenuItemFirstPage_Click(object sender, EventArgs e)
         {
-            base.FirstPage();
+            this.FirstPage();
         }
 
         private void MenuItemPreviousPage_Click(object sender, EventArgs e)
         {
-            base.PreviousPage();
+            this.PreviousPage();
         }
 
         private void MenuItemGotoPage_Click(object sender, EventArgs e)
@@ -235,23 +235,23 @@ namespace PdfEditor.Forms
             int targetPageIndex = GotoPageForm.ShowGotoPageForm(this.EditorProj.Document.PageCount, this.EditorProj.CurPageIndex);
             if (-1 != targetPageIndex)
             {
-                base.GotoPage(targetPageIndex);
+                this.GotoPage(targetPageIndex);
             }
         }
 
         private void MenuItemNextPage_Click(object sender, EventArgs e)
         {
-            base.NextPage();
+            this.NextPage();
         }
 
         private void MenuItemLastPage_Click(object sender, EventArgs e)
         {
-            base.LastPage();
+            this.LastPage();
         }
 
         private void MenuItemSingle_Click(object sender, EventArgs e)
         {
-            base.SetPageViewModeState(PdfEditor.Controls.PageViewMode.SinglePage);
+            this.SetPageViewModeState(PdfEditor.Controls.PageViewMode.SinglePage);
             // Each layout mode reports to the same statistics id, with a different label for each
             // mode.
             UEDataCollect.AutoCreatedIncreaseDataCollect("101042020803", "StatusSingle");
@@ -259,19 +259,19 @@ namespace PdfEditor.Forms
 
         private void MenuItemContinuous_Click(object sender, EventArgs e)
         {
-            base.SetPageViewModeState(PdfEditor.Controls.PageViewMode.SinglePageContinue);
+            this.SetPageViewModeState(PdfEditor.Controls.PageViewMode.SinglePageContinue);
             UEDataCollect.AutoCreatedIncreaseDataCollect("101042020803", "StatusSingleContinuous");
         }
 
         private void MenuItemFacing_Click(object sender, EventArgs e)
         {
-            base.SetPageViewModeState(PdfEditor.Controls.PageViewMode.DoublePage);
+            this.SetPageViewModeState(PdfEditor.Controls.PageViewMode.DoublePage);
             UEDataCollect.AutoCreatedIncreaseDataCollect("101042020803", "StatusFacing");
         }
 
         private void MenuItemFacingContinuous_Click(object sender, EventArgs e)
         {
-            base.SetPageViewModeState(PdfEditor.Controls.PageViewMode.DoublePageContinue);
+            this.SetPageViewModeState(PdfEditor.Controls.PageViewMode.DoublePageContinue);
             UEDataCollect.AutoCreatedIncreaseDataCollect("101042020803", "StatusFacingContinuous");
         }
 
@@ -347,7 +347,7 @@ namespace PdfEditor.Forms
         {
             if ((this.EditorProj != null) && this.EditorProj.Loaded)
             {
-                base.SysShorCutAfterLoad(e);
+                this.SysShorCutAfterLoad(e);
             }
             else
             {

@@ -1,27 +1,15 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using PdfEditorLib;
 using WUL.RibbonCtrls;
 using PdfEditor.BLL;
 using PdfEditor.Controls;
 using PdfEditor.Forms.CBS;
 using PdfEditor.Utils;
 using WUL.Ctrls;
-using WUL.GraphUtils;
 using WUL.Utils;
-using PdfEditor.Controls.Annotation;
-using PdfEditor.Models.Annotation;
-using PdfEditor.Models;
-using PdfEditor.Utils.Office;
-using PdfEditor.Utils.CBS;
-using PdfEditor.Utils.Cache.Thumbnail;
 using PdfEditor.Controls.Search;
-using PdfEditor.Utils.LayoutUtils;
-using PdfEditor.Models.ViewModel;
-using WUL.WULConst;
 using WUL.Localization;
-using PdfEditor.Controls.TextEdit;
 
 namespace PdfEditor.Forms
 {

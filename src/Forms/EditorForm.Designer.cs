@@ -900,30 +900,5 @@ namespace PdfEditor.Forms
             this.rbProdPage.SizeDefinition = "Middle";
         }
 
-        // Fields
-        private GComboBox cbFontSize;
-        private GComboBox cbForFont;
-        private RibbonToolBar rtbFmtFont;
-        private RibbonButton rbForBold;
-        private RibbonButton rbForFontZoomIn;
-        private RibbonButton rbForFontZoomOut;
-        private RibbonButton rbForItalic;
-        private RibbonSplitButton rsForColor;
-
-        private RibbonGroupBoxContainer rpFormatRotate;
-        private RibbonGroupBoxContainer rpFormatFont;
-
-        private RibbonButton rbForLeft90;
-        private RibbonButton rbForRight90;
-        private RibbonSpinEdit spinForRotate;
- 
-        private RibbonGroupBoxContainer rbGbCnerForRegister;
-        private RibbonButton rbForRegister;
-
-        private RibbonGroupBoxContainer rbGbCnerForFeedback;
-        private RibbonButton rbForFeedBack;
-
-        private RibbonGroupBoxContainer rbGbCnerForUpgrade;
-        private RibbonButton rbForUpgrade;
     }
 }

@@ -4,11 +4,8 @@ using System.IO;
 using System.Reflection;
 
 using PdfEditor.Controls;
-using PdfEditor.Controls.PDFView;
 using PdfEditor.Controls.Search;
 using PdfEditor.BLL;
-using PdfEditor.Parser;
-using PdfEditor.Language;
 using PdfEditor.Base;
 using PdfEditor.Forms.CBS;
 
@@ -17,13 +14,8 @@ using nsPDFEditor_CLR;
 using WUL.RibbonCtrls;
 using System.Drawing;
 
-using WUL.MessageBoxEx;
-using WUL.Components;
-using WUL.Drawing;
 using WUL.Localization;
 using LiveUpdate;
-using PdfEditor.BLL.OAuth;
-using PdfEditor.BLL.Protocol;
 
 namespace PdfEditor.Forms
 {

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using PdfEditor.BLL;
-using nsPDFEditor_CLR.ClrDocument;
+using static nsPDFEditor_CLR.ClrDocument;
 using System.Collections.Generic;
 using PdfEditor.Utils;
 using WUL.Localization;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using PdfEditor.CBS;
 
 namespace PdfEditor.Utils
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using nsPDFEditor_CLR;
 using PdfEditor.BLL;
 using WUL.Ctrls;
-using WUL.Ext;
 using WUL.Forms;
 using WUL.Localization;
 using PdfEditor.Base;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using nsPDFEditor_CLR.ClrDocument;
+using static nsPDFEditor_CLR.ClrDocument;
 using PdfEditor.Base;
 using PdfEditor.BLL;
 using PdfEditor.BLL.Configs;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using WUL.Ctrls;
 using WUL.Localization;
-using WUL.Theme;
 
 namespace PdfEditor.Forms.CBSRegChecker
 {
