@@ -20,6 +20,8 @@ namespace PdfEditor.BLL
         public FontConfig font;
         /// <summary>   更新配置类   </summary>
         public UpdateConfig update;
+        /// <summary>   程序设置（AppSetting.Insance）   </summary>
+        public AppSetting setting;
 
         /// <summary>
         /// 构造配置文件，并赋值系统默认值
@@ -29,6 +31,7 @@ namespace PdfEditor.BLL
             general = new GeneralConfig();
             font = new FontConfig();
             update = new UpdateConfig();
+            setting = new AppSetting();
 
             general.ShowStartPage = true;
             general.RecentListCount = 20;

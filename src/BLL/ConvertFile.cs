@@ -88,7 +88,9 @@ namespace PdfEditor.BLL {
         public static void RegisterwsBusdocsDll() {
             string path = Path.Combine(Application.StartupPath, "wsBusDocs.dll");
 
-            RegisterDll(path);
+            // The converter is a managed library here: without the COM DLL there is nothing to register.
+            if (File.Exists(path))
+                RegisterDll(path);
         }
 
         public static void RegisterDll(string filename) {

@@ -84,7 +84,7 @@ namespace PdfEditor.BLL
         private DocObject inDocObject = null;
         private DocObject outDocObject = null;
         private OperationCtrl converter = null;
-        private RegisterInfo RegInfo = null;
+        private RegisterInfo RegInfo = new RegisterInfo();
         internal int revId;
 
         public string WatermarkInfo { get; set; }
@@ -149,12 +149,11 @@ namespace PdfEditor.BLL
                 RegInfo.mSizeY = 30;//字号为30pt
                 IntPtr ipt = Marshal.StringToBSTR(works[0]);
                 RegInfo.Caption = ipt;
-                // RegInfo is marshalled into unmanaged memory, and its address is passed as a
-                // 32-bit value through Control. Each BSTR and HGlobal block is freed only after
-                // Control returns. The uint cast of the pointer assumes a 32-bit process.
+                // RegInfo is marshalled into unmanaged memory, and its address is passed through
+                // Control. Each BSTR and HGlobal block is freed only after Control returns.
                 IntPtr pRegInfo1 = Marshal.AllocHGlobal(Marshal.SizeOf(RegInfo));
                 Marshal.StructureToPtr(RegInfo, pRegInfo1, false);
-                uint mPtr = (uint)pRegInfo1;
+                IntPtr mPtr = pRegInfo1;
                 DocObj.Control((int)emCtrlRegisterInfo, mPtr);
                 Marshal.FreeBSTR(ipt);
                 Marshal.FreeHGlobal(pRegInfo1);
@@ -170,7 +169,7 @@ namespace PdfEditor.BLL
                 RegInfo.Caption = ipt1;
                 IntPtr pRegInfo2 = Marshal.AllocHGlobal(Marshal.SizeOf(RegInfo));
                 Marshal.StructureToPtr(RegInfo, pRegInfo2, false);
-                uint mPtr1 = (uint)pRegInfo2;
+                IntPtr mPtr1 = pRegInfo2;
                 DocObj.Control((int)emCtrlRegisterInfo, mPtr1);
                 Marshal.FreeBSTR(ipt1);
                 Marshal.FreeHGlobal(pRegInfo2);
@@ -182,7 +181,7 @@ namespace PdfEditor.BLL
                 RegInfo.Caption = ipt2;
                 IntPtr pRegInfo3 = Marshal.AllocHGlobal(Marshal.SizeOf(RegInfo));
                 Marshal.StructureToPtr(RegInfo, pRegInfo3, false);
-                uint mPtr2 = (uint)pRegInfo3;
+                IntPtr mPtr2 = pRegInfo3;
                 DocObj.Control((int)emCtrlRegisterInfo, mPtr2);
                 Marshal.FreeBSTR(ipt2);
                 Marshal.FreeHGlobal(pRegInfo3);
@@ -194,7 +193,7 @@ namespace PdfEditor.BLL
                 RegInfo.Caption = ipt3;
                 IntPtr pRegInfo4 = Marshal.AllocHGlobal(Marshal.SizeOf(RegInfo));
                 Marshal.StructureToPtr(RegInfo, pRegInfo4, false);
-                uint mPtr3 = (uint)pRegInfo4;
+                IntPtr mPtr3 = pRegInfo4;
                 DocObj.Control((int)emCtrlRegisterInfo, mPtr3);
                 Marshal.FreeBSTR(ipt3);
                 Marshal.FreeHGlobal(pRegInfo4);
@@ -447,7 +446,7 @@ namespace PdfEditor.BLL
             mPasswd.mPages = -1;
             IntPtr pMPasswd = Marshal.AllocHGlobal(Marshal.SizeOf(mPasswd));
             Marshal.StructureToPtr(mPasswd, pMPasswd, false);
-            uint mPtr = (uint)pMPasswd;
+            IntPtr mPtr = pMPasswd;
             DocObject.Control((int)emCtrlSetPasswd, mPtr);
             // The structure is read back but the result is not used. The BSTRs are freed only
             // after Control has returned.

@@ -1,5 +1,4 @@
 using System;
-using WUL.ImageOperate;
 using nsPDFEditor_CLR;
 
 namespace PdfEditor.Base

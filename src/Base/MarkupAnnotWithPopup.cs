@@ -31,6 +31,7 @@ namespace PdfEditor.Base
 			base(info, context)
 		{
 			PopupAnnot = (PopupAnnotation)info.GetValue("PopupAnnot", typeof(PopupAnnotation));
+			ClrMarkupAnnotWithPopup.Popup = PopupAnnot.ClrPopupAnnot;
 		}
 
 		public override void GetObjectData(SerializationInfo info, StreamingContext context)
@@ -42,8 +43,8 @@ namespace PdfEditor.Base
 		[XmlIgnore]
 		public virtual ClrMarkupAnnotWithPopup ClrMarkupAnnotWithPopup
 		{
-			get { return (ClrMarkupAnnotWithPopup)ClrAnnotation; }
-			set { ClrAnnotation = value; }
+			get { return (ClrMarkupAnnotWithPopup)base.ClrAnnotation; }
+			set { base.ClrAnnotation = value; }
 		}
 
 		[XmlIgnore]

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using WUL.ImageOperate;
 using nsPDFEditor_CLR;
 
 namespace PdfEditor.Base

@@ -7,9 +7,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Runtime.InteropServices;
 
-using LiveUpdate.Base;
-using LiveUpdate.Misc;
-
 using WUL.Ctrls;
 using WUL.RibbonCtrls;
 
@@ -18,7 +15,6 @@ using PdfEditor;
 using PdfEditor.Base;
 using nsQUARAVIK.nsPdfEditor.Interop;
 using ClrFontMgr = nsPDFEditor_CLR.ClrFontMgr;
-using OpenFileDialog = WUL.Ctrls.OpenFileDialog;
 using Rectangle = System.Drawing.Rectangle;
 namespace PdfEditor.Base
 {
@@ -525,12 +521,24 @@ namespace PdfEditor.Base
         public bool Undo()
         {
             bool ret = this.clrDocument.Undo();
+            AfterHistoryStep(ret);
             return ret;
         }
         public bool Redo()
         {
             bool ret = this.clrDocument.Redo();
+            AfterHistoryStep(ret);
             return ret;
+        }
+        private void AfterHistoryStep(bool done)
+        {
+            // The engine restores a whole-document snapshot: mark the document changed and let the
+            // progress listeners rebuild the page list.
+            if (done)
+            {
+                this.CanSave = true;
+                Notify(ClrTNotifyID.CLR_BPDF_NID_GOTPROGRESSVALUE, new ClrProgressData(1000));
+            }
         }
         public void StartOperation()
         {
@@ -566,6 +574,7 @@ namespace PdfEditor.Base
                 ret = this.clrDocument.InsertPages(
                     (UInt32)pagePos, pages, operationNotify);
             }
+            if (ret) this.CanSave = true;
             return ret;
         }
         public bool DeletePages(List<UInt32> pageNums)
@@ -575,6 +584,7 @@ namespace PdfEditor.Base
             {
                 ret = this.clrDocument.DeletePages(pageNums, operationNotify);
             }
+            if (ret) this.CanSave = true;
             return ret;
         }
         public bool CreateNewPage(int newPos, float width, float height)
@@ -585,6 +595,7 @@ namespace PdfEditor.Base
                 ret = this.clrDocument.CreateNewPage(
                     (UInt32)newPos, width, height, operationNotify);
             }
+            if (ret) this.CanSave = true;
             return ret;
         }
         internal bool CropPage(float leftOffset, float topOffset,
@@ -598,6 +609,7 @@ namespace PdfEditor.Base
                                                  beginPage, count, operationNotify);
             if (ret)
             {                
+                this.CanSave = true;
                 // Cropping raises DocumentChanged itself. Insert, delete and create-page
                 // operations here do not.
                 OnDocumentChanged();

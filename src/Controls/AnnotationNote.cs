@@ -3,7 +3,6 @@ namespace PdfEditor.Controls
     using System;
     using System.Drawing;
     using System.Windows.Forms;
-    using WUL.Core;
     using PdfEditor.Base;
 
     public class AnnotationNote

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using WUL.Ctrls;
-using WUL.RibbonCtrls.MenuItems;
 
 using nsPDFEditor_CLR;
 

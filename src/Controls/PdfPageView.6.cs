@@ -12,7 +12,6 @@ using PdfEditor.Forms;
 using PdfEditor.Utils;
 using PdfEditor.Controls.Search;
 
-using WUL.Core;
 using WUL.Ctrls;
 using WUL.Forms;
 using WUL.Localization;

@@ -7,7 +7,6 @@ namespace PdfEditor.Controls
     using System.Windows.Forms;
     using WUL.Ctrls;
     using System.IO;
-    using WUL.Core;
 
     public partial class PdfPageView : GUserControl
     {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using WUL.Ctrls;
-using WUL.Core;
 using WUL.Forms;
 using PdfEditor.Base;
 using PdfEditor.BLL;

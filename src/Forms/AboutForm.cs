@@ -1,5 +1,4 @@
 using System;
-using WUL.Core;
 using System.Windows.Forms;
 using PdfEditor.BLL.Configs;
 using PdfEditor.Forms;

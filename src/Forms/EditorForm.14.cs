@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using WUL.Core;
 using WUL.Ctrls;
 using WUL.RibbonCtrls;
 using WUL.Localization;

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using Ribbon.Menus.Resources;
 using WUL.Localization;
 using WUL.Utils;
-using Ribbon.Menus;
 using System.IO;
 using PdfEditor.BLL;
 using PdfEditor.Base;
@@ -16,7 +14,6 @@ using PdfEditor.Utils;
 using PdfEditor.Forms;
 using nsPDFEditor_CLR;
 using PdfEditor.Controls.Search;
-using YC.Utils;
 using Syromex.CBS;
 namespace PdfEditor.Forms
 {

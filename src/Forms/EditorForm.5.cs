@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using PdfEditor;
 using PdfEditor.Forms;
 using PdfEditor.Forms.CBS;
-using WUL.Core;
 using PdfEditor.BLL;
 using WUL.Localization;
 using PdfEditor.Utils;

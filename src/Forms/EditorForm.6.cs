@@ -10,7 +10,6 @@ namespace PdfEditor.Forms
     using System.Collections.Generic;
     using System.Drawing;
     using System.Windows.Forms;
-    using WUL.Core;
     using WUL.Ctrls;
     using WUL.Localization;
     using WUL.RibbonCtrls;

@@ -9,7 +9,6 @@ using PdfEditor.BLL.Configs;
 using PdfEditor.Controls;
 using PdfEditor.Forms;
 using PdfEditor.Utils;
-using PdfCommLib;
 using WUL.Ctrls;
 using WUL.Forms;
 using WUL.Localization;

@@ -1,5 +1,4 @@
 using PdfEditor.Controls;
-using WUL.Core;
 using System.Collections.Generic;
 using WUL.Ctrls;
 using System.Runtime.CompilerServices;

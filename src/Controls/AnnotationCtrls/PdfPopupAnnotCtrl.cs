@@ -183,7 +183,7 @@ namespace PdfEditor.Controls.AnnotationCtrls
             {
                 // Any hide, whether by button, Escape or the menu, resets the pop direction so the
                 // next show starts from Init.
-                this.PopType = Controls.AnnotationCtrls.PopType.Init;
+                this.PopType = AnnotationCtrls.PopType.Init;
             }
         }
 

@@ -396,7 +396,7 @@ namespace PdfEditor.Controls.Search
                         this.searchResultList.Add(this.CurrShowingPage, new List<SearchPointF[]>());
                         foreach (ClrSearchData searchData in this.searchDataList)
                         {
-                            this.searchResultList[this.CurrShowingPage].Add(this.ClrRegListToSearchPoint(searchData.Rect));
+                            this.searchResultList[this.CurrShowingPage].Add(ClrRegListToSearchPoint(searchData.Rect));
                         }
                         this.searchResultList[this.CurrShowingPage].Sort(new SearchPointCompare());
                     }
@@ -482,23 +482,23 @@ namespace PdfEditor.Controls.Search
             }
         }
 
-        private SearchPointF[] ClrRegListToSearchPoint(List<ClrRegn> regn)
+        internal static SearchPointF[] ClrRegListToSearchPoint(List<ClrRegn> regn)
         {
             SearchPointF[] pointArr = new SearchPointF[regn.Count];
             for (int idx = 0; idx < regn.Count; idx++)
             {
                 // RegnPoints is read in the order left-top, left-bottom, right-top, right-bottom;
                 // each region needs at least four points.
-                PointF left_top = this.ClrPointToPointF(regn[idx].RegnPoints[0]);
-                PointF left_down = this.ClrPointToPointF(regn[idx].RegnPoints[1]);
-                PointF right_top = this.ClrPointToPointF(regn[idx].RegnPoints[2]);
-                PointF right_down = this.ClrPointToPointF(regn[idx].RegnPoints[3]);
+                PointF left_top = ClrPointToPointF(regn[idx].RegnPoints[0]);
+                PointF left_down = ClrPointToPointF(regn[idx].RegnPoints[1]);
+                PointF right_top = ClrPointToPointF(regn[idx].RegnPoints[2]);
+                PointF right_down = ClrPointToPointF(regn[idx].RegnPoints[3]);
                 pointArr[idx] = new SearchPointF(left_top, left_down, right_top, right_down);
             }
             return pointArr;
         }
 
-        private PointF ClrPointToPointF(ClrPoint clrpoint)
+        private static PointF ClrPointToPointF(ClrPoint clrpoint)
         {
             // A null point becomes PointF.Empty, the origin, instead of failing.
             return ((clrpoint == null) ? PointF.Empty : new PointF((float) clrpoint.X, (float) clrpoint.Y));

@@ -1,0 +1,86 @@
+using System;
+
+namespace PdfEditor.BLL
+{
+    /// <summary>
+    /// Editing state shared by the page views of a document: the current tool and the step each tool is at.
+    /// Changing the tool remembers the one before (OldToolType, and the last reading tool in OldReadType) and
+    /// raises PageStatusChanged.
+    /// </summary>
+    public class PageStatus
+    {
+        private ToolType toolType = ToolType.Read;
+
+        public PageStatus()
+        {
+            this.OldToolType = ToolType.Read;
+            this.OldReadType = ToolType.Read;
+        }
+
+        public event EventHandler<PageStatusChangedArgs> PageStatusChanged;
+
+        public ToolType ToolType
+        {
+            get { return this.toolType; }
+            set
+            {
+                if (value == this.toolType)
+                {
+                    return;
+                }
+                PageStatusChangedArgs args = new PageStatusChangedArgs(this.toolType, this.StatusOf(this.toolType));
+                this.OldToolType = this.toolType;
+                if (this.toolType == ToolType.Read || this.toolType == ToolType.Hand)
+                {
+                    this.OldReadType = this.toolType;
+                }
+                this.toolType = value;
+                if (this.PageStatusChanged != null)
+                {
+                    this.PageStatusChanged(this, args);
+                }
+            }
+        }
+
+        /// <summary>The tool in use before the current one.</summary>
+        public ToolType OldToolType { get; set; }
+
+        /// <summary>The reading tool (Read or Hand) last in use, where drawing tools return to.</summary>
+        public ToolType OldReadType { get; set; }
+
+        public AnnotationEditStatus AnnotationStatus { get; set; }
+
+        public LinkEditStatus LinkEditStatus { get; set; }
+
+        public TextEditStatus TextEditStatus { get; set; }
+
+        private int StatusOf(ToolType tool)
+        {
+            switch (tool)
+            {
+                case ToolType.AnnotationEdit:
+                    return (int)this.AnnotationStatus;
+                case ToolType.LinkEdit:
+                    return (int)this.LinkEditStatus;
+                case ToolType.TextEdit:
+                    return (int)this.TextEditStatus;
+                default:
+                    return 0;
+            }
+        }
+
+        /// <summary>The tool left and the step it was at.</summary>
+        public class PageStatusChangedArgs : EventArgs
+        {
+            public PageStatusChangedArgs(ToolType orgToolType, int orgStatus)
+            {
+                this.OrgToolType = orgToolType;
+                this.OrgStatus = orgStatus;
+            }
+
+            public ToolType OrgToolType { get; private set; }
+
+            public int OrgStatus { get; private set; }
+        }
+    }
+}

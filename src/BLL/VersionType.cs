@@ -1,0 +1,10 @@
+namespace PdfEditor.BLL
+{
+    /// <summary>Build flavour of the program (AppEnvironment.VersionType).</summary>
+    public enum VersionType
+    {
+        Release,
+        Beta,
+        Debug
+    }
+}

@@ -1,0 +1,8 @@
+namespace PdfEditor.Forms
+{
+    public enum EnlargeReduceType
+    {
+        Enlarge,
+        Reduce
+    }
+}

@@ -1,0 +1,13 @@
+namespace PdfEditor.Forms
+{
+    /// <summary>
+    /// Direction of a page move.
+    /// </summary>
+    public enum OrientationType
+    {
+        First,
+        Previous,
+        Next,
+        Last
+    }
+}

@@ -1,0 +1,4 @@
+namespace PdfEditor.Forms.Register
+{
+    public delegate void RegisterEventHandle(object sender, RegisterEventArgs e);
+}

@@ -1,0 +1,8 @@
+namespace PdfEditor.Forms.Register
+{
+    public enum RegisterType
+    {
+        Registered,
+        Unregistered
+    }
+}
