@@ -68,7 +68,7 @@ namespace PdfEditor.BLL
         public static bool FirstForm { get; set; }
 
         /// <summary>Folder of the user's files of the program.</summary>
-        public static string UserDataFolder
+        private static string UserDataFolder
         {
             get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ProductName); }
         }

@@ -486,6 +486,9 @@ namespace PdfEditor.Controls
             {
                 return;
             }
+            // The current page stays in view at the same place of the page.
+            PdfPageView page = this.CurrentPage;
+            double part = page == null ? 0 : -(double)page.Top / Math.Max(1, page.Height);
             this.zoom = value;
             if (this.editorProj != null)
             {
@@ -493,6 +496,10 @@ namespace PdfEditor.Controls
                 this.editorProj.Zoom = (float)(value * LibPdfPage.DefaultDpi / 72.0);
             }
             this.PerformLayout();
+            if (page != null)
+            {
+                this.ScrollToPage(this.CurrentIndex, new Point(0, (int)(part * page.Height) + this.Padding.Top));
+            }
             if (this.PageSizeChanged != null)
             {
                 this.PageSizeChanged(this, EventArgs.Empty);
@@ -589,9 +596,6 @@ namespace PdfEditor.Controls
 
         private void LayoutPages()
         {
-            // Display position = layout position - scroll offset (AutoScrollPosition is not used
-            // for reading: Mono adds the padding to it).
-            Point scroll = new Point(-this.HorizontalScroll.Value, -this.VerticalScroll.Value);
             List<int[]> rows = this.GetRows();
             int current = this.CurrentIndex;
             int contentWidth = 0;
@@ -605,6 +609,9 @@ namespace PdfEditor.Controls
                 contentWidth = Math.Max(contentWidth, w - this.iconSpacing.Width);
             }
             int areaWidth = Math.Max(contentWidth, this.ClientSize.Width - this.Padding.Horizontal);
+
+            // First the place of every page in the whole content, then the content size.
+            Rectangle[] bounds = new Rectangle[this.items.Count];
             int y = this.Padding.Top;
             foreach (int[] row in rows)
             {
@@ -631,12 +638,30 @@ namespace PdfEditor.Controls
                 foreach (int index in row)
                 {
                     Size size = this.items[index].GetPageViewSize(this.zoom);
-                    this.items[index].Bounds = new Rectangle(x + scroll.X, y + scroll.Y + (rowHeight - size.Height) / 2, size.Width, size.Height);
+                    bounds[index] = new Rectangle(x, y + (rowHeight - size.Height) / 2, size.Width, size.Height);
                     x += size.Width + this.iconSpacing.Width;
                 }
                 y += rowHeight + this.iconSpacing.Height;
             }
-            this.AutoScrollMinSize = new Size(contentWidth + this.Padding.Horizontal, y - this.iconSpacing.Height + this.Padding.Bottom);
+            Size content = new Size(contentWidth + this.Padding.Horizontal, y - this.iconSpacing.Height + this.Padding.Bottom);
+            this.AutoScrollMinSize = content;
+            // A scroll offset beyond the new content is pulled back before the pages are placed.
+            int maxX = Math.Max(0, content.Width - this.ClientSize.Width);
+            int maxY = Math.Max(0, content.Height - this.ClientSize.Height);
+            if (this.HorizontalScroll.Value > maxX || this.VerticalScroll.Value > maxY)
+            {
+                this.AutoScrollPosition = new Point(Math.Min(this.HorizontalScroll.Value, maxX), Math.Min(this.VerticalScroll.Value, maxY));
+            }
+            // Display position = content position - scroll offset (AutoScrollPosition is not read:
+            // Mono adds the padding to it).
+            Size scroll = new Size(this.HorizontalScroll.Value, this.VerticalScroll.Value);
+            for (int i = 0; i < bounds.Length; i++)
+            {
+                if (this.items[i].Visible)
+                {
+                    this.items[i].Bounds = new Rectangle(bounds[i].Location - scroll, bounds[i].Size);
+                }
+            }
         }
         #endregion
 

@@ -186,6 +186,29 @@ namespace WUL.Ctrls
         public string ToolTip { get { return toolTip; } set { toolTip = G.Tip(this, value); } }
         event SkinPaintEventHandler GControl.Paint { add { G.AddPaint(this, value); } remove { G.RemovePaint(this, value); } }
 
+        private bool quiet;
+
+        /// <summary>Setting the text selects a matching item without raising SelectedIndexChanged (raised for picks from the list).</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set { Quietly(() => base.Text = value); }
+        }
+
+        /// <summary>Runs a programmatic change of the selection without SelectedIndexChanged.</summary>
+        internal void Quietly(Action change)
+        {
+            bool was = quiet;
+            quiet = true;
+            try { change(); }
+            finally { quiet = was; }
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            if (!quiet) base.OnSelectedIndexChanged(e);
+        }
+
         public new GComboBoxAutoCompleteSource AutoCompleteSource
         {
             get { return base.AutoCompleteSource == System.Windows.Forms.AutoCompleteSource.ListItems ? GComboBoxAutoCompleteSource.ListItems : GComboBoxAutoCompleteSource.None; }

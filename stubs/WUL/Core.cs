@@ -166,7 +166,7 @@ namespace WUL.Ctrls
         internal static void AddPaint(Control c, SkinPaintEventHandler h)
         {
             if (h == null) return;
-            PaintEventHandler p = (s, e) => h(s, new SkinPaintEventArgs(e.Graphics, e.ClipRectangle));
+            PaintEventHandler p = (s, e) => h(s, new SkinPaintEventArgs(e.Graphics));
             paints.GetOrCreateValue(c)[h] = p;
             c.Paint += p;
         }
@@ -176,6 +176,14 @@ namespace WUL.Ctrls
             PaintEventHandler p;
             var d = paints.GetOrCreateValue(c);
             if (h != null && d.TryGetValue(h, out p)) { c.Paint -= p; d.Remove(h); }
+        }
+
+        /// <summary>The colour a control shows through to: the first opaque back colour from its parent up.</summary>
+        internal static Color Back(Control c)
+        {
+            for (Control p = c.Parent; p != null; p = p.Parent)
+                if (p.BackColor.A == 255) return p.BackColor;
+            return SystemColors.Control;
         }
 
         /// <summary>The first non-panel WUL control on the focus path below <paramref name="root"/>.</summary>

@@ -10,18 +10,15 @@ namespace WUL.Forms
     /// <summary>Paint arguments of the WUL paint pipeline.</summary>
     public class SkinPaintEventArgs : EventArgs
     {
-        public SkinPaintEventArgs(Graphics graphics, Rectangle clipRectangle)
+        public SkinPaintEventArgs(Graphics graphics)
         {
             this.Graphics = graphics;
-            this.ClipRectangle = clipRectangle;
         }
 
         public Graphics Graphics { get; private set; }
 
         /// <summary>The device context to draw text on (the same Graphics).</summary>
         public IDeviceContext DC { get { return this.Graphics; } }
-
-        public Rectangle ClipRectangle { get; private set; }
     }
 
     public delegate void WindowStateChangedEventHandler(object sender, WindowStateChangedEventArgs e);

@@ -106,7 +106,7 @@ namespace WUL.Ctrls
                 g.RotateTransform(rotation);
                 g.TranslateTransform(-this.Width / 2f, -this.Height / 2f);
             }
-            var se = new SkinPaintEventArgs(g, e.ClipRectangle);
+            var se = new SkinPaintEventArgs(g);
             OnPaintBackground(se);
             OnPaint(se);
             OnPaintForeground(se);

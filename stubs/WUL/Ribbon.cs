@@ -38,7 +38,6 @@ namespace WUL.RibbonCtrls
         public event EventHandler ExpandChanged;
         /// <summary>Raised when a tab header is pressed.</summary>
         public event MouseEventHandler HeaderButtonMouseDown;
-        public event EventHandler SelectedIndexChanged;
 
         [Browsable(false)]
         public RibbonTabPageCollection TabPages { get; private set; }
@@ -57,7 +56,6 @@ namespace WUL.RibbonCtrls
                 if (value < -1 || value >= this.TabPages.Count || value == selectedIndex) return;
                 selectedIndex = value;
                 ShowPage();
-                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -103,7 +101,7 @@ namespace WUL.RibbonCtrls
             if (selectedIndex < 0)
             {
                 var first = Headers().Select(h => h.Key).DefaultIfEmpty(-1).First();
-                if (first >= 0) { selectedIndex = first; SelectedIndexChanged?.Invoke(this, EventArgs.Empty); }
+                if (first >= 0) selectedIndex = first;
             }
             ShowPage();
         }
@@ -129,7 +127,7 @@ namespace WUL.RibbonCtrls
         protected override void OnPaint(PaintEventArgs e)
         {
             var g = e.Graphics;
-            g.Clear(this.BackColor);
+            g.Clear(this.BackColor.A == 255 ? this.BackColor : G.Back(this));
             foreach (var h in Headers())
             {
                 var r = h.Value;
@@ -232,10 +230,9 @@ namespace WUL.RibbonCtrls
     {
         protected const int CaptionHeight = 16;
 
-        public ItemsControl() { this.Items = new GControlCollection(this, true); }
-
+        /// <summary>The items, in the order they are laid out (the same list as GControls).</summary>
         [Browsable(false)]
-        public GControlCollection Items { get; private set; }
+        public GControlCollection Items { get { return this.GControls; } }
 
         protected override void OnLayout(LayoutEventArgs e)
         {
@@ -266,8 +263,11 @@ namespace WUL.RibbonCtrls
     }
 
     /// <summary>A group of a ribbon tab with its caption under the items.</summary>
-    public class RibbonGroupBox : ItemsControl
+    public class RibbonGroupBox : ItemsControl, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { this.SuspendLayout(); }
+        void ISupportInitialize.EndInit() { this.ResumeLayout(true); }
+
         public string BottomLabelSkin { get; set; }
         public bool MoreBtnVisible { get; set; }
         public string MoreButtonSkin { get; set; }
@@ -360,9 +360,12 @@ namespace WUL.RibbonCtrls
         /// <summary>Whether the button has a drop-down part.</summary>
         internal virtual bool IsSplit { get { return this.Style == RibbonButtonStyle.SplitButton && this.DropDownMenuStrip != null; } }
 
+        /// <summary>The text as shown: "/n" in it breaks the line.</summary>
+        private string ShownText { get { return (this.Text ?? "").Replace("/n", "\n"); } }
+
         internal Size RibbonSize(int height)
         {
-            int text = System.Windows.Forms.TextRenderer.MeasureText(this.Text, this.Font).Width;
+            int text = System.Windows.Forms.TextRenderer.MeasureText(this.ShownText, this.Font).Width;
             int arrow = this.IsSplit ? ArrowWidth : 0;
             switch (this.Mode)
             {
@@ -418,7 +421,7 @@ namespace WUL.RibbonCtrls
         {
             var g = e.Graphics;
             var r = this.ClientRectangle;
-            if (this.Parent != null) g.Clear(this.Parent.BackColor);
+            g.Clear(this.BackColor.A == 255 ? this.BackColor : G.Back(this));
             if (isChecked || pressed || (hover && this.Enabled))
             {
                 using (var b = new SolidBrush(isChecked || pressed ? Color.FromArgb(204, 228, 247) : Color.FromArgb(229, 241, 251)))
@@ -431,12 +434,12 @@ namespace WUL.RibbonCtrls
             {
                 int textH = this.LargeModeTextAreaHeight > 0 ? this.LargeModeTextAreaHeight * 2 : 28;
                 var tr = new Rectangle(0, r.Height - textH - (arrow.IsEmpty ? 0 : arrow.Height), r.Width, textH);
-                System.Windows.Forms.TextRenderer.DrawText(g, this.Text, this.Font, tr, color, TextFormatFlags.HorizontalCenter | TextFormatFlags.Bottom | TextFormatFlags.WordBreak);
+                System.Windows.Forms.TextRenderer.DrawText(g, this.ShownText, this.Font, tr, color, TextFormatFlags.HorizontalCenter | TextFormatFlags.Bottom | TextFormatFlags.WordBreak);
             }
             else if (this.Mode != RibbonControlSize.Small)
             {
                 var tr = new Rectangle(22, 0, r.Width - 22 - arrow.Width, r.Height);
-                System.Windows.Forms.TextRenderer.DrawText(g, this.Text, this.Font, tr, color, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                System.Windows.Forms.TextRenderer.DrawText(g, this.ShownText.Replace("\n", " "), this.Font, tr, color, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             }
             PaintExtra(g);
             if (!arrow.IsEmpty)
@@ -557,15 +560,18 @@ namespace WUL.RibbonCtrls
         public string ItemsSkin { get; set; }
         public string SkinName { get; set; }
 
-        /// <summary>The chosen font name; setting it selects that font, or shows the name when it is not listed.</summary>
+        /// <summary>The chosen font name; setting it selects that font, or shows the name when it is not listed (no SelectedIndexChanged).</summary>
         public string SelectedFont
         {
             get { var item = this.SelectedItem as RibbonFontItem; return item != null ? item.FontName : this.Text; }
             set
             {
                 int i = this.Fonts.ToList().FindIndex(f => string.Equals(f.FontName, value, StringComparison.OrdinalIgnoreCase));
-                if (i >= 0) this.SelectedIndex = i;
-                else { this.SelectedIndex = -1; this.Text = value; }
+                Quietly(() =>
+                {
+                    this.SelectedIndex = i;
+                    if (i < 0) this.Text = value;
+                });
             }
         }
 

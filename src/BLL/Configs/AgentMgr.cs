@@ -33,20 +33,20 @@ namespace PdfEditor.BLL.Configs
         /// <summary>The content of Agent.xml.</summary>
         public class AgentSettings
         {
-            private const string Site = "http://localhost/pdfeditor/";
+            private const string Site = "http://localhost/";
 
             public AgentSettings()
             {
                 HomePage = Site;
-                HelpPage = Site + "help.html";
-                OrderPage = Site + "order.html";
-                SupportPage = Site + "support.html";
-                ContactPage = Site + "contact.html";
-                FeedbackPage = Site + "feedback.html";
-                FacebookPage = Site + "facebook.html";
-                ProductPage = Site + "product.html";
-                BetaUpdatePage = Site + "upgrade.html";
-                RegJumpPage = Site + "registered.html";
+                HelpPage = Site + "help";
+                OrderPage = Site + "order";
+                SupportPage = Site + "support";
+                ContactPage = Site + "contact";
+                FeedbackPage = Site + "feedback";
+                FacebookPage = Site + "facebook";
+                ProductPage = Site + "product";
+                BetaUpdatePage = Site + "upgrade";
+                RegJumpPage = Site + "registered";
                 AutoUpdate = true;
                 Jump = false;
             }
