@@ -488,7 +488,7 @@ namespace PdfEditor.Controls
             }
             // The current page stays in view at the same place of the page.
             PdfPageView page = this.CurrentPage;
-            double part = page == null ? 0 : -(double)page.Top / Math.Max(1, page.Height);
+            double part = page == null ? 0 : (double)(this.Padding.Top - page.Top) / Math.Max(1, page.Height);
             this.zoom = value;
             if (this.editorProj != null)
             {

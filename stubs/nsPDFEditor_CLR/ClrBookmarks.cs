@@ -160,7 +160,7 @@ namespace nsPDFEditor_CLR
             int[] parentPath = parent == null ? new int[0] : parent.Path;
             int index = prev == null ? 0 : prev.Path[prev.Path.Length - 1] + 1;
             this.document.RecordUndo();
-            this.document.EditWithPdfSharp(d =>
+            bool ok = this.document.EditWithPdfSharp(d =>
             {
                 PdfSharp.Pdf.PdfOutlineCollection c = Children(d, parentPath);
                 PdfSharp.Pdf.PdfOutline o = new PdfSharp.Pdf.PdfOutline { Title = attr.Title ?? string.Empty };
@@ -168,6 +168,7 @@ namespace nsPDFEditor_CLR
                 index = Math.Min(index, c.Count);
                 Insert(c, index, o);
             });
+            if (!ok) return null;
             ClrIBookmark added = this.Fetch(parentPath.Concat(new[] { index }).ToArray());
             ClrNotification.Send(notify, (ClrNotification.ClrTNotifyID)1, added);
             return added;
@@ -177,11 +178,11 @@ namespace nsPDFEditor_CLR
         {
             if (bookmark == null) return false;
             this.document.RecordUndo();
-            this.document.EditWithPdfSharp(d =>
+            if (!this.document.EditWithPdfSharp(d =>
             {
                 int[] p = bookmark.Path;
                 Children(d, p.Take(p.Length - 1).ToArray()).RemoveAt(p[p.Length - 1]);
-            });
+            })) return false;
             ClrNotification.Send(notify, (ClrNotification.ClrTNotifyID)2, bookmark);
             return true;
         }
@@ -191,12 +192,12 @@ namespace nsPDFEditor_CLR
         {
             if (bookmark == null || attr == null) return false;
             this.document.RecordUndo();
-            this.document.EditWithPdfSharp(d =>
+            if (!this.document.EditWithPdfSharp(d =>
             {
                 PdfSharp.Pdf.PdfOutline o = Outline(d, bookmark.Path);
                 o.Title = attr.Title ?? string.Empty;
                 SetTarget(d, o, attr.PageNum);
-            });
+            })) return false;
             ClrNotification.Send(notify, (ClrNotification.ClrTNotifyID)3, bookmark);
             return true;
         }
@@ -206,7 +207,7 @@ namespace nsPDFEditor_CLR
         {
             if (bookmark == null) return false;
             this.document.RecordUndo();
-            this.document.EditWithPdfSharp(d =>
+            if (!this.document.EditWithPdfSharp(d =>
             {
                 PdfSharp.Pdf.PdfOutline o = Copy(Outline(d, bookmark.Path));
                 PdfSharp.Pdf.PdfOutlineCollection into = Children(d, newParent == null ? new int[0] : newParent.Path);
@@ -214,7 +215,7 @@ namespace nsPDFEditor_CLR
                 int[] p = bookmark.Path;
                 Children(d, p.Take(p.Length - 1).ToArray()).RemoveAt(p[p.Length - 1]);
                 Insert(into, prev == null ? 0 : into.IndexOf(prev) + 1, o);
-            });
+            })) return false;
             ClrNotification.Send(notify, (ClrNotification.ClrTNotifyID)4, bookmark);
             return true;
         }

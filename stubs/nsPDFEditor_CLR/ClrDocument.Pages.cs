@@ -83,7 +83,16 @@ namespace nsPDFEditor_CLR
                 Pdfium.FPDF_CloseDocument(dest);
             }
             if (data != null && p.ExtraceBookmarks)
-                data = CarryOutlines(this.GetBookmarks(), idx, data);
+            {
+                try
+                {
+                    data = CarryOutlines(this.GetBookmarks(), idx, data);
+                }
+                catch (Exception e)
+                {
+                    Utility.RaiseWarning(Pdfium.ERR_UNKNOWN, "Bookmarks not carried into " + p.FileName + ": " + e.Message);
+                }
+            }
             bool res = data != null && WriteFile(p.FileName, data) == 0;
             ClrNotification.Send(notify, Progress, new ClrProgressData(1000));
             return res;

@@ -257,20 +257,29 @@ namespace nsPDFEditor_CLR
             }
         }
 
-        /// <summary>Runs edit on a PDFsharp copy of the document and loads the result back into PDFium.</summary>
-        internal void EditWithPdfSharp(Action<PdfSharp.Pdf.PdfDocument> edit)
+        /// <summary>Runs edit on a PDFsharp copy of the document and loads the result back into PDFium; false (and Utility.Error) when PDFsharp fails.</summary>
+        internal bool EditWithPdfSharp(Action<PdfSharp.Pdf.PdfDocument> edit)
         {
             byte[] data = this.SaveToBytes();
-            using (MemoryStream input = new MemoryStream(data))
-            using (PdfSharp.Pdf.PdfDocument doc = string.IsNullOrEmpty(this.password)
-                       ? PdfSharp.Pdf.IO.PdfReader.Open(input, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify)
-                       : PdfSharp.Pdf.IO.PdfReader.Open(input, this.password, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify))
+            MemoryStream output = new MemoryStream();
+            try
             {
-                edit(doc);
-                MemoryStream output = new MemoryStream();
-                doc.Save(output, false);
-                this.ReloadFromBytes(output.ToArray());
+                using (MemoryStream input = new MemoryStream(data))
+                using (PdfSharp.Pdf.PdfDocument doc = string.IsNullOrEmpty(this.password)
+                           ? PdfSharp.Pdf.IO.PdfReader.Open(input, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify)
+                           : PdfSharp.Pdf.IO.PdfReader.Open(input, this.password, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify))
+                {
+                    edit(doc);
+                    doc.Save(output, false);
+                }
             }
+            catch (Exception e)
+            {
+                Utility.RaiseError(Pdfium.ERR_UNKNOWN, "PDFsharp could not edit the document: " + e.Message);
+                return false;
+            }
+            this.ReloadFromBytes(output.ToArray());
+            return true;
         }
 
         public uint GetPageCount()
@@ -473,7 +482,7 @@ namespace nsPDFEditor_CLR
         {
             if (info == null || this.handle == IntPtr.Zero) return false;
             this.RecordUndo();
-            this.EditWithPdfSharp(d =>
+            return this.EditWithPdfSharp(d =>
             {
                 d.Info.Title = info.Title ?? string.Empty;
                 d.Info.Author = info.Author ?? string.Empty;
@@ -481,7 +490,6 @@ namespace nsPDFEditor_CLR
                 d.Info.Keywords = info.Keywords ?? string.Empty;
                 d.Info.Creator = info.Creator ?? string.Empty;
             });
-            return true;
         }
     }
 }

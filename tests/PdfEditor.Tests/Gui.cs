@@ -1,0 +1,80 @@
+using System;
+using System.Diagnostics;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using PdfEditor.Forms;
+
+namespace PdfEditor.Tests
+{
+    /// <summary>Opens editor windows the way the program does (EditorFormMgr) and calls their handlers.</summary>
+    public static class Gui
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static EditorForm Open(string file)
+        {
+            EditorFormMgr.Instance.NewPDFEditor(file);
+            EditorForm form = EditorFormMgr.Instance.GetEditorForm(EditorFormMgr.Instance.FormsCount - 1);
+            Until(() => form.EditorProj != null && form.EditorProj.Loaded);
+            Pump(300);
+            return form;
+        }
+
+        public static void Close(Form form)
+        {
+            form.Close();
+            Pump(100);
+        }
+
+        /// <summary>Runs the message loop until the condition holds (or fails after ten seconds).</summary>
+        public static void Until(Func<bool> condition, int ms = 10000)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > ms) throw new TimeoutException("condition not met");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static void Pump(int ms)
+        {
+            var watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>Calls a (private) method, e.g. a ribbon button's Click handler.</summary>
+        public static object Call(object target, string method, params object[] args)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                foreach (MethodInfo m in t.GetMethods(All | BindingFlags.DeclaredOnly))
+                    if (m.Name == method && m.GetParameters().Length == args.Length)
+                        return m.Invoke(target, args);
+            }
+            throw new MissingMethodException(target.GetType().Name, method);
+        }
+
+        public static void Click(object target, string handler)
+        {
+            Call(target, handler, target, EventArgs.Empty);
+        }
+
+        /// <summary>Reads a (private) field, e.g. a control of the form.</summary>
+        public static T Field<T>(object target, string name)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, All | BindingFlags.DeclaredOnly);
+                if (f != null) return (T)f.GetValue(target);
+            }
+            throw new MissingFieldException(target.GetType().Name, name);
+        }
+    }
+}
