@@ -171,9 +171,9 @@ namespace PdfEditor
             finally
             {
                 // Exit the program 
-                int e = Marshal.GetExceptionCode();
-                // Exits using Marshal.GetExceptionCode as the exit code.
-                Environment.Exit(e);
+                // Exits with the exception's HRESULT as the exit code (Mono has no
+                // Marshal.GetExceptionCode).
+                Environment.Exit(Marshal.GetHRForException(t.Exception));
             }
         }
 

@@ -498,7 +498,7 @@ namespace PdfEditor.Controls
             this.PerformLayout();
             if (page != null)
             {
-                this.ScrollToPage(this.CurrentIndex, new Point(0, (int)(part * page.Height) + this.Padding.Top));
+                this.ScrollToPage(this.CurrentIndex, new Point(0, (int)(part * page.Height)));
             }
             if (this.PageSizeChanged != null)
             {

@@ -39,6 +39,8 @@ namespace PdfEditor.Controls
 
         private NavigationTabType currentTab = NavigationTabType.Thumbnail;
         private bool mainShown = false;
+        // Set while the thumbnail selection follows the current page, so it does not go to it.
+        private bool followingPage = false;
         private int mainWidth = 200;
         private int thumbnailScale = 5;
         private EditorProj editorProj;
@@ -122,7 +124,11 @@ namespace PdfEditor.Controls
         public EditorProj EditorProj
         {
             get { return this.editorProj; }
-            set { this.editorProj = value; }
+            set
+            {
+                this.editorProj = value;
+                this.editorProj.CurrentPageIndexChanged += new EventHandler(this.editorProj_CurrentPageIndexChanged);
+            }
         }
 
         public PdfListView PdfListView
@@ -133,6 +139,14 @@ namespace PdfEditor.Controls
                 this.pdfListView = value;
                 this.pdfListView.AnnotFinish += delegate { if (this.currentTab == NavigationTabType.Annotation) this.LoadAnnotations(); };
             }
+        }
+
+        /// <summary>
+        /// Focus inside the pane (on a tab button after a click on a row) counts as the pane's.
+        /// </summary>
+        public new bool Focused
+        {
+            get { return this.ContainsFocus; }
         }
 
         private GCustomListBox Thumbnails
@@ -464,6 +478,22 @@ namespace PdfEditor.Controls
         }
 
         /// <summary>
+        /// A single selected thumbnail follows the current page; a selection of several stays.
+        /// </summary>
+        private void editorProj_CurrentPageIndexChanged(object sender, EventArgs e)
+        {
+            int index = this.editorProj.CurPageIndex;
+            if (this.Thumbnails.SelectedItems.Count <= 1 && index >= 0 && index < this.Thumbnails.Items.Count)
+            {
+                this.followingPage = true;
+                this.Thumbnails.SelectedItem = this.Thumbnails.Items[index];
+                this.followingPage = false;
+                this.Thumbnails.ScrollControlIntoView(this.Thumbnails.Items[index]);
+                this.GetNeedThumbnails();
+            }
+        }
+
+        /// <summary>
         /// 1-based numbers of the pages selected in the thumbnails, in page order.
         /// </summary>
         public List<int> GetlSelectedPageNums()
@@ -622,6 +652,12 @@ namespace PdfEditor.Controls
         {
             GCustomListBox list = (GCustomListBox)sender;
             NavigationItem item = list.SelectedItem as NavigationItem;
+            if (this.followingPage)
+            {
+                return;
+            }
+            // The rows cannot hold the focus; the pane takes it so Copy and Delete act here.
+            this.tabButtons[(int)this.currentTab].Focus();
             if (this.pdfListView == null || list.SelectedItems.Count != 1)
             {
                 return;

@@ -250,7 +250,15 @@ namespace PdfEditor.Controls
                     next++;
                     e.HasMorePages = next < pageNums.Count;
                 };
-                printDoc.Print();
+                try
+                {
+                    printDoc.Print();
+                }
+                catch (InvalidPrinterException ex)
+                {
+                    // No printer (or the chosen one is gone): the user is told, nothing is printed.
+                    MsgForm.ShowMsg(this.FindForm(), ex.Message);
+                }
             }
         }
     }

@@ -339,6 +339,10 @@ namespace PdfEditor.Forms
             DefineToolBarLayout();
 
             GotFocus += new EventHandler(EditorForm_GotFocus);
+            // Mono raises no GotFocus on a form whose child takes the focus (nor Activated without a
+            // window manager): showing and activating the window mark it too.
+            Shown += new EventHandler(EditorForm_GotFocus);
+            Activated += new EventHandler(EditorForm_GotFocus);
             Disposed += new EventHandler(EditorForm_Disposed);
 
             menuMgr = new MenuStateMgr();

@@ -37,7 +37,7 @@ namespace PdfEditor.Forms
         {
             using (GotoPageForm form = new GotoPageForm(pageCount, currentIndex))
             {
-                return form.ShowDialog() == DialogResult.OK ? (int)form.spinPage.Value - 1 : -1;
+                return form.ShowDialog(Form.ActiveForm) == DialogResult.OK ? (int)form.spinPage.Value - 1 : -1;
             }
         }
     }

@@ -70,7 +70,8 @@ namespace PdfEditor.Forms
             this.cbFont.DropDownStyle = this.cbVertical.DropDownStyle = this.cbHorizontal.DropDownStyle = ComboBoxStyle.DropDownList;
             foreach (FontFamily family in FontFamily.Families)
                 this.cbFont.Items.Add(family.Name);
-            this.cbFont.SelectedIndex = Math.Max(0, this.cbFont.Items.IndexOf(info.FontFamilyName));
+            int font = this.cbFont.Items.IndexOf(info.FontFamilyName);
+            this.cbFont.SelectedIndex = Math.Max(0, font >= 0 ? font : this.cbFont.Items.IndexOf(FontFamily.GenericSansSerif.Name));
             this.cbVertical.Items.AddRange(new object[] { ML.GetText("Info_Top", "Top"), ML.GetText("Info_Center", "Center"), ML.GetText("Info_Bottom", "Bottom") });
             this.cbHorizontal.Items.AddRange(new object[] { ML.GetText("Info_Left", "Left"), ML.GetText("Info_Center", "Center"), ML.GetText("Info_Right", "Right") });
             this.cbVertical.SelectedIndex = 2 - info.VerticalAlign;
@@ -126,7 +127,7 @@ namespace PdfEditor.Forms
         {
             using (WatermarkForm form = new WatermarkForm(proj, replace))
             {
-                if (form.ShowDialog() != DialogResult.OK)
+                if (form.ShowDialog(Form.ActiveForm) != DialogResult.OK)
                     return false;
                 LibWatermarkMgr mgr = proj.Document.WatermarkMgr;
                 ClrWatermark watermark = LibWatermarkMgr.InfoToClr(mgr, form.GetInfo());

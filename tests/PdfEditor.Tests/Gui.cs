@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Text;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using PdfEditor.Forms;
 
 namespace PdfEditor.Tests
@@ -64,6 +67,37 @@ namespace PdfEditor.Tests
         public static void Click(object target, string handler)
         {
             Call(target, handler, target, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Runs action while a timer answers each modal dialog it opens: answer gets the dialog and
+        /// closes it. Returns the text of every dialog seen, in order.
+        /// </summary>
+        public static List<string> WithDialogs(Action action, Action<Form> answer = null)
+        {
+            var seen = new List<string>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!f.Modal || !f.Visible || f.Tag as string == "answered") continue;
+                    f.Tag = "answered";
+                    seen.Add(AllText(f));
+                    if (answer != null) answer(f); else f.Close();
+                    break;
+                }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        public static string AllText(Control c)
+        {
+            var text = new StringBuilder(c.Text);
+            foreach (Control child in c.Controls) text.Append('\n').Append(AllText(child));
+            return text.ToString();
         }
 
         /// <summary>Reads a (private) field, e.g. a control of the form.</summary>

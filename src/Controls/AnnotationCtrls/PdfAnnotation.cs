@@ -176,16 +176,19 @@ namespace PdfEditor.Controls.AnnotationCtrls
         }
 
         /// <summary>
-        /// Moves the annotation with the control; the control follows in the base.
+        /// Moves the annotation, then puts the control on its new rectangle (ink has already
+        /// followed its strokes, so it is not moved twice).
         /// </summary>
         protected override void OnGraphicOffset(float dx, float dy)
         {
             MarkupAnnotation markup = this.Annotation as MarkupAnnotation;
-            if (markup != null && (dx != 0 || dy != 0))
+            if (markup == null)
             {
-                markup.Offset((int)dx, (int)dy);
+                base.OnGraphicOffset(dx, dy);
+                return;
             }
-            base.OnGraphicOffset(dx, dy);
+            markup.Offset((int)dx, (int)dy);
+            this.ContentBounds = Rectangle.Ceiling(markup.Rect);
         }
 
         /// <summary>
@@ -208,16 +211,19 @@ namespace PdfEditor.Controls.AnnotationCtrls
             this.Cursor = this.CanMove ? Cursors.SizeAll : Cursors.Default;
         }
 
-        protected override void OnLocationChanged(EventArgs e)
+        /// <summary>
+        /// OnBoundChanged runs once a change of Bounds, Location or Size is complete. Mono later
+        /// reports the window system's echoes of earlier bounds as size/location changes too;
+        /// those are not passed on, or an intermediate state would be applied again.
+        /// </summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
         {
-            base.OnLocationChanged(e);
-            this.OnBoundChanged(e);
-        }
-
-        protected override void OnSizeChanged(EventArgs e)
-        {
-            base.OnSizeChanged(e);
-            this.OnBoundChanged(e);
+            Rectangle oldBounds = this.Bounds;
+            base.SetBoundsCore(x, y, width, height, specified);
+            if (this.Bounds != oldBounds)
+            {
+                this.OnBoundChanged(EventArgs.Empty);
+            }
         }
 
         /// <summary>

@@ -52,6 +52,7 @@ namespace PdfEditor.Controls.AnnotationCtrls
                 polygon.PolygonPath = polygon.AnnotationPath.GraphicsPathFromCloud(polygon);
                 polygon.AnnotationPath.CloseCloudPath = false;
                 polygon.Rect = polygon.PolygonPath.GetBounds();
+                this.ContentBounds = Rectangle.Ceiling(polygon.Rect);
             }
         }
 

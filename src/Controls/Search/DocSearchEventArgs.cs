@@ -9,8 +9,7 @@ namespace PdfEditor.Controls.Search
     /// </summary>
     public enum SearchType
     {
-        FastSearch,
-        FullSearch
+        FastSearch
     }
 
     public enum SearchDirection
