@@ -26,6 +26,14 @@ namespace PdfEditor.Forms
             this.Height = 22;
         }
 
+        /// <summary>
+        /// The file's name without extension; the merged file is named after the first row.
+        /// </summary>
+        public override string ToString()
+        {
+            return Path.GetFileNameWithoutExtension(cells[0]);
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
