@@ -224,7 +224,8 @@ namespace PdfEditor
         }
 
         /// <summary>
-        /// Restores the window if it is minimized and activates it.
+        /// Restores the window if it is minimized and activates it (it becomes the active one
+        /// also where no window manager reports the activation).
         /// </summary>
         public static void BringFormToFront(IntPtr hWnd)
         {
@@ -236,6 +237,8 @@ namespace PdfEditor
             form.Show();
             form.BringToFront();
             form.Activate();
+            if (form is EditorForm)
+                instance.activeForm = (EditorForm)form;
         }
 
         private Rectangle WorkingArea()

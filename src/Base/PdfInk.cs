@@ -234,6 +234,7 @@ namespace PdfEditor.Base {
                     if (interPts != null && interPts.Length > 0) {
                         pureArc.AddRange(interPts);
                     }
+                    pureArc.Add(arc[i]);
                 }
                 else if (!isPt1InEraseRegion && isPt2InEraseRegion) {
                     PointF[] interPts = IntersectionSegment2Circle(arc[i - 1], arc[i], erasePoint, eraseRadius);

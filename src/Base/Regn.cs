@@ -8,7 +8,7 @@ namespace PdfEditor.Base
 {
     /// <summary>
     /// 文字区域: a quadrilateral (text selection, link area, markup quad) over an engine ClrRegn.
-    /// Corners in the order left-top, left-bottom, right-top, right-bottom.
+    /// ClrRegn corners in the order left-top, left-bottom, right-top, right-bottom; RegnPoints around the edge.
     /// </summary>
     [Serializable]
     public class Regn
@@ -36,10 +36,14 @@ namespace PdfEditor.Base
             }
         }
 
-        /// <summary>The corners in view units.</summary>
+        /// <summary>The corners in view units around the edge: left-top, right-top, right-bottom, left-bottom.</summary>
         public PointF[] RegnPoints
         {
-            get { return this.ClrConvertTools.ClrPoints2Points(this.ClrRegn.RegnPoints); }
+            get
+            {
+                PointF[] p = this.ClrConvertTools.ClrPoints2Points(this.ClrRegn.RegnPoints);
+                return new PointF[] { p[0], p[2], p[3], p[1] };
+            }
         }
 
         public PointF P1 { get { return this.RegnPoints[0]; } }
@@ -52,8 +56,7 @@ namespace PdfEditor.Base
             PointF[] p = this.RegnPoints;
             using (GraphicsPath path = new GraphicsPath())
             {
-                // Around the edge: left-top, right-top, right-bottom, left-bottom.
-                path.AddPolygon(new PointF[] { p[0], p[2], p[3], p[1] });
+                path.AddPolygon(p);
                 return path.IsVisible(pt);
             }
         }

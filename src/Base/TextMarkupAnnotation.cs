@@ -55,7 +55,7 @@ namespace PdfEditor.Base
         {
             base.Offset(dx, dy);
             List<ClrRegn> moved = this.QuardRectList
-                .Select(r => new ClrRegn(this.ClrConvertTools.Points2ClrPoints(r.RegnPoints.Select(p => new PointF(p.X + dx, p.Y + dy)).ToArray())))
+                .Select(r => new ClrRegn(this.ClrConvertTools.Points2ClrPoints(this.ClrConvertTools.ClrPoints2Points(r.ClrRegn.RegnPoints).Select(p => new PointF(p.X + dx, p.Y + dy)).ToArray())))
                 .ToList();
             lock (this.ModifyRenderLockObject)
                 this.ClrTextMarkupAnnot.QuardPoints = moved;

@@ -249,6 +249,18 @@ namespace PdfEditor.Controls
             }
         }
 
+        /// <summary>
+        /// The content panel shows only while the pane shows, so its listeners hear of that too.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (this.MainVisibleChanged != null)
+            {
+                this.MainVisibleChanged(this.pnlMain, EventArgs.Empty);
+            }
+        }
+
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);

@@ -365,6 +365,7 @@ namespace PdfEditor.Controls
                 // The selection is cleared whether or not each delete succeeded.
                 this.GControls.Clear();
                 this.CurrentSelectObj = SelectObject.Empty;
+                OnPageChanged(EventArgs.Empty);
             }
 
             return allRet;
@@ -479,10 +480,9 @@ namespace PdfEditor.Controls
                         annotationNote.Location = new Point(annotationNote.Location.X, base.ClientRectangle.Bottom - annotationNote.Rect.Height - 1);
                     }
                 }
-                // The fill uses the annotation's alpha plus 10, so the note is a bit more opaque
-                // than the annotation. Color.FromArgb accepts only 0 to 255, so an alpha above 245
-                // throws here.
-                using (Brush brush = new SolidBrush(Color.FromArgb(annotationNote.Annotation.Alpha + 10, annotationNote.Annotation.Color)))
+                // The fill uses the annotation's alpha plus 10 (at most 255), so the note is a bit
+                // more opaque than the annotation.
+                using (Brush brush = new SolidBrush(Color.FromArgb(Math.Min(255, annotationNote.Annotation.Alpha + 10), annotationNote.Annotation.Color)))
                 {
                     e.Graphics.FillRectangle(brush, annotationNote.Rect);
                 }

@@ -557,6 +557,7 @@ namespace PdfEditor.Forms
             qatTop.AddQatButton("", "NormalBtnBKG", "OpenRecentFileGlyph", ML.GetText("QAT_OpenRecent", "打开最近使用过的文件"), false, new EventHandler(QATOpenRecent), ML.GetText("Menu_OpenRecentFile", "Open Recent File"), null, ctlPRecent);
             qatTop.AddMenuSeparator();
             qatTop.AddMenuClickItem(ML.GetText("Menu_MinimizeRibbon", "Minimize the Ribbon"), null, new EventHandler(MiniRibbon), ctlMiniRibbon);
+            qatTop.ContextMenuStrip = MenuQATEx;
             // Save, undo, redo, email and both print buttons start disabled because no file is
             // open yet. Open Recent is always available.
             qatTop.DicGcontrol[ctlSave].Enabled = false;

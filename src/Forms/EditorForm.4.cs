@@ -243,7 +243,7 @@ namespace PdfEditor.Forms
         private void AttachToEmail()
         {
             string openFileName = EditorProj.FileName;
-            string tempPath = Path.Combine(AppSetting.TempFilePath, "attachment\\");
+            string tempPath = Path.Combine(AppSetting.TempFilePath, "attachment");
             if (!Directory.Exists(tempPath))
             {
                 Directory.CreateDirectory(tempPath);
@@ -806,7 +806,7 @@ namespace PdfEditor.Forms
 
         private void MenuQATEx_Opening(object sender, CancelEventArgs e)
         {
-
+            MenuItemMinimizeRibbon.Checked = !RibbonTopMenu.Expand;
         }
 
         private void MenuItemRemoveAccess_Click(object sender, EventArgs e)
@@ -830,7 +830,7 @@ namespace PdfEditor.Forms
 
         private void MenuItemMinimizeRibbon_Click(object sender, EventArgs e)
         {
-
+            SetRibbonExpand(!RibbonTopMenu.Expand);
         }
 
         #endregion

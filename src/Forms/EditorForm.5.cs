@@ -615,8 +615,10 @@ namespace PdfEditor.Forms
                 }
                 // The tool type and annotation status must be set before the continue/restore
                 // branch, because the restore branch overwrites the tool type on the list view.
-                PageStatus.ToolType = ToolType.AnnotationEdit;
+                // The status goes first: the page views act on it (markup of the selected text)
+                // when the tool changes.
                 PageStatus.AnnotationStatus = AnnotationEditStatus.BeginSelectUnderlineText;
+                PageStatus.ToolType = ToolType.AnnotationEdit;
                 if (continueMarkupTextAnnot)
                 {
                     UpdateAnnotState(false, true, true);
@@ -646,8 +648,8 @@ namespace PdfEditor.Forms
                 {
                     continueMarkupTextAnnot = true;
                 }
-                PageStatus.ToolType = ToolType.AnnotationEdit;
                 PageStatus.AnnotationStatus = AnnotationEditStatus.BeginSelectStrikeoutText;
+                PageStatus.ToolType = ToolType.AnnotationEdit;
                 if (continueMarkupTextAnnot)
                 {
                     UpdateAnnotState(false, true, true);
@@ -676,8 +678,8 @@ namespace PdfEditor.Forms
                 {
                     continueMarkupTextAnnot = true;
                 }
-                PageStatus.ToolType = ToolType.AnnotationEdit;
                 PageStatus.AnnotationStatus = AnnotationEditStatus.BeginSelectHighlightText;
+                PageStatus.ToolType = ToolType.AnnotationEdit;
                 if (continueMarkupTextAnnot)
                 {
                     UpdateAnnotState(false, true, true);
@@ -732,8 +734,8 @@ namespace PdfEditor.Forms
                 // The eraser and the pencil are exclusive, so the pencil flag is cleared here.
                 isEraser = true;
                 isPencil = false;
-                PageStatus.ToolType = ToolType.AnnotationEdit;
                 PageStatus.AnnotationStatus = AnnotationEditStatus.Erasing;
+                PageStatus.ToolType = ToolType.AnnotationEdit;
                 UpdateAnnotState(false, true, false);
             }
         }

@@ -311,10 +311,10 @@ namespace PdfEditor.Forms
                             UEDataCollect.AutoCreatedIncreaseDataCollect("101042020804", "CtrlZ");
                             break;
                         case Keys.D1:
-                            // Ctrl+1 sets the zoom track bar to 100 and leaves the view change to
+                            // Ctrl+1 sets the zoom track bar to 100 % and leaves the view change to
                             // whatever reacts to the bar's value, unlike Ctrl+2 and 3, which set
                             // PageSizeMode directly.
-                            tbZoom.Value = 100;
+                            tbZoom.Value = ZoomToTabValue(100);
                             UEDataCollect.AutoCreatedIncreaseDataCollect("101042020804", "Ctrl1");
                             break;
                         case Keys.D2:

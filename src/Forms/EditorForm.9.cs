@@ -457,7 +457,7 @@ namespace PdfEditor.Forms
             // Moves to the next preset above or below the current zoom. At either end of the list
             // no preset qualifies, so the value stays unchanged. This relies on GetViewZoomList
             // being in ascending order.
-            int zoomValue = this.tbZoom.Value;
+            int zoomValue = TabValueToZoom(this.tbZoom.Value);
             int[] zoomValueList = ShareDefine.GetViewZoomList();
             for (int i = 0; i < zoomValueList.Length; i++)
             {
@@ -480,7 +480,7 @@ namespace PdfEditor.Forms
                     }
                 }
             }
-            tbZoom.Value = zoomValue;
+            tbZoom.Value = ZoomToTabValue(zoomValue);
         }
 
 
@@ -653,6 +653,7 @@ namespace PdfEditor.Forms
                 rbViewNext.Enabled = false;
             }
             (rbViewSwitchWnd).Enabled = !isNoDocState;
+            rbViewLeft.Enabled = rbViewRight.Enabled = !isNoDocState;
             #endregion
 
             #region 格式转换

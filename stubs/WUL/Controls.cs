@@ -85,9 +85,22 @@ namespace WUL.Ctrls
             base.OnClick(e);
         }
 
+        /// <summary>Empty while the base paints a text this stand-in draws itself (see OnPaint).</summary>
+        public override string Text { get { return ownText ? string.Empty : base.Text; } set { base.Text = value; } }
+
+        private bool ownText;
+
         protected override void OnPaint(PaintEventArgs e)
         {
-            base.OnPaint(e);
+            // Mono draws no text in a button lower than a line of it plus margins (e.g. the status-bar zoom
+            // button): there the text is drawn here, centred, instead.
+            string text = base.Text;
+            bool own = ownText = text.Length > 0 && this.Height - 8 < System.Windows.Forms.TextRenderer.MeasureText(text, this.Font).Height;
+            try { base.OnPaint(e); } finally { ownText = false; }
+            if (own)
+                using (var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center, FormatFlags = StringFormatFlags.NoWrap | StringFormatFlags.NoClip })
+                using (var brush = new SolidBrush(this.Enabled ? this.ForeColor : SystemColors.GrayText))
+                    e.Graphics.DrawString(text, this.Font, brush, this.ClientRectangle, format);
             if (isChecked) Check.Draw(this, e.Graphics);
         }
     }
@@ -98,8 +111,27 @@ namespace WUL.Ctrls
         public string ToolTip { get { return toolTip; } set { toolTip = G.Tip(this, value); } }
         event SkinPaintEventHandler GControl.Paint { add { G.AddPaint(this, value); } remove { G.RemovePaint(this, value); } }
 
-        public bool AutoHeight { get; set; }
+        private bool autoHeight;
+
+        /// <summary>Keeps Height fitting the text wrapped at the label's width (Mono draws nothing in a label lower than a line).</summary>
+        public bool AutoHeight
+        {
+            get { return autoHeight; }
+            set { autoHeight = value; FitHeight(); }
+        }
         public bool WordWrap { get; set; }
+
+        protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); FitHeight(); }
+        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); FitHeight(); }
+        protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); FitHeight(); }
+
+        private void FitHeight()
+        {
+            if (!autoHeight || AutoSize) return;
+            int wrapped = System.Windows.Forms.TextRenderer.MeasureText(Text, Font, new Size(Math.Max(1, Width - Padding.Horizontal), int.MaxValue), TextFormatFlags.WordBreak).Height;
+            int h = PreferredHeight + Math.Max(0, wrapped - System.Windows.Forms.TextRenderer.MeasureText(Text, Font).Height);
+            if (h != Height) Height = h;
+        }
     }
 
     public class GImage : PictureBox, GControl
@@ -312,6 +344,13 @@ namespace WUL.Ctrls
         event SkinPaintEventHandler GControl.Paint { add { G.AddPaint(this, value); } remove { G.RemovePaint(this, value); } }
 
         public string GlyphSkin { get; set; }
+
+        /// <summary>Draws the bar raised (the skin is not here), so the splitter can be seen.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            ControlPaint.DrawBorder3D(e.Graphics, this.ClientRectangle, Border3DStyle.Raised);
+        }
     }
 
     public class GRichTextBox : RichTextBox, GControl

@@ -122,9 +122,12 @@ namespace WUL.Ctrls
             var o = owner as IGControlOwner;
             if (o != null) o.Removing(c);
             list.Remove(c);
+            // Mono leaves the keyboard focus on a removed control; like WinForms, give it back to the owner.
+            bool focused = ((Control)c).ContainsFocus;
             removing = true;
             try { owner.Controls.Remove((Control)c); }
             finally { removing = false; }
+            if (focused) owner.Focus();
         }
 
         public void Clear()

@@ -84,6 +84,15 @@ namespace WUL.Ctrls
         void IGControlOwner.Removing(GControl c) { OnGControlRemoving(new GControlEventArgs(c)); }
         void IGControlOwner.Removed(GControl c) { OnGControlRemoved(new GControlEventArgs(c)); }
 
+        /// <summary>A control that handles its messages itself also gets the clicks on its plain label and image children.</summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            Control c = e.Control;
+            if (c is GLabel || c is GImage)
+                c.MouseClick += (s, me) => { if (this.HandleMessage) this.OnMouseClick(new MouseEventArgs(me.Button, me.Clicks, me.X + c.Left, me.Y + c.Top, me.Delta)); };
+        }
+
         protected virtual void OnImeStartComposition(EventArgs e) { }
 
         protected override void WndProc(ref Message m)

@@ -248,6 +248,13 @@ namespace WUL.Ctrls
             base.OnResize(e);
             Arrange();
         }
+
+        /// <summary>Rows count as hidden while the list itself is; once shown they are laid out again.</summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (this.Visible) Arrange();
+        }
     }
 
     /// <summary>A GCustomListBox with column headers over its rows.</summary>
@@ -315,10 +322,13 @@ namespace WUL.Ctrls
     }
 
     /// <summary>Shows one of its pages at a time.</summary>
-    public class GWizardControl : Panel, GControl
+    public class GWizardControl : Panel, GControl, ISupportInitialize
     {
         private string toolTip;
         private GWizardPage active;
+
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
 
         public GWizardControl() { this.Pages = new GWizardPageCollection(this); }
 

@@ -510,7 +510,7 @@ namespace WUL.RibbonCtrls
             };
             panel.Controls.Add(more);
             drop.Items.Add(new ToolStripControlHost(panel) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false, Size = panel.Size });
-            drop.Closed += (s, e) => drop.Dispose();
+            // Not disposed when closed: Mono keeps it as the keyboard capture until the next click dismisses it.
             drop.Show(this, new Point(0, this.Height));
         }
 

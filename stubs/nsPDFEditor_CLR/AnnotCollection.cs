@@ -69,6 +69,9 @@ namespace nsPDFEditor_CLR
             this.version++;
         }
 
+        /// <summary>True inside AddAnnot (edits are queued).</summary>
+        internal bool InBatch { get { return this.batch > 0; } }
+
         /// <summary>Before an edit outside AddAnnot: an undo snapshot.</summary>
         internal void BeforeEdit()
         {
@@ -88,7 +91,9 @@ namespace nsPDFEditor_CLR
             {
                 if (this.readDoc == null || this.readVersion != this.version || this.readDocVersion != this.doc.Version)
                 {
-                    MemoryStream input = new MemoryStream(this.doc.SaveToBytes());
+                    byte[] data = this.doc.SaveToBytes();
+                    if (data == null) return null; // document closed (a pop-up may still paint)
+                    MemoryStream input = new MemoryStream(data);
                     this.readDoc = string.IsNullOrEmpty(this.doc.Password)
                         ? PdfReader.Open(input, PdfDocumentOpenMode.Import)
                         : PdfReader.Open(input, this.doc.Password, PdfDocumentOpenMode.Import);
@@ -238,6 +243,7 @@ namespace nsPDFEditor_CLR
                 this.batch--;
             }
             this.Flush();
+            a.WriteAppearance();
             if (n != null) n.Notify(ClrNotification.ClrTNotifyID.CNID_PDF_ADD_ANNOTATION, a);
             return 0;
         }

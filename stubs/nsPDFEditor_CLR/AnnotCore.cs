@@ -1,7 +1,9 @@
 // Stand-in for the PDF engine nsPDFEditor_CLR over PDFium and PDFsharp: the annotation base class, its colour and the annotation enums.
 using System;
 using System.Collections.Generic;
+using System.Drawing.Drawing2D;
 using System.Globalization;
+using System.Text;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.Advanced;
 
@@ -123,7 +125,88 @@ namespace nsPDFEditor_CLR
                 owner.Changed();
             }
             if (ps != null) owner.PsEdit(this, ps);
+            if (!owner.InBatch) this.WriteAppearance();
             owner.Modified(this);
+        }
+
+        /// <summary>
+        /// PDFium makes no appearance for Line, PolyLine and Polygon: a plain one is written here (on add and after each write):
+        /// the /C stroke with the /BS width and dash under /CA, a polygon closed (filled with /IC), a cloud along its Path,
+        /// arrow heads for /LE. /Rect (PDFium's /BBox of it) is grown to hold the drawing.
+        /// </summary>
+        internal void WriteAppearance()
+        {
+            ClrLineAnnot line = this as ClrLineAnnot;
+            ClrPolyAnnot poly = this as ClrPolyAnnot;
+            if (line == null && poly == null || !this.Attached) return;
+            double[] xy = this.ToPdf(line != null ? line.BeginEndPoints : poly.Vertices);
+            int n = xy.Length / 2;
+            if (n < 2) return;
+            CultureInfo ci = CultureInfo.InvariantCulture;
+            float w = this.BorderWidth;
+            ClrAnnotColor c = this.Color, ic = this.InnerColor;
+            bool fill = (bool)ic, closed = this.Kind == ClrAnnotTypesEnum.Polygon;
+            List<double> box = new List<double>(xy);
+            Func<double, double, string, string> pt = (x, y, op) => { box.Add(x); box.Add(y); return string.Format(ci, "{0:0.##} {1:0.##} {2}\n", x, y, op); };
+            StringBuilder s = new StringBuilder(this.Opacity < 1 ? "/GS gs\n" : string.Empty);
+            if ((bool)c) s.AppendFormat(ci, "{0:0.###} {1:0.###} {2:0.###} RG\n", c.Color[0], c.Color[1], c.Color[2]);
+            if (fill) s.AppendFormat(ci, "{0:0.###} {1:0.###} {2:0.###} rg\n", ic.Color[0], ic.Color[1], ic.Color[2]);
+            s.AppendFormat(ci, "{0:0.##} w 1 J 1 j\n", w);
+            float[] dash = this.BorderStyle == 1 ? this.BorderDash ?? new float[] { 3 } : null;
+            if (dash != null) s.Append("[" + string.Join(" ", Array.ConvertAll(dash, d => d.ToString(ci))) + "] 0 d\n");
+            GraphicsPath path = closed ? ((ClrMarkupAnnotWithPopup)this).Path : null;
+            for (int i = 0; i < n; i++) s.Append(pt(xy[2 * i], xy[2 * i + 1], i == 0 ? "m" : "l"));
+            if (path != null && path.PointCount > 1)
+            {
+                // A cloud: the polygon filled, then each arc of its Path stroked on its own (as the editor draws it).
+                s.Append(fill ? "f\n" : "n\n");
+                byte[] t = path.PathTypes;
+                double[] q = this.ToPdf(Array.ConvertAll(path.PathPoints, p => new ClrPoint(p)));
+                for (int i = 0; i < t.Length; i++)
+                {
+                    if ((t[i] & 7) == 3 && i + 2 < t.Length)
+                    {
+                        s.Append(pt(q[2 * i], q[2 * i + 1], string.Empty) + pt(q[2 * i + 2], q[2 * i + 3], string.Empty) + pt(q[2 * i + 4], q[2 * i + 5], "c"));
+                        i += 2;
+                    }
+                    else s.Append(pt(q[2 * i], q[2 * i + 1], (t[i] & 7) == 0 || i + 1 < t.Length && (t[i + 1] & 7) == 3 ? "m" : "l"));
+                }
+                s.Append("S\n");
+            }
+            else s.Append(closed ? (fill ? "b\n" : "s\n") : "S\n");
+            if (dash != null) s.Append("[] 0 d\n");
+            ClrLineEndingStylesEnum[] le = closed ? new ClrLineEndingStylesEnum[2] : this.LineEnds;
+            for (int e = 0; e < 2; e++)
+            {
+                // An arrow head at the end point a of the segment b-a, its tip at a (a reversed one opens outwards).
+                string style = le[e].ToString();
+                int a = e == 0 ? 0 : n - 1, b = e == 0 ? 1 : n - 2;
+                double dx = xy[2 * a] - xy[2 * b], dy = xy[2 * a + 1] - xy[2 * b + 1], len = Math.Sqrt(dx * dx + dy * dy), size = Math.Max(10, 3 * w);
+                if (!style.EndsWith("Arrow") || len == 0) continue;
+                double k = (style.StartsWith("R") ? -size : size) * Math.Cos(Math.PI / 6) / len, m = size * Math.Sin(Math.PI / 6) / len;
+                double bx = xy[2 * a] - dx * k, by = xy[2 * a + 1] - dy * k;
+                s.Append(pt(bx - dy * m, by + dx * m, "m") + pt(xy[2 * a], xy[2 * a + 1], "l") + pt(bx + dy * m, by - dx * m, "l"));
+                s.Append(!style.Contains("Closed") ? "S\n" : fill ? "b\n" : "s\n");
+            }
+            double pad = w / 2 + 1;
+            lock (Pdfium.Sync)
+            {
+                IntPtr h = this.page.OpenAnnot(this.nm, ref this.hint);
+                if (h == IntPtr.Zero) return;
+                Pdfium.FS_RECTF r;
+                Pdfium.FPDFAnnot_GetRect(h, out r);
+                bool empty = r.Right <= r.Left && r.Top <= r.Bottom;
+                for (int i = 0; i < box.Count; i += 2)
+                {
+                    r.Left = (float)(empty && i == 0 ? box[i] - pad : Math.Min(r.Left, box[i] - pad));
+                    r.Right = (float)(empty && i == 0 ? box[i] + pad : Math.Max(r.Right, box[i] + pad));
+                    r.Bottom = (float)(empty && i == 0 ? box[i + 1] - pad : Math.Min(r.Bottom, box[i + 1] - pad));
+                    r.Top = (float)(empty && i == 0 ? box[i + 1] + pad : Math.Max(r.Top, box[i + 1] + pad));
+                }
+                Pdfium.FPDFAnnot_SetRect(h, ref r);
+                Pdfium.FPDFAnnot_SetAP(h, 0, Pdfium.Wide(s.ToString()));
+                Pdfium.FPDFPage_CloseAnnot(h);
+            }
         }
 
         /// <summary>Applies the values set while detached (called by AddAnnot once the annotation is on its page).</summary>

@@ -384,7 +384,7 @@ namespace nsPDFEditor_CLR
 
     public class ClrLinkAnnot : ClrAnnotation
     {
-        /// <summary>A GoTo destination: 0-based page index and position on that page (engine units).</summary>
+        /// <summary>A GoTo destination: 1-based page number (as the editor stores and follows it) and position on that page (engine units).</summary>
         public class ClrTarget
         {
             public ClrTarget()
@@ -462,7 +462,7 @@ namespace nsPDFEditor_CLR
                         dest = Pdfium.FPDFAction_GetDest(doc, act);
                     if (dest == IntPtr.Zero) return t;
                     int index = Pdfium.FPDFDest_GetDestPageIndex(doc, dest);
-                    t.mPage = (uint)Math.Max(0, index);
+                    t.mPage = (uint)Math.Max(0, index) + 1;
                     int hx, hy, hz;
                     float x, y, z;
                     Pdfium.FS_POINTF size;
@@ -478,7 +478,7 @@ namespace nsPDFEditor_CLR
                 this.linkType = LinkType.GoTo;
                 this.PsWrite("Target", t, d =>
                 {
-                    PdfPage target = d.Owner.Pages[(int)Math.Min(t.mPage, (uint)d.Owner.Pages.Count - 1)];
+                    PdfPage target = d.Owner.Pages[(int)Math.Min(Math.Max(t.mPage, 1) - 1, (uint)d.Owner.Pages.Count - 1)];
                     double top = target.Height.Point - t.position.Y;
                     PdfArray dest = new PdfArray(d.Owner);
                     dest.Elements.Add(target.Reference);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Text;
 using System.Reflection;
 using System.Threading;
@@ -91,6 +92,29 @@ namespace PdfEditor.Tests
             timer.Start();
             try { action(); } finally { timer.Stop(); timer.Dispose(); }
             return seen;
+        }
+
+        /// <summary>Answers a (Mono) file dialog: types the path into its file name box and presses Open/Save.</summary>
+        public static void ChooseFile(Form dialog, string path)
+        {
+            Descendants<ComboBox>(dialog).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;   // the file name box, not the file type list
+            // OnClick, not PerformClick: a dialog answered before it is laid out can't be selected yet and ignores PerformClick.
+            Call(Descendants<Button>(dialog).First(b => b.Text.Contains("Open") || b.Text.Contains("Save")), "OnClick", EventArgs.Empty);
+        }
+
+        /// <summary>Presses the dialog button whose caption (without '&amp;') is caption.</summary>
+        public static void Press(Form dialog, string caption)
+        {
+            Descendants<Button>(dialog).First(b => b.Text.Replace("&", "") == caption).PerformClick();
+        }
+
+        public static IEnumerable<T> Descendants<T>(Control c) where T : Control
+        {
+            foreach (Control child in c.Controls)
+            {
+                if (child is T) yield return (T)child;
+                foreach (T t in Descendants<T>(child)) yield return t;
+            }
         }
 
         public static string AllText(Control c)
