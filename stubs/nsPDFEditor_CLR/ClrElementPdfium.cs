@@ -25,6 +25,11 @@ namespace nsPDFEditor_CLR
         [DllImport("pdfium")] internal static extern int FPDFPageObj_SetFillColor(IntPtr obj, uint r, uint g, uint b, uint a);
         [DllImport("pdfium")] internal static extern IntPtr FPDFPageObj_NewTextObj(IntPtr doc, [MarshalAs(UnmanagedType.LPStr)] string font, float size);
         [DllImport("pdfium")] internal static extern int FPDFText_SetText(IntPtr textObj, ushort[] text);
+        [DllImport("pdfium")] internal static extern IntPtr FPDFText_LoadFont(IntPtr doc, byte[] data, uint size, int fontType, int cid);
+        [DllImport("pdfium")] internal static extern IntPtr FPDFPageObj_CreateTextObj(IntPtr doc, IntPtr font, float size);
+        [DllImport("pdfium")] internal static extern void FPDFFont_Close(IntPtr font);
+        [DllImport("pdfium")] internal static extern int FPDFFont_GetIsEmbedded(IntPtr font);
+        [DllImport("pdfium")] internal static extern UIntPtr FPDFFont_GetFamilyName(IntPtr font, [Out] byte[] buffer, UIntPtr length);
         [DllImport("pdfium")] internal static extern IntPtr FPDFTextObj_GetFont(IntPtr textObj);
         [DllImport("pdfium")] internal static extern int FPDFTextObj_GetFontSize(IntPtr textObj, out float size);
         [DllImport("pdfium")] internal static extern ulong FPDFTextObj_GetText(IntPtr textObj, IntPtr textPage, IntPtr buffer, ulong length);

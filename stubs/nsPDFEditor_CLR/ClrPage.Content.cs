@@ -295,7 +295,7 @@ namespace nsPDFEditor_CLR
             return (float)Math.Sqrt(Math.Abs(m[0] * m[3] - m[1] * m[2]));
         }
 
-        /// <summary>The standard font nearest to a font family and style (only the 14 standard fonts are at hand).</summary>
+        /// <summary>The standard font nearest to a font family and style.</summary>
         internal static string StandardFont(string name, FontStyle style)
         {
             string n = (name ?? string.Empty).ToLowerInvariant();
@@ -309,10 +309,54 @@ namespace nsPDFEditor_CLR
             return "Helvetica" + (bold ? (italic ? "-BoldOblique" : "-Bold") : (italic ? "-Oblique" : string.Empty));
         }
 
-        /// <summary>A new text object (not yet on the page) with its baseline origin at (0, 0).</summary>
+        private static readonly Dictionary<string, byte[]> fontFiles = new Dictionary<string, byte[]>();
+
+        /// <summary>The file of an installed font family in a style (found by fontconfig's fc-match); null when the family isn't installed.</summary>
+        private static byte[] FontFile(string name, FontStyle style)
+        {
+            string key = name + ":" + (int)style;
+            lock (fontFiles)
+            {
+                if (!fontFiles.ContainsKey(key))
+                {
+                    List<ClrFontData> installed = new List<ClrFontData>();
+                    ClrFontMgr.GetInstalledFonts(installed);
+                    byte[] data = null;
+                    if (installed.Exists(f => f.FontName == name))
+                    {
+                        string pattern = name + ((style & FontStyle.Bold) != 0 ? ":bold" : "") + ((style & FontStyle.Italic) != 0 ? ":italic" : "");
+                        var psi = new System.Diagnostics.ProcessStartInfo("fc-match", "-f \"%{file}\" \"" + pattern + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+                        try
+                        {
+                            using (var fc = System.Diagnostics.Process.Start(psi))
+                            {
+                                string file = fc.StandardOutput.ReadToEnd();
+                                fc.WaitForExit();
+                                data = File.Exists(file) ? File.ReadAllBytes(file) : null;
+                            }
+                        }
+                        catch (System.ComponentModel.Win32Exception)
+                        {
+                        }
+                    }
+                    fontFiles[key] = data;
+                }
+                return fontFiles[key];
+            }
+        }
+
+        /// <summary>
+        /// A new text object (not yet on the page) with its baseline origin at (0, 0): in the installed font embedded
+        /// (TrueType), else in the nearest of the 14 standard fonts.
+        /// </summary>
         internal IntPtr NewText(string text, ClrTextAttr attr)
         {
-            IntPtr obj = Pdfium.FPDFPageObj_NewTextObj(this.Document.Handle, StandardFont(attr.FontName, attr.Style), attr.FontSize);
+            byte[] data = FontFile(attr.FontName, attr.Style);
+            IntPtr font = data == null ? IntPtr.Zero : Pdfium.FPDFText_LoadFont(this.Document.Handle, data, (uint)data.Length, 2, 1);
+            IntPtr obj = font != IntPtr.Zero ? Pdfium.FPDFPageObj_CreateTextObj(this.Document.Handle, font, attr.FontSize)
+                : Pdfium.FPDFPageObj_NewTextObj(this.Document.Handle, StandardFont(attr.FontName, attr.Style), attr.FontSize);
+            if (font != IntPtr.Zero)
+                Pdfium.FPDFFont_Close(font);
             Pdfium.FPDFText_SetText(obj, Pdfium.Wide(text));
             ClrColor c = attr.Color;
             Pdfium.FPDFPageObj_SetFillColor(obj, (uint)(c.R * 255), (uint)(c.G * 255), (uint)(c.B * 255), (uint)(c.Alpha * 255));

@@ -53,6 +53,8 @@ namespace nsPDFEditor_CLR
             if ((Pdfium.FPDFFont_GetItalicAngle(font, out angle) != 0 && angle != 0) || baseName.Contains("Italic") || baseName.Contains("Oblique"))
                 style |= FontStyle.Italic;
             string family = baseName.Split('-', ',')[0];
+            if (Pdfium.FPDFFont_GetIsEmbedded(font) != 0 && (n = (int)Pdfium.FPDFFont_GetFamilyName(font, buf, (UIntPtr)buf.Length)) > 1)
+                family = Encoding.UTF8.GetString(buf, 0, n - 1);
             float size;
             Pdfium.FPDFTextObj_GetFontSize(obj, out size);
             uint r, g, b, a;

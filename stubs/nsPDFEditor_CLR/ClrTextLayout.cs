@@ -1,5 +1,5 @@
 // Stand-in for the PDF engine nsPDFEditor_CLR over PDFium: in-place editing of one text object. The plainest layout: the object's
-// text is rewritten in one of the 14 standard fonts (FPDFPageObj_NewTextObj + FPDFText_SetText) at the same place and direction.
+// text is rewritten in the chosen installed font or one of the 14 standard fonts (ClrPage.NewText + FPDFText_SetText) at the same place and direction.
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -1,0 +1,322 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PdfEditor.BLL;
+using PdfEditor.BLL.Configs;
+using PdfEditor.Controls;
+using PdfEditor.Forms;
+using PdfEditor.Utils;
+using PdfSharp.Pdf.IO;
+using WUL.Ctrls;
+using Xunit;
+
+namespace PdfEditor.Tests
+{
+    /// <summary>
+    /// Jobs 1-7, 35, 36, 40-43 (file, print, mail, options, register, update, help) through the main window's handlers.
+    /// The desktop's launchers xdg-open and xdg-email are replaced by scripts that note their arguments.
+    /// </summary>
+    public class FileJobTests
+    {
+        static EditorForm StartPage()
+        {
+            EditorFormMgr.Instance.NewPDFEditor();
+            EditorForm form = EditorFormMgr.Instance.GetEditorForm(EditorFormMgr.Instance.FormsCount - 1);
+            Gui.Pump(300);
+            return form;
+        }
+
+        static bool IsFileDialog(Form dialog)
+        {
+            return dialog.GetType().DeclaringType == typeof(CommonDialog);
+        }
+
+        /// <summary>Runs action with xdg-open and xdg-email on PATH as scripts that note their arguments; returns those notes.</summary>
+        static string[] Hosts(Action action, int calls = 1)
+        {
+            string bin = Path.Combine(TestPdf.Dir, "hosts");
+            string log = Path.Combine(bin, "calls.log");
+            Directory.CreateDirectory(bin);
+            File.Delete(log);
+            foreach (string name in new[] { "xdg-open", "xdg-email" })
+            {
+                File.WriteAllText(Path.Combine(bin, name), "#!/bin/sh\necho \"" + name + " $*\" >> \"" + log + "\"\n");
+                Process.Start("chmod", "+x \"" + Path.Combine(bin, name) + "\"").WaitForExit();
+            }
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
+            {
+                action();
+                Gui.Until(() => File.Exists(log) && File.ReadAllLines(log).Length >= calls);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+            return File.ReadAllLines(log);
+        }
+
+        /// <summary>A PDF that opens without a password but allows nothing until the owner password "owner1" is given.</summary>
+        static string Restricted(string name)
+        {
+            string path = Path.Combine(TestPdf.Dir, name);
+            using (var doc = PdfReader.Open(TestPdf.Make("plain-" + name, "restricted page"), PdfDocumentOpenMode.Modify))
+            {
+                doc.SecuritySettings.OwnerPassword = "owner1";
+                doc.SecuritySettings.PermitModifyDocument = doc.SecuritySettings.PermitPrint = doc.SecuritySettings.PermitAnnotations = false;
+                doc.SecuritySettings.PermitExtractContent = doc.SecuritySettings.PermitAssembleDocument = false;
+                doc.Save(path);
+            }
+            return path;
+        }
+
+        /// <summary>Pages and trial watermark of a written PDF, as the program reads them.</summary>
+        static Tuple<int, bool> ReadBack(string path)
+        {
+            var proj = new EditorProj();
+            Assert.Equal(0, proj.LoadFile(path, ""));
+            var result = Tuple.Create(proj.Document.PageCount, proj.Document.WatermarkMgr.ExistsRegisterWatermark);
+            proj.CloseFile();
+            return result;
+        }
+
+        static void CloseUnsaved(Form form)
+        {
+            Gui.WithDialogs(() => Gui.Close(form), d => Gui.Press(d, "No"));
+        }
+
+        [Fact]
+        public void DroppedFilesOpenRefusingADamagedOneAndAskingThePassword()
+        {
+            string damaged = Path.Combine(TestPdf.Dir, "drop-damaged.pdf");
+            File.WriteAllText(damaged, "%PDF-1.4\nnot a pdf");
+            string locked = TestPdf.MakeEncrypted("drop-locked.pdf", "user1", "owner1", "dropped page");
+            EditorForm form = StartPage();
+            var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { damaged, locked }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+
+            var seen = Gui.WithDialogs(() => Gui.Call(form, "EditorForm_DragDrop", form, drop), d =>
+            {
+                if (d is PasswordForm)
+                {
+                    Gui.Field<GEdit>(d, "gEditPassword").Text = "user1";
+                    Gui.Press(d, "OK");
+                }
+                else d.Close();
+            });
+            Assert.Contains("Could not open 'drop-damaged.pdf'", seen[0]);
+            Assert.Contains("\"drop-locked.pdf\" is protected", seen[1]);
+            Assert.Equal(locked, form.EditorProj.FileName);
+            Gui.Close(form);
+        }
+
+        [Fact]
+        public void RecentFileOpensWhenItsNameIsClickedOnTheFilePanel()
+        {
+            string path = TestPdf.Make("recent.pdf", "recent page");
+            Gui.Close(Gui.Open(path));
+            EditorForm form = StartPage();
+            Gui.Click(form, "btnFile_Click");
+            FileRecent recent = Gui.Descendants<FileRecent>(form).Single();
+            CustomButton item = Gui.Descendants<CustomButton>(recent).First(b => (string)b.Tag == path);
+
+            // The click lands on the file name label, as it does under the mouse.
+            Gui.Call(Gui.Field<GLabel>(item, "lblTitle"), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+            Gui.Until(() => form.EditorProj.Loaded);
+            Assert.Equal(path, form.EditorProj.FileName);
+            Gui.Close(form);
+        }
+
+        [Fact]
+        public void SaveAndSaveAsWriteTheChangeWithTheTrialWatermark()
+        {
+            string path = TestPdf.Make("save.pdf", "save page");
+            string copy = Path.Combine(TestPdf.Dir, "save-copy.pdf");
+            File.Delete(copy);
+            EditorForm form = Gui.Open(path);
+            Assert.True(form.EditorProj.Document.CreateNewPage(1, 612, 792));
+
+            Gui.Click(form, "saveToolStripMenuItem_Click");
+            Assert.False(form.EditorProj.Document.CanSave);
+            Gui.WithDialogs(() => Gui.Click(form, "saveAsToolStripMenuItem_Click"), d => { if (IsFileDialog(d)) Gui.ChooseFile(d, copy); });
+            Gui.Until(() => form.EditorProj.FileName == copy);
+            Gui.Close(form);
+            Assert.Equal(Tuple.Create(2, true), ReadBack(path));
+            Assert.Equal(Tuple.Create(2, true), ReadBack(copy));
+        }
+
+        [Fact]
+        public void ConvertToRtfWritesTheTrialTextAndShowsTheFolder()
+        {
+            string rtf = Path.Combine(TestPdf.Dir, "tortf.rtf");
+            File.Delete(rtf);
+            EditorForm form = Gui.Open(TestPdf.Make("tortf.pdf", "rtf page one", "rtf page two"));
+
+            string[] calls = Hosts(() => Gui.WithDialogs(() => Gui.Click(form, "rbConvToRtf_Click"), d => { if (IsFileDialog(d)) Gui.ChooseFile(d, rtf); }));
+            Assert.Equal("xdg-open " + TestPdf.Dir, calls.Single());
+            string text = File.ReadAllText(rtf);
+            Assert.Contains("You can only convert 5 pages with the trial version.", text);
+            Assert.Contains("rtf page two", text);
+            CloseUnsaved(form);   // the trial mark was added to the open document too
+        }
+
+        [Fact]
+        public void AttachToEmailHandsAWatermarkedCopyOfTheChangedDocumentToTheMailClient()
+        {
+            EditorForm form = Gui.Open(TestPdf.Make("mailed.pdf", "mail page"));
+            Assert.True(form.EditorProj.Document.CreateNewPage(1, 612, 792));
+
+            string[] calls = Hosts(() => Gui.Click(form, "attachToEamilToolStripMenuItem_Click"));
+            string attached = Path.Combine(Path.Combine(AppSetting.TempFilePath, "attachment"), "mailed.pdf");
+            Assert.Equal("xdg-email --attach " + attached, calls.Single());
+            Assert.Equal(Tuple.Create(2, true), ReadBack(attached));
+            CloseUnsaved(form);
+        }
+
+        [Fact]
+        public void PrintPanelPrintsTheCurrentPageUpToThePrinter()
+        {
+            EditorForm form = Gui.Open(TestPdf.Make("print.pdf", "print one", "print two"));
+            Gui.Click(form, "Print_Click");
+            PrintControl print = Gui.Descendants<PrintControl>(form).Single();
+            Assert.True(print.Visible);
+            Assert.Equal("1", Gui.Field<GEdit>(print, "edtPages").Text);
+
+            // No printer here (no CUPS): the job gets as far as the printer call, which refuses it.
+            var seen = Gui.WithDialogs(() => Gui.Click(print, "btnPrint_Click"));
+            Assert.Contains("No printers are installed.", seen.Single());
+            Gui.Close(form);
+        }
+
+        [Fact]
+        public void ClosingAChangedDocumentAsksToSaveAndNoLeavesTheFileAsItWas()
+        {
+            string path = TestPdf.Make("close.pdf", "close page");
+            EditorForm form = Gui.Open(path);
+            Assert.True(form.EditorProj.Document.CreateNewPage(1, 612, 792));
+
+            var seen = Gui.WithDialogs(() => Gui.Click(form, "closeToolStripMenuItem_Click"), d => Gui.Press(d, "Cancel"));
+            Assert.Contains("Do you want to save changes to 'close.pdf' before closing?", seen.Single());
+            Assert.True(form.EditorProj.Loaded);
+            Gui.WithDialogs(() => Gui.Click(form, "closeToolStripMenuItem_Click"), d => Gui.Press(d, "No"));
+            Assert.False(form.EditorProj.Loaded);
+            Assert.True(Gui.Descendants<GuidePage>(form).Single().Visible);
+            Assert.Equal(Tuple.Create(1, false), ReadBack(path));
+            Gui.Close(form);
+        }
+
+        [Fact]
+        public void EnableEditingWithTheOwnerPasswordLiftsTheRestriction()
+        {
+            EditorForm form = Gui.Open(Restricted("restricted.pdf"));
+            Assert.True(Gui.Field<GPanel>(form, "pnlProtectedView").Visible);
+            Assert.False(form.EditorProj.PermissionInstance.IsChangingTheDoc);
+
+            Gui.WithDialogs(() => Gui.Click(form, "btnEnableEdit_Click"), d =>
+            {
+                Gui.Field<GEdit>(d, "gEditPassword").Text = "owner1";
+                Gui.Press(d, "OK");
+            });
+            Assert.False(Gui.Field<GPanel>(form, "pnlProtectedView").Visible);
+            Assert.True(form.EditorProj.PermissionInstance.IsChangingTheDoc);
+            Gui.Close(form);
+        }
+
+        [Fact]
+        public void InfoTabShowsTheDocumentPropertiesAndPermissions()
+        {
+            EditorForm form = Gui.Open(Restricted("restricted-info.pdf"));
+            Gui.Click(form, "btnFile_Click");
+            FileProperty info = Gui.Descendants<FileProperty>(form).Single();
+            Gui.Until(() => info.Visible);
+            string text = Gui.AllText(info);
+            Assert.Contains("restricted-info.pdf", text);
+            Assert.Contains("Password security", text);
+            Assert.Contains("Printing: Not Allowed", text);
+            Assert.Contains("Changing the document: Not Allowed", text);
+            Gui.Close(form);
+        }
+
+        [Fact]
+        public void OptionsOkSavesTheChangedSetting()
+        {
+            string file = AppSetting.UserConfigFile;
+            string saved = File.Exists(file) ? File.ReadAllText(file) : null;
+            int wanted = Config.Instance.general.RecentListCount == 7 ? 8 : 7;
+            EditorForm form = StartPage();
+            try
+            {
+                Gui.WithDialogs(() => Gui.Click(form, "settingToolStripMenuItem_Click"), d =>
+                {
+                    Gui.Field<GSpinEdit>(d, "editListCount").Value = wanted;
+                    Gui.Press(d, "OK");
+                });
+                Assert.Equal(wanted, Config.Instance.general.RecentListCount);
+                Assert.Contains("<RecentListCount>" + wanted + "</RecentListCount>", File.ReadAllText(file));
+            }
+            finally
+            {
+                // The settings of this user go back to what they were (file and loaded copy).
+                if (saved == null) File.Delete(file); else File.WriteAllText(file, saved);
+                typeof(Config).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                Gui.Close(form);
+            }
+        }
+
+        [Fact]
+        public void RegisterNowShowsTheRegisterDialogWhoseBuyNowOpensTheOrderPage()
+        {
+            EditorForm form = StartPage();
+            string[] calls = Hosts(() => Gui.WithDialogs(() => Gui.Click(form, "rbHomeRegiste_Click"), d =>
+            {
+                Gui.Click(d, "btnOrder_Click");
+                d.Close();
+            }));
+            Assert.Equal("xdg-open " + AgentMgr.OrderPage, calls.Single());
+            Assert.Contains("(Unregistered)", form.Text);
+            Gui.Close(form);
+        }
+
+        [Fact]
+        public void CheckForUpdatesOffersTheNewerVersionAndOpensItsDownload()
+        {
+            // The update description is read from update.xml beside the program (no LiveUpdate.ini here).
+            string xml = Path.Combine(Application.StartupPath, "update.xml");
+            File.WriteAllText(xml, "<LiveUpdate><Product Id=\"" + AppSetting.ProductId + "\" Version=\"99.0\" Url=\"http://localhost/download/new\">notes</Product></LiveUpdate>");
+            EditorForm form = StartPage();
+            try
+            {
+                // The offer (a Yes/No box) leads to the download page of the version in update.xml.
+                string[] calls = Hosts(() => Gui.WithDialogs(() => Gui.Click(form, "MenuItemUpdates_Click"), d => Gui.Press(d, "Yes")));
+                Assert.Equal("xdg-open http://localhost/download/new", calls.Single());
+            }
+            finally
+            {
+                File.Delete(xml);
+                Gui.Close(form);
+            }
+        }
+
+        [Fact]
+        public void HelpSupportAndFeedbackOpenTheirPagesAndAboutShowsTheVersion()
+        {
+            EditorForm form = StartPage();
+            string[] calls = Hosts(() =>
+            {
+                Gui.Click(form, "MenuItemOnlineHelp_Click");
+                Gui.Click(form, "MenuItemSupportCenter_Click");
+                Gui.Click(form, "MenuItemContact_Click");
+                Gui.Click(form, "FeedBack_Click");
+            }, 4);
+            foreach (string page in new[] { AgentMgr.HelpPage, AgentMgr.SupportPage, AgentMgr.ContactPage, AgentMgr.FeedbackPage })
+                Assert.Contains("xdg-open " + page, calls);
+
+            var seen = Gui.WithDialogs(() => Gui.Click(form, "MenuItemAbout_Click"));
+            Assert.Contains("Version:\n" + string.Join(".", CommonTools.GetAppVersion().Split('.').Take(3)), seen.Single());
+            Gui.Close(form);
+        }
+    }
+}
