@@ -138,6 +138,7 @@ namespace nsPDFEditor_CLR
         {
             ClrLineAnnot line = this as ClrLineAnnot;
             ClrPolyAnnot poly = this as ClrPolyAnnot;
+            if (this is ClrFreeTextAnnot && this.Attached) ((ClrFreeTextAnnot)this).WriteTextAppearance();
             if (line == null && poly == null || !this.Attached) return;
             double[] xy = this.ToPdf(line != null ? line.BeginEndPoints : poly.Vertices);
             int n = xy.Length / 2;

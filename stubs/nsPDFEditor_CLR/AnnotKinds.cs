@@ -2,7 +2,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
 using PdfEditor.Base;
 using PdfSharp.Pdf;
 
@@ -354,6 +357,45 @@ namespace nsPDFEditor_CLR
                 ClrPoint[] v = value;
                 this.PsWrite("RD", new[] { v[0], v.Length > 2 ? v[2] : v[1] }, d =>
                     d.Elements["/RD"] = Ps.Array(d.Owner, new double[] { v[0].X, v[0].Y, (v.Length > 2 ? v[2] : v[1]).X, (v.Length > 2 ? v[2] : v[1]).Y }));
+            }
+        }
+
+        /// <summary>
+        /// PDFium fills a free text with /C and strokes its border in the text colour; the editor means /C as the border,
+        /// /IC as the fill and the /DS colour for the text. So the appearance is written here: the /IC fill, the /C border
+        /// (/BS width and dash), and the lines of its layout in Helvetica at the /DA size in the /DS colour.
+        /// </summary>
+        internal void WriteTextAppearance()
+        {
+            CultureInfo ci = CultureInfo.InvariantCulture;
+            ClrAnnotColor c = this.Color, ic = this.InnerColor;
+            float w = (bool)c ? this.BorderWidth : 0;
+            float[] dash = this.BorderStyle == 1 ? this.BorderDash ?? new float[] { 3 } : null;
+            Match m = Regex.Match(this.DefaultStyleStr, @"color:\s*#([0-9A-Fa-f]{6})");
+            int rgb = m.Success ? int.Parse(m.Groups[1].Value, NumberStyles.HexNumber) : 0;
+            ClrFreeTextLayout layout = new ClrFreeTextLayout(this, this.page);
+            float size = layout.attr.FontSize;
+            ClrRect r = this.Rect;
+            double[] xy = this.ToPdf(new[] { new ClrPoint(r.Left, r.Bottom), new ClrPoint(r.Right, r.Top) });
+            string box = string.Format(ci, "{0:0.##} {1:0.##} {2:0.##} {3:0.##} re", xy[0] + w / 2, xy[1] + w / 2, xy[2] - xy[0] - w, xy[3] - xy[1] - w);
+            StringBuilder s = new StringBuilder(this.Opacity < 1 ? "/GS gs\n" : string.Empty);
+            if ((bool)ic) s.AppendFormat(ci, "{0:0.###} {1:0.###} {2:0.###} rg {3} f\n", ic.Color[0], ic.Color[1], ic.Color[2], box);
+            if (w > 0) s.AppendFormat(ci, "{0:0.###} {1:0.###} {2:0.###} RG {3:0.##} w {4} {5} S\n", c.Color[0], c.Color[1], c.Color[2], w,
+                dash == null ? string.Empty : "[" + string.Join(" ", Array.ConvertAll(dash, d => d.ToString(ci))) + "] 0 d", box);
+            s.AppendFormat(ci, "BT /Helv {0:0.##} Tf {1:0.###} {2:0.###} {3:0.###} rg\n", size, (rgb >> 16) / 255.0, (rgb >> 8 & 255) / 255.0, (rgb & 255) / 255.0);
+            foreach (var line in layout.Chars().Where(ch => ch.C != '\r' && ch.C != '\n').GroupBy(ch => ch.T))
+            {
+                double[] p = this.ToPdf(new[] { new ClrPoint(line.First().L, line.Key + size * 0.9f) });
+                string t = new string(line.Select(ch => ch.C > 255 ? '?' : ch.C).ToArray()).Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)");
+                s.AppendFormat(ci, "1 0 0 1 {0:0.##} {1:0.##} Tm ({2}) Tj\n", p[0], p[1], t);
+            }
+            s.Append("ET\n");
+            lock (Pdfium.Sync)
+            {
+                IntPtr h = this.page.OpenAnnot(this.nm, ref this.hint);
+                if (h == IntPtr.Zero) return;
+                Pdfium.FPDFAnnot_SetAP(h, 0, Pdfium.Wide(s.ToString()));
+                Pdfium.FPDFPage_CloseAnnot(h);
             }
         }
 

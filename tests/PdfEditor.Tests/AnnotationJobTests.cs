@@ -154,6 +154,8 @@ namespace PdfEditor.Tests
             Assert.Equal(FreeTextEditMode.TextEdit, box.EditMode);
             foreach (char c in "Boxed")
                 Gui.Call(box, "OnKeyPress", new KeyPressEventArgs(c));
+            // The page shows the typed text in the (red) text colour on the box's first line and no fill (the box is not one red block).
+            Gui.Until(() => !IsRed(view, At(view, 440, 330)) && Enumerable.Range(At(view, 302, 0).X, At(view, 40, 0).X).Any(x => IsRed(view, new Point(x, At(view, 0, 309).Y))));
             SavedAndReopened(form, "note-saved.pdf", list =>
             {
                 Assert.Equal("remember this", list.OfType<TextAnnotation>().Single().Content);

@@ -77,15 +77,28 @@ namespace PdfEditor.Tests
         public static List<string> WithDialogs(Action action, Action<Form> answer = null)
         {
             var seen = new List<string>();
+            var tries = new Dictionary<Form, int>();
             var timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms)
                 {
                     if (!f.Modal || !f.Visible || f.Tag as string == "answered") continue;
-                    f.Tag = "answered";
-                    seen.Add(AllText(f));
-                    if (answer != null) answer(f); else f.Close();
+                    int n;
+                    tries.TryGetValue(f, out n);
+                    if (n == 0) seen.Add(AllText(f));
+                    tries[f] = n + 1;
+                    try
+                    {
+                        if (answer != null) answer(f); else f.Close();
+                        f.Tag = "answered";
+                    }
+                    catch (Exception)
+                    {
+                        // Not ready to be answered yet (e.g. not laid out): try again on the next tick,
+                        // and after ten seconds close it so that the test fails instead of hanging.
+                        if (n > 200) { f.Tag = "answered"; f.Close(); }
+                    }
                     break;
                 }
             };
