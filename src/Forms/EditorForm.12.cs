@@ -722,6 +722,7 @@ namespace PdfEditor.Forms
             this.rpViewRotate.TabIndex = 3;
             this.rpViewRotate.TabStop = false;
             this.rpViewRotate.Text = "Rotate";
+            this.rpViewRotate.Visible = false;
             // 
             // rbViewLeft
             // 

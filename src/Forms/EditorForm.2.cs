@@ -339,10 +339,6 @@ namespace PdfEditor.Forms
             DefineToolBarLayout();
 
             GotFocus += new EventHandler(EditorForm_GotFocus);
-            // Mono raises no GotFocus on a form whose child takes the focus (nor Activated without a
-            // window manager): showing and activating the window mark it too.
-            Shown += new EventHandler(EditorForm_GotFocus);
-            Activated += new EventHandler(EditorForm_GotFocus);
             Disposed += new EventHandler(EditorForm_Disposed);
 
             menuMgr = new MenuStateMgr();
@@ -557,7 +553,6 @@ namespace PdfEditor.Forms
             qatTop.AddQatButton("", "NormalBtnBKG", "OpenRecentFileGlyph", ML.GetText("QAT_OpenRecent", "打开最近使用过的文件"), false, new EventHandler(QATOpenRecent), ML.GetText("Menu_OpenRecentFile", "Open Recent File"), null, ctlPRecent);
             qatTop.AddMenuSeparator();
             qatTop.AddMenuClickItem(ML.GetText("Menu_MinimizeRibbon", "Minimize the Ribbon"), null, new EventHandler(MiniRibbon), ctlMiniRibbon);
-            qatTop.ContextMenuStrip = MenuQATEx;
             // Save, undo, redo, email and both print buttons start disabled because no file is
             // open yet. Open Recent is always available.
             qatTop.DicGcontrol[ctlSave].Enabled = false;

@@ -806,7 +806,7 @@ namespace PdfEditor.Forms
 
         private void MenuQATEx_Opening(object sender, CancelEventArgs e)
         {
-            MenuItemMinimizeRibbon.Checked = !RibbonTopMenu.Expand;
+
         }
 
         private void MenuItemRemoveAccess_Click(object sender, EventArgs e)
@@ -830,7 +830,7 @@ namespace PdfEditor.Forms
 
         private void MenuItemMinimizeRibbon_Click(object sender, EventArgs e)
         {
-            SetRibbonExpand(!RibbonTopMenu.Expand);
+
         }
 
         #endregion

@@ -141,8 +141,6 @@ namespace PdfEditor.Forms
 					this.pdfListView.CurrentPage.PopLinkProperty();
 				});
                 tsmiEditLink.Enabled = EditorProj.PermissionInstance.IsCommenting;
-                // This Select All handler is resolved through base, while the other builders bind
-                // this.rbHomeSelectPage_Click.
                 ToolStripMenuItem tsmiSelectPage = new ToolStripMenuItem(ML.GetText("Menu_SelectPage", "Select All"), null, new EventHandler(this.rbHomeSelectPage_Click));
                 tsmiSelectPage.Enabled = this.pdfListView.Items[EditorProj.CurPageIndex].CanSelectAll();
                 this.MenuPdfListView.Items.AddRange(new ToolStripItem[]{ new ToolStripMenuItem(ML.GetText("Menu_Cut", "Cut"), null, new EventHandler(this.rbHomeCut_Click)), new ToolStripMenuItem(ML.GetText("Menu_Copy", "Copy"), null, new EventHandler(this.rbHomeCopy_Click)), new ToolStripMenuItem(ML.GetText("Menu_Paste", "Paste"), null, new EventHandler(this.rbHomePaste_Click)), new ToolStripMenuItem(ML.GetText("Menu_Delete", "Delete"), null, new EventHandler(this.Delete_Click)), tsmiEditLink, new ToolStripSeparator(), tsmiSelectPage });

@@ -653,7 +653,6 @@ namespace PdfEditor.Forms
                 rbViewNext.Enabled = false;
             }
             (rbViewSwitchWnd).Enabled = !isNoDocState;
-            rbViewLeft.Enabled = rbViewRight.Enabled = !isNoDocState;
             #endregion
 
             #region 格式转换

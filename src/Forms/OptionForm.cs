@@ -375,8 +375,7 @@ namespace PdfEditor.Forms
 		{
 			string defaultFont = fs == cbTxtboxFont ? PrevTxtboxFont : PrevTxtFont;
 
-			// Neither name installed (e.g. the default Tahoma): the family the system draws it with.
-			ClrFontData data = GetNewFont(fs.Text.Trim(), defaultFont) ?? GetNewFont(new FontFamily(defaultFont).Name, defaultFont);
+			ClrFontData data = GetNewFont(fs.Text.Trim(), defaultFont);
 			fs.Text = data.FontName;
 			SetFontStyle(data, fs);
 			if (fs == cbTxtboxFont)

@@ -228,6 +228,22 @@ namespace WUL.Ctrls
             }
         }
 
+        /// <summary>
+        /// The window getting the focus is the form's GotFocus, as on Windows. Mono raises no GotFocus on a form
+        /// whose child takes the focus (nor Activated without a window manager), so showing and activating it do.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            this.OnGotFocus(e);
+        }
+
+        protected override void OnActivated(EventArgs e)
+        {
+            base.OnActivated(e);
+            this.OnGotFocus(e);
+        }
+
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);

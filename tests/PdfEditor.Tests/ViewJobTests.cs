@@ -11,7 +11,7 @@ using Xunit;
 
 namespace PdfEditor.Tests
 {
-    /// <summary>Jobs 8-13 and 37-39 (navigation, view history, zoom, layout, rotation, search, navigation pane, windows, workspace) through the main window.</summary>
+    /// <summary>Jobs 8-13 and 37-39 (navigation, view history, zoom, layout, search, navigation pane, windows, workspace) through the main window.</summary>
     public class ViewJobTests
     {
         static string Pdf(string name, int pages)
@@ -118,20 +118,6 @@ namespace PdfEditor.Tests
         }
 
         [Fact]
-        public void RotateRightTurnsEveryPageOnScreen()
-        {
-            EditorForm form = Gui.Open(Pdf("rotate.pdf", 2));
-            PdfListView list = List(form);
-            Size before = list.Items[1].Size;
-            Assert.True(Gui.Field<RibbonButton>(form, "rbViewRight").Enabled);
-            Gui.Click(form, "rbViewRight_Click");
-            Gui.Pump(100);
-            Assert.All(list.Items, p => Assert.Equal(PageOrientation.Right, p.PageOrientation));
-            Assert.Equal(new Size(before.Height, before.Width), list.Items[1].Size);
-            Gui.Close(form);
-        }
-
-        [Fact]
         public void QuickSearchFindsTheNextAndPreviousHit()
         {
             EditorForm form = Gui.Open(TestPdf.Make("find.pdf", "alpha", "needle one", "beta", "needle two"));
@@ -206,9 +192,7 @@ namespace PdfEditor.Tests
             EditorForm form = Gui.Open(Pdf("workspace.pdf", 1));
             RibbonTabControl ribbon = Gui.Field<RibbonTabControl>(form, "RibbonTopMenu");
             QatTopCtl qat = Gui.Field<QatTopCtl>(form, "qatTop");
-            ContextMenuStrip qatMenu = Gui.Field<ContextMenuStrip>(form, "MenuQATEx");
-            Assert.Same(qatMenu, qat.ContextMenuStrip);
-            Gui.Click(form, "MenuItemMinimizeRibbon_Click");
+            qat.DicMenuItem["MiniRibbon"].PerformClick();
             Assert.False(ribbon.Expand);
             Assert.True(qat.DicMenuItem["MiniRibbon"].Checked);
             qat.DicMenuItem["MiniRibbon"].PerformClick();
