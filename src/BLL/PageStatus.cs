@@ -5,11 +5,15 @@ namespace PdfEditor.BLL
     /// <summary>
     /// Editing state shared by the page views of a document: the current tool and the step each tool is at.
     /// Changing the tool remembers the one before (OldToolType, and the last reading tool in OldReadType) and
-    /// raises PageStatusChanged.
+    /// raises PageStatusChanged. The annotation tool takes effect with its status, which the program sets right
+    /// after the tool: its change is raised when the status is set (or before the next change of tool), so the
+    /// page views act on the new tool with its new status.
     /// </summary>
     public class PageStatus
     {
         private ToolType toolType = ToolType.Read;
+        private AnnotationEditStatus annotationStatus;
+        private PageStatusChangedArgs pendingArgs;
 
         public PageStatus()
         {
@@ -28,6 +32,7 @@ namespace PdfEditor.BLL
                 {
                     return;
                 }
+                this.RaisePending();
                 PageStatusChangedArgs args = new PageStatusChangedArgs(this.toolType, this.StatusOf(this.toolType));
                 this.OldToolType = this.toolType;
                 if (this.toolType == ToolType.Read || this.toolType == ToolType.Hand)
@@ -35,10 +40,12 @@ namespace PdfEditor.BLL
                     this.OldReadType = this.toolType;
                 }
                 this.toolType = value;
-                if (this.PageStatusChanged != null)
+                if (value == ToolType.AnnotationEdit)
                 {
-                    this.PageStatusChanged(this, args);
+                    this.pendingArgs = args;
+                    return;
                 }
+                this.OnPageStatusChanged(args);
             }
         }
 
@@ -48,11 +55,38 @@ namespace PdfEditor.BLL
         /// <summary>The reading tool (Read or Hand) last in use, where drawing tools return to.</summary>
         public ToolType OldReadType { get; set; }
 
-        public AnnotationEditStatus AnnotationStatus { get; set; }
+        public AnnotationEditStatus AnnotationStatus
+        {
+            get { return this.annotationStatus; }
+            set
+            {
+                this.annotationStatus = value;
+                this.RaisePending();
+            }
+        }
 
         public LinkEditStatus LinkEditStatus { get; set; }
 
         public TextEditStatus TextEditStatus { get; set; }
+
+        /// <summary>Raises the change to the annotation tool that waits for its status.</summary>
+        private void RaisePending()
+        {
+            PageStatusChangedArgs args = this.pendingArgs;
+            this.pendingArgs = null;
+            if (args != null)
+            {
+                this.OnPageStatusChanged(args);
+            }
+        }
+
+        private void OnPageStatusChanged(PageStatusChangedArgs args)
+        {
+            if (this.PageStatusChanged != null)
+            {
+                this.PageStatusChanged(this, args);
+            }
+        }
 
         private int StatusOf(ToolType tool)
         {

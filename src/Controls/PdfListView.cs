@@ -831,6 +831,8 @@ namespace PdfEditor.Controls
             }
             this.ClearCropRect();
             this.pageStatus.ToolType = this.pageStatus.OldToolType;
+            // Back in the annotation tool, its status (kept) makes the change take effect.
+            this.pageStatus.AnnotationStatus = this.pageStatus.AnnotationStatus;
         }
 
         private void ClearCropRect()

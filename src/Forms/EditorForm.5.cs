@@ -615,10 +615,8 @@ namespace PdfEditor.Forms
                 }
                 // The tool type and annotation status must be set before the continue/restore
                 // branch, because the restore branch overwrites the tool type on the list view.
-                // The status goes first: the page views act on it (markup of the selected text)
-                // when the tool changes.
-                PageStatus.AnnotationStatus = AnnotationEditStatus.BeginSelectUnderlineText;
                 PageStatus.ToolType = ToolType.AnnotationEdit;
+                PageStatus.AnnotationStatus = AnnotationEditStatus.BeginSelectUnderlineText;
                 if (continueMarkupTextAnnot)
                 {
                     UpdateAnnotState(false, true, true);
@@ -648,8 +646,8 @@ namespace PdfEditor.Forms
                 {
                     continueMarkupTextAnnot = true;
                 }
-                PageStatus.AnnotationStatus = AnnotationEditStatus.BeginSelectStrikeoutText;
                 PageStatus.ToolType = ToolType.AnnotationEdit;
+                PageStatus.AnnotationStatus = AnnotationEditStatus.BeginSelectStrikeoutText;
                 if (continueMarkupTextAnnot)
                 {
                     UpdateAnnotState(false, true, true);
@@ -678,8 +676,8 @@ namespace PdfEditor.Forms
                 {
                     continueMarkupTextAnnot = true;
                 }
-                PageStatus.AnnotationStatus = AnnotationEditStatus.BeginSelectHighlightText;
                 PageStatus.ToolType = ToolType.AnnotationEdit;
+                PageStatus.AnnotationStatus = AnnotationEditStatus.BeginSelectHighlightText;
                 if (continueMarkupTextAnnot)
                 {
                     UpdateAnnotState(false, true, true);
@@ -734,8 +732,8 @@ namespace PdfEditor.Forms
                 // The eraser and the pencil are exclusive, so the pencil flag is cleared here.
                 isEraser = true;
                 isPencil = false;
-                PageStatus.AnnotationStatus = AnnotationEditStatus.Erasing;
                 PageStatus.ToolType = ToolType.AnnotationEdit;
+                PageStatus.AnnotationStatus = AnnotationEditStatus.Erasing;
                 UpdateAnnotState(false, true, false);
             }
         }
