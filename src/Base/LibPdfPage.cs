@@ -25,6 +25,11 @@ namespace PdfEditor.Base
             this.ParentDocument = document;
             this.ClrPage = document.ClrDocument.GetPage(index);
             this.Notify = new LibPDFNotify();
+            // The engine reports the page's other changes to it too; a clone's pages are the original's.
+            if (!document.IsClone)
+            {
+                this.ClrPage.Notify = this.Notify;
+            }
         }
 
         static LibPdfPage()
@@ -244,7 +249,6 @@ namespace PdfEditor.Base
         public void AddAnnotation(Annotation annot)
         {
             this.ParentDocument.AnnotationMgr.AddAnnot(this, annot);
-            OnAnnotationChanged();
         }
 
         /// <summary>
@@ -257,13 +261,11 @@ namespace PdfEditor.Base
             {
                 mgr.ClrAnnotations.ModifyAnnot(annot.ClrAnnotation, mgr.NotifyObj);
             }
-            OnAnnotationChanged();
         }
 
         public void DeleteAnnotation(Annotation annot)
         {
             this.ParentDocument.AnnotationMgr.DeleteAnnot(annot);
-            OnAnnotationChanged();
         }
 
         /// <summary>
@@ -279,14 +281,6 @@ namespace PdfEditor.Base
                     textAttr.FontSize, textAttr.FontName, c.R, c.G, c.B);
             }
             AddAnnotation(annot);
-        }
-
-        /// <summary>
-        /// Tells the page view to draw the page again.
-        /// </summary>
-        private void OnAnnotationChanged()
-        {
-            this.Notify.Notify(ClrNotification.ClrTNotifyID.CLR_NOTIFY_ANNOT_UPDATE, null);
         }
         #endregion
     }

@@ -521,24 +521,12 @@ namespace PdfEditor.Base
         public bool Undo()
         {
             bool ret = this.clrDocument.Undo();
-            AfterHistoryStep(ret);
             return ret;
         }
         public bool Redo()
         {
             bool ret = this.clrDocument.Redo();
-            AfterHistoryStep(ret);
             return ret;
-        }
-        private void AfterHistoryStep(bool done)
-        {
-            // The engine restores a whole-document snapshot: mark the document changed and let the
-            // progress listeners rebuild the page list.
-            if (done)
-            {
-                this.CanSave = true;
-                Notify(ClrTNotifyID.CLR_BPDF_NID_GOTPROGRESSVALUE, new ClrProgressData(1000));
-            }
         }
         public void StartOperation()
         {

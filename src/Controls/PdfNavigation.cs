@@ -137,7 +137,6 @@ namespace PdfEditor.Controls
             set
             {
                 this.pdfListView = value;
-                this.pdfListView.AnnotFinish += delegate { if (this.currentTab == NavigationTabType.Annotation) this.LoadAnnotations(); };
             }
         }
 
@@ -283,6 +282,11 @@ namespace PdfEditor.Controls
             {
                 return;
             }
+            // The annotation and bookmark lists follow the document's reports of their changes.
+            this.editorProj.Document.AnnotationMgr.AnnotationEvented -= this.AnnotationMgr_AnnotationEvented;
+            this.editorProj.Document.AnnotationMgr.AnnotationEvented += this.AnnotationMgr_AnnotationEvented;
+            this.editorProj.Document.BookmarkMgr.BookmarkEvented -= this.BookmarkMgr_BookmarkEvented;
+            this.editorProj.Document.BookmarkMgr.BookmarkEvented += this.BookmarkMgr_BookmarkEvented;
             int width = this.thumbnailScale * 20;
             this.Thumbnails.BeginUpdate();
             foreach (LibPdfPage page in this.editorProj.Document.Pages)
@@ -315,6 +319,19 @@ namespace PdfEditor.Controls
                 }
                 list.EndUpdate();
             }
+        }
+
+        private void AnnotationMgr_AnnotationEvented(object sender, PdfEventArgs e)
+        {
+            if (this.currentTab == NavigationTabType.Annotation)
+            {
+                this.LoadAnnotations();
+            }
+        }
+
+        private void BookmarkMgr_BookmarkEvented(object sender, PdfEventArgs e)
+        {
+            this.LoadBookmarks();
         }
 
         private void LoadBookmarks()

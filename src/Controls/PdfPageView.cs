@@ -365,7 +365,6 @@ namespace PdfEditor.Controls
                 // The selection is cleared whether or not each delete succeeded.
                 this.GControls.Clear();
                 this.CurrentSelectObj = SelectObject.Empty;
-                OnPageChanged(EventArgs.Empty);
             }
 
             return allRet;

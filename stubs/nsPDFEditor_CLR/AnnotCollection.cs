@@ -78,6 +78,12 @@ namespace nsPDFEditor_CLR
             if (this.batch == 0) this.doc.RecordUndo();
         }
 
+        /// <summary>After an undo or redo: the annotations may all have changed.</summary>
+        internal void Restored()
+        {
+            ClrNotification.Send(this.notify, ClrNotification.ClrTNotifyID.CNID_PDF_MODIFY_ANNOTATION, null);
+        }
+
         internal void Modified(ClrAnnotation a)
         {
             if (this.batch == 0 && this.notify != null)
@@ -210,7 +216,7 @@ namespace nsPDFEditor_CLR
         }
         #endregion
 
-        /// <summary>Adds the annotation (and its popup) to the page; 0 on success. Sends CNID_PDF_ADD_ANNOTATION.</summary>
+        /// <summary>Adds the annotation (and its popup) to the page; 0 on success. Sends CNID_PDF_ADD_ANNOTATION, and CLR_NOTIFY_ANNOT_UPDATE to the page.</summary>
         public uint AddAnnot(ClrPage p, ClrAnnotation a, ClrNotification n)
         {
             if (n != null) this.notify = n;
@@ -245,10 +251,11 @@ namespace nsPDFEditor_CLR
             this.Flush();
             a.WriteAppearance();
             if (n != null) n.Notify(ClrNotification.ClrTNotifyID.CNID_PDF_ADD_ANNOTATION, a);
+            p.SendChange(p.Notify, ClrNotification.ClrTNotifyID.CLR_NOTIFY_ANNOT_UPDATE, null);
             return 0;
         }
 
-        /// <summary>Removes the annotation and its popup from its page; 0 on success. Sends CNID_PDF_REMOVE_ANNOTATION.</summary>
+        /// <summary>Removes the annotation and its popup from its page; 0 on success. Sends CNID_PDF_REMOVE_ANNOTATION, and CLR_NOTIFY_ANNOT_UPDATE to the page.</summary>
         public uint DeleteAnnot(ClrAnnotation a, ClrNotification n)
         {
             if (n != null) this.notify = n;
@@ -276,15 +283,17 @@ namespace nsPDFEditor_CLR
                 this.version++;
             }
             if (n != null) n.Notify(ClrNotification.ClrTNotifyID.CNID_PDF_REMOVE_ANNOTATION, a);
+            a.page.SendChange(a.page.Notify, ClrNotification.ClrTNotifyID.CLR_NOTIFY_ANNOT_UPDATE, null);
             return 0;
         }
 
-        /// <summary>Reports a change of an annotation (its values are already written); sends CNID_PDF_MODIFY_ANNOTATION.</summary>
+        /// <summary>Reports a change of an annotation (its values are already written); sends CNID_PDF_MODIFY_ANNOTATION, and CLR_NOTIFY_ANNOT_UPDATE to the page.</summary>
         public uint ModifyAnnot(ClrAnnotation a, ClrNotification n)
         {
             if (n != null) this.notify = n;
             if (a == null || !a.Attached) return 1;
             if (n != null) n.Notify(ClrNotification.ClrTNotifyID.CNID_PDF_MODIFY_ANNOTATION, a);
+            a.page.SendChange(a.page.Notify, ClrNotification.ClrTNotifyID.CLR_NOTIFY_ANNOT_UPDATE, null);
             return 0;
         }
 

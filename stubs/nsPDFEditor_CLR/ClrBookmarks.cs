@@ -60,10 +60,17 @@ namespace nsPDFEditor_CLR
     public class ClrBookmarks
     {
         private readonly ClrDocument document;
+        private ClrNotification notify;
 
         internal ClrBookmarks(ClrDocument document)
         {
             this.document = document;
+        }
+
+        /// <summary>After an undo or redo: the bookmarks may all have changed (a modify notification).</summary>
+        internal void Restored()
+        {
+            ClrNotification.Send(this.notify, (ClrNotification.ClrTNotifyID)3, null);
         }
 
         /// <summary>The PDFium bookmark at path (zero when absent, or for the empty path the root); under Sync.</summary>
@@ -170,6 +177,7 @@ namespace nsPDFEditor_CLR
             });
             if (!ok) return null;
             ClrIBookmark added = this.Fetch(parentPath.Concat(new[] { index }).ToArray());
+            this.notify = notify;
             ClrNotification.Send(notify, (ClrNotification.ClrTNotifyID)1, added);
             return added;
         }
@@ -183,6 +191,7 @@ namespace nsPDFEditor_CLR
                 int[] p = bookmark.Path;
                 Children(d, p.Take(p.Length - 1).ToArray()).RemoveAt(p[p.Length - 1]);
             })) return false;
+            this.notify = notify;
             ClrNotification.Send(notify, (ClrNotification.ClrTNotifyID)2, bookmark);
             return true;
         }
@@ -198,6 +207,7 @@ namespace nsPDFEditor_CLR
                 o.Title = attr.Title ?? string.Empty;
                 SetTarget(d, o, attr.PageNum);
             })) return false;
+            this.notify = notify;
             ClrNotification.Send(notify, (ClrNotification.ClrTNotifyID)3, bookmark);
             return true;
         }
@@ -216,6 +226,7 @@ namespace nsPDFEditor_CLR
                 Children(d, p.Take(p.Length - 1).ToArray()).RemoveAt(p[p.Length - 1]);
                 Insert(into, prev == null ? 0 : into.IndexOf(prev) + 1, o);
             })) return false;
+            this.notify = notify;
             ClrNotification.Send(notify, (ClrNotification.ClrTNotifyID)4, bookmark);
             return true;
         }

@@ -204,6 +204,7 @@ namespace nsPDFEditor_CLR
         private bool PagesChanged(bool ok, ClrNotification notify)
         {
             if (!ok) Utility.RaiseError(Pdfium.ERR_PAGE, "PDFium page operation failed");
+            this.RecordPagesNotify(notify);
             ClrNotification.Send(notify, Progress, new ClrProgressData(1000));
             return ok;
         }

@@ -19,6 +19,9 @@ namespace nsPDFEditor_CLR
 
         public ClrDocument Document { get; private set; }
 
+        /// <summary>Receiver of the page's changes that no call of its own reports (its annotations, an undo); set by the page's owner.</summary>
+        public ClrNotification Notify { get; set; }
+
         /// <summary>0-based.</summary>
         internal int Index { get; private set; }
 
