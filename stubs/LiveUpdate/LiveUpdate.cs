@@ -42,7 +42,7 @@ namespace LiveUpdate
         /// <summary>Answer of CheckCanAppUpdate: a newer version is to be had.</summary>
         public static event CheckAppCanUpdateEventHandler CheckAppCanUpdateEvent;
 
-        /// <summary>How often Auto checks: 0 never, 1 daily, 2 weekly, 3 monthly.</summary>
+        /// <summary>How often Auto checks, in days (1 daily, 7 weekly, 30 monthly); 0 never.</summary>
         public static void SetUpdatePeriod(int period)
         {
             updatePeriod = period;
@@ -58,9 +58,8 @@ namespace LiveUpdate
             if (method == CheckUpdateMethod.Auto)
             {
                 DateTime last;
-                int[] days = { 0, 1, 7, 30 };
-                if (updatePeriod <= 0 || updatePeriod >= days.Length || (DateTime.TryParse(config.ReadString(UpdateConsts.SSystemSec, "LastCheck"),
-                    CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out last) && DateTime.UtcNow < last.AddDays(days[updatePeriod])))
+                if (updatePeriod <= 0 || (DateTime.TryParse(config.ReadString(UpdateConsts.SSystemSec, "LastCheck"),
+                    CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out last) && DateTime.UtcNow < last.AddDays(updatePeriod)))
                 {
                     return;
                 }
