@@ -397,6 +397,18 @@ namespace nsPDFEditor_CLR
                 Pdfium.FPDFAnnot_SetAP(h, 0, Pdfium.Wide(s.ToString()));
                 Pdfium.FPDFPage_CloseAnnot(h);
             }
+            // PDFium gives the appearance no font; other viewers draw no text without /Helv in its /Resources.
+            this.Owner.PsEdit(this, d =>
+            {
+                PdfDictionary ap = d.Elements.GetDictionary("/AP"), normal = ap == null ? null : ap.Elements.GetDictionary("/N");
+                if (normal == null) return;
+                PdfDictionary font = new PdfDictionary(d.Owner);
+                font.Elements.SetName("/Type", "/Font");
+                font.Elements.SetName("/Subtype", "/Type1");
+                font.Elements.SetName("/BaseFont", "/Helvetica");
+                font.Elements.SetName("/Encoding", "/WinAnsiEncoding");
+                Ps.Sub(Ps.Sub(normal, "/Resources"), "/Font").Elements["/Helv"] = font;
+            });
         }
 
         /// <summary>/CL in engine units.</summary>
