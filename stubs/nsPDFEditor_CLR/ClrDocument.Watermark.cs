@@ -1,6 +1,7 @@
 // Stand-in for the PDF engine nsPDFEditor_CLR over PDFium: the document's watermarks and the register (trial) watermark.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 
 namespace nsPDFEditor_CLR
 {
@@ -26,13 +27,33 @@ namespace nsPDFEditor_CLR
             return true;
         }
 
-        /// <summary>Puts the register watermark on again (so new pages get it too); false when it is not known in this session.</summary>
+        /// <summary>
+        /// Puts the register watermark on every page again (so new pages get it too). When it was not added in this session it is
+        /// taken from the pages: its image as drawn, as wide against the page and as far from its top left; false when none is there.
+        /// </summary>
         public bool UpdateRegisterWateramrks(ClrNotification n)
         {
-            if (this.registerWatermark == null)
-                return false;
             lock (Pdfium.Sync)
             {
+                if (this.registerWatermark == null)
+                    this.ForMarked(ClrWatermarks.RegisterMark, null, (page, obj, m) =>
+                    {
+                        Bitmap image = new ClrImageElement(page, obj).GetBitmap();
+                        ClrRect box = page.Bounds(obj);
+                        if (image == null || box == null)
+                            return false;
+                        this.registerWatermark = new ClrWatermark() { Id = ClrWatermarks.Param(m, "id"), Scale = (box.Right - box.Left) / Pdfium.FPDF_GetPageWidthF(page.Handle) };
+                        this.registerWatermark.InsertElement(new ClrWaterImage() { Bitmap = image });
+                        this.registerWatermark.Location = new ClrWatermark.WatermarkLocation()
+                        {
+                            HorizontalBase = ClrPosKind.PosKindLeft, VerticalBase = ClrPosKind.PosKindTop,
+                            HorizontalDistance = box.Left, VerticalDistance = box.Top
+                        };
+                        return true;
+                    });
+                if (this.registerWatermark == null)
+                    return false;
+                this.registerWatermark.PageRange = null;
                 this.Unstamp(ClrWatermarks.RegisterMark, null);
                 this.Stamp(this.registerWatermark, ClrWatermarks.RegisterMark);
             }
