@@ -91,12 +91,9 @@ namespace nsPDFEditor_CLR
             {
                 if (this.readDoc == null || this.readVersion != this.version || this.readDocVersion != this.doc.Version)
                 {
-                    byte[] data = this.doc.SaveToBytes();
+                    byte[] data = this.doc.SaveToBytes(true);
                     if (data == null) return null; // document closed (a pop-up may still paint)
-                    MemoryStream input = new MemoryStream(data);
-                    this.readDoc = string.IsNullOrEmpty(this.doc.Password)
-                        ? PdfReader.Open(input, PdfDocumentOpenMode.Import)
-                        : PdfReader.Open(input, this.doc.Password, PdfDocumentOpenMode.Import);
+                    this.readDoc = PdfReader.Open(new MemoryStream(data), PdfDocumentOpenMode.Import);
                     this.readVersion = this.version;
                     this.readDocVersion = this.doc.Version;
                 }

@@ -84,6 +84,7 @@ namespace nsPDFEditor_CLR
         private IntPtr memory;              // the bytes PDFium reads the document from (FPDF_LoadMemDocument64 keeps no copy)
         private string path;
         private string password;
+        private string openPassword;        // the password the file was opened with (its user password unless it was the owner's)
         private bool ownerAuthenticated;
         private ClrOpenMode mode;
         private ClrPageRender render;
@@ -111,8 +112,6 @@ namespace nsPDFEditor_CLR
 
         /// <summary>Counts loads and page-handle resets (reload, page insert/delete/new): cached readings and handles are stale when it changed.</summary>
         internal int Version { get; private set; }
-
-        internal string Password { get { return this.password; } }
 
         /// <summary>Probes a file: 0 when it is a PDF (also when it needs a password), else a PDFium error code.</summary>
         public static int FileInfo(string path, ref ClrFileInformation info)
@@ -166,6 +165,7 @@ namespace nsPDFEditor_CLR
             }
             this.path = path;
             this.mode = mode;
+            this.openPassword = this.password;
             return 0;
         }
 
@@ -219,14 +219,14 @@ namespace nsPDFEditor_CLR
             this.openPages.Remove(page);
         }
 
-        /// <summary>The document as a PDF file in memory (FPDF_SaveAsCopy).</summary>
-        internal byte[] SaveToBytes()
+        /// <summary>The document as a PDF file in memory (FPDF_SaveAsCopy); decrypted, without its /Encrypt, when plain.</summary>
+        internal byte[] SaveToBytes(bool plain = false)
         {
             lock (Pdfium.Sync)
-                return SaveHandle(this.handle);
+                return SaveHandle(this.handle, plain ? Pdfium.FPDF_REMOVE_SECURITY : Pdfium.FPDF_NO_INCREMENTAL);
         }
 
-        internal static byte[] SaveHandle(IntPtr doc)
+        internal static byte[] SaveHandle(IntPtr doc, int flags = Pdfium.FPDF_NO_INCREMENTAL)
         {
             MemoryStream ms = new MemoryStream();
             Pdfium.FPDF_FILEWRITE fw = new Pdfium.FPDF_FILEWRITE();
@@ -238,7 +238,7 @@ namespace nsPDFEditor_CLR
                 ms.Write(buf, 0, buf.Length);
                 return 1;
             };
-            if (Pdfium.FPDF_SaveAsCopy(doc, ref fw, Pdfium.FPDF_NO_INCREMENTAL) == 0)
+            if (Pdfium.FPDF_SaveAsCopy(doc, ref fw, (uint)flags) == 0)
                 return null;
             GC.KeepAlive(fw.WriteBlock);
             return ms.ToArray();
@@ -257,19 +257,48 @@ namespace nsPDFEditor_CLR
             }
         }
 
-        /// <summary>Runs edit on a PDFsharp copy of the document and loads the result back into PDFium; false (and Utility.Error) when PDFsharp fails.</summary>
+        /// <summary>
+        /// Runs edit on a PDFsharp copy of the document and loads the result back into PDFium; false (and Utility.Error) when PDFsharp fails.
+        /// PDFsharp gets the document decrypted (PDFium writes the catalog's metadata unencrypted, which PDFsharp can't read back), and a
+        /// protected document is encrypted again as its security handler revision was, with its /P, the password it was unlocked with
+        /// as owner password (only an owner may edit it) and the one the file was opened with as user password.
+        /// </summary>
         internal bool EditWithPdfSharp(Action<PdfSharp.Pdf.PdfDocument> edit)
         {
-            byte[] data = this.SaveToBytes();
+            int rev = this.Revision;
+            if (rev != -1 && this.GetPermissionType() != ClrPermissionType.ClrPermissionTypeOwner)
+            {
+                Utility.RaiseError(Pdfium.ERR_SECURITY, "PDFsharp could not edit the document: the owner password is required");
+                return false;
+            }
+            byte[] data = this.SaveToBytes(true);
             MemoryStream output = new MemoryStream();
             try
             {
                 using (MemoryStream input = new MemoryStream(data))
-                using (PdfSharp.Pdf.PdfDocument doc = string.IsNullOrEmpty(this.password)
-                           ? PdfSharp.Pdf.IO.PdfReader.Open(input, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify)
-                           : PdfSharp.Pdf.IO.PdfReader.Open(input, this.password, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify))
+                using (PdfSharp.Pdf.PdfDocument doc = PdfSharp.Pdf.IO.PdfReader.Open(input, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify))
                 {
                     edit(doc);
+                    if (rev != -1 && !string.IsNullOrEmpty(this.password))
+                    {
+                        PdfSharp.Pdf.Security.PdfStandardSecurityHandler security = doc.SecurityHandler;
+                        if (rev == 2) security.SetEncryptionToV1();
+                        else if (rev == 3) security.SetEncryptionToV2With128Bits();
+                        else if (rev == 4) security.SetEncryptionToV4UsingAES(false);
+                        else security.SetEncryptionToV5(false);
+                        uint p = Pdfium.FPDF_GetDocUserPermissions(this.handle);
+                        Func<ClrEPdfPermessionType, bool> has = t => (p & (uint)t) != 0;
+                        PdfSharp.Pdf.Security.PdfSecuritySettings rights = doc.SecuritySettings;
+                        rights.PermitPrint = has(ClrEPdfPermessionType.ePdfPermPrint);
+                        rights.PermitModifyDocument = has(ClrEPdfPermessionType.ePdfPermModify);
+                        rights.PermitExtractContent = has(ClrEPdfPermessionType.ePdfPermCopy);
+                        rights.PermitAnnotations = has(ClrEPdfPermessionType.ePdfPermAnnotate);
+                        rights.PermitFormsFill = has(ClrEPdfPermessionType.ePdfPermFillForm);
+                        rights.PermitAssembleDocument = has(ClrEPdfPermessionType.ePdfPermAssemble);
+                        rights.PermitFullQualityPrint = has(ClrEPdfPermessionType.ePdfPermPrintHigh);
+                        security.OwnerPassword = this.password;
+                        security.UserPassword = this.openPassword ?? string.Empty;
+                    }
                     doc.Save(output, false);
                 }
             }

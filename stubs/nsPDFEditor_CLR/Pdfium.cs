@@ -12,7 +12,7 @@ namespace nsPDFEditor_CLR
         private static bool initialized;
 
         internal const int ERR_SUCCESS = 0, ERR_UNKNOWN = 1, ERR_FILE = 2, ERR_FORMAT = 3, ERR_PASSWORD = 4, ERR_SECURITY = 5, ERR_PAGE = 6;
-        internal const int FPDF_ANNOT = 0x01, FPDF_LCD_TEXT = 0x02, FPDF_NO_INCREMENTAL = 2, FPDFBitmap_BGRA = 4, FPDF_MATCHCASE = 1;
+        internal const int FPDF_ANNOT = 0x01, FPDF_LCD_TEXT = 0x02, FPDF_NO_INCREMENTAL = 2, FPDF_REMOVE_SECURITY = 3, FPDFBitmap_BGRA = 4, FPDF_MATCHCASE = 1;
 
         /// <summary>FPDF_InitLibrary once per process; call under Sync.</summary>
         internal static void Init()
