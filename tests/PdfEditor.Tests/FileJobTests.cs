@@ -149,6 +149,30 @@ namespace PdfEditor.Tests
         }
 
         [Fact]
+        public void TrialSavesMarkPagesAddedAfterTheFileWasMarkedInThisOrAnEarlierSession()
+        {
+            string path = TestPdf.Make("remarked.pdf", "marked page");
+            var proj = new EditorProj();
+            Assert.Equal(0, proj.LoadFile(path, ""));
+            Assert.True(proj.Document.WatermarkMgr.AddRegisterWatermarks());
+            Assert.Equal(0, proj.Document.SaveFile());
+            Assert.True(proj.Document.CreateNewPage(1, 612, 792));
+            Assert.True(proj.Document.WatermarkMgr.AddRegisterWatermarks());
+            Assert.Equal(0, proj.Document.SaveFile());
+            proj.CloseFile();
+
+            proj = new EditorProj();
+            Assert.Equal(0, proj.LoadFile(path, ""));
+            Assert.True(proj.Document.CreateNewPage(2, 612, 792));
+            Assert.True(proj.Document.WatermarkMgr.AddRegisterWatermarks());
+            Assert.Equal(0, proj.Document.SaveFile());
+            proj.CloseFile();
+            using (var doc = PdfReader.Open(path, PdfDocumentOpenMode.Import))
+                Assert.All(doc.Pages.Cast<PdfSharp.Pdf.PdfPage>(), p => Assert.Contains("/RegisterWatermark", string.Concat(Enumerable.Range(0, p.Contents.Elements.Count)
+                    .Select(i => System.Text.Encoding.ASCII.GetString(p.Contents.Elements.GetDictionary(i).Stream.UnfilteredValue)))));
+        }
+
+        [Fact]
         public void ConvertToRtfWritesTheTrialTextAndShowsTheFolder()
         {
             string rtf = Path.Combine(TestPdf.Dir, "tortf.rtf");
@@ -223,6 +247,26 @@ namespace PdfEditor.Tests
             Assert.False(Gui.Field<GPanel>(form, "pnlProtectedView").Visible);
             Assert.True(form.EditorProj.PermissionInstance.IsChangingTheDoc);
             Gui.Close(form);
+        }
+
+        [Fact]
+        public void ANoteAddedAfterEnableEditingIsSavedWithThePasswordsAndPermissions()
+        {
+            string path = Restricted("restricted-note.pdf");
+            var proj = new EditorProj();
+            Assert.Equal(0, proj.LoadFile(path, ""));
+            Assert.True(proj.Document.AuthenticateOwner("owner1"));
+            var page = proj.Document.Pages[0];
+            page.AddAnnotation(new PdfEditor.Base.TextAnnotation() { ParentPage = page.ClrPage, ClrConvertTools = page.ClrConvertTools, Content = "locked note" });
+            Assert.Equal(0, proj.Document.SaveFile());
+            proj.CloseFile();
+
+            proj = new EditorProj();
+            Assert.Equal(0, proj.LoadFile(path, ""));
+            Assert.Equal("locked note", proj.Document.Pages[0].GetAnnotationList().Single().Content);
+            Assert.False(proj.Document.isPermissionOk(nsPDFEditor_CLR.ClrDocument.ClrEPdfPermessionType.ePdfPermPrint));
+            Assert.True(proj.Document.AuthenticateOwner("owner1"));
+            proj.CloseFile();
         }
 
         [Fact]
