@@ -4,8 +4,8 @@ namespace PdfEditor.BLL
 {
     /// <summary>
     /// Editing state shared by the page views of a document: the current tool and the step each tool is at.
-    /// Changing the tool remembers the one before (OldToolType, and the last reading tool in OldReadType) and
-    /// raises PageStatusChanged.
+    /// Changing the tool remembers the one before (OldToolType, and the last reading tool in OldReadType),
+    /// puts the annotation tool's step back to InitStatus when that tool is left, and raises PageStatusChanged.
     /// </summary>
     public class PageStatus
     {
@@ -33,6 +33,11 @@ namespace PdfEditor.BLL
                 if (this.toolType == ToolType.Read || this.toolType == ToolType.Hand)
                 {
                     this.OldReadType = this.toolType;
+                }
+                else if (this.toolType == ToolType.AnnotationEdit)
+                {
+                    // A later switch back (as Insert Note to Text makes) finds no text markup pending.
+                    this.AnnotationStatus = AnnotationEditStatus.InitStatus;
                 }
                 this.toolType = value;
                 if (this.PageStatusChanged != null)

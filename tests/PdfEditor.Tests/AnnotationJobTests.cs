@@ -197,6 +197,23 @@ namespace PdfEditor.Tests
         }
 
         [Fact]
+        public void InsertNoteToTextAfterTheHighlightToolOpensTheNotesPopUp()
+        {
+            EditorForm form = Open("note-on-text.pdf");
+            PdfPageView view = Page(form);
+            Gui.Click(form, "rbHomeHighlight_Click");
+            Drag(view, At(view, 60, 85), At(view, 400, 85));
+            // Then the Select tool, text selected on page two, right-click ▸ Insert Note to Text.
+            Gui.Click(form, "rbHomeSelTxt_Click");
+            PdfPageView second = Gui.Field<PdfListView>(form, "pdfListView").Items[1];
+            Drag(second, At(second, 60, 85), At(second, 200, 85));
+            Assert.True(second.InsertNoteToText());
+            Assert.Single(Annots(second));
+            Assert.True(second.GControls.OfType<PdfPopupAnnotCtrl>().Single().Visible);
+            CloseWithoutSaving(form);
+        }
+
+        [Fact]
         public void EachDrawingToolAddsItsShape()
         {
             EditorForm form = Open("shapes.pdf");
