@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
+using System.Runtime.CompilerServices;
 using nsPDFEditor_CLR;
 
 namespace PdfEditor.Base
@@ -13,7 +14,13 @@ namespace PdfEditor.Base
     /// </summary>
     public class LibPdfPage
     {
+        /// <summary>
+        /// The page made last for each engine page: PdfDocument.InitPageList (after a save as, undo or page operation)
+        /// makes new ones, and CloseFile releases only those while page views may still hold the older ones.
+        /// </summary>
+        private static readonly ConditionalWeakTable<ClrPage, LibPdfPage> latest = new ConditionalWeakTable<ClrPage, LibPdfPage>();
         private ClrTextReader textReader;
+        private bool released, replaced;
         /// <summary>
         /// Elements handed out by the Fetch methods, locked until UnLockFetchElement; fetching the same object again gives
         /// the same element.
@@ -25,6 +32,16 @@ namespace PdfEditor.Base
             this.ParentDocument = document;
             this.ClrPage = document.ClrDocument.GetPage(index);
             this.Notify = new LibPDFNotify();
+            lock (latest)
+            {
+                LibPdfPage previous;
+                if (latest.TryGetValue(this.ClrPage, out previous))
+                {
+                    previous.replaced = true;
+                    latest.Remove(this.ClrPage);
+                }
+                latest.Add(this.ClrPage, this);
+            }
         }
 
         static LibPdfPage()
@@ -55,7 +72,11 @@ namespace PdfEditor.Base
         /// </summary>
         public LibPDFNotify Notify { get; private set; }
 
-        public bool Released { get; private set; }
+        /// <summary>True once released or replaced by a newer page of the same engine page.</summary>
+        public bool Released
+        {
+            get { return this.released || this.replaced; }
+        }
 
         /// <summary>
         /// 1-based.
@@ -77,7 +98,7 @@ namespace PdfEditor.Base
 
         public void Release()
         {
-            this.Released = true;
+            this.released = true;
             this.ClrPage.Release();
         }
 

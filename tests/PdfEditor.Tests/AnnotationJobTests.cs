@@ -131,6 +131,22 @@ namespace PdfEditor.Tests
         }
 
         [Fact]
+        public void PagesPaintedWhileSaveAsReopensTheFileDrawNothingOfTheClosedDocument()
+        {
+            EditorForm form = Open("link-saveas.pdf");
+            PdfPageView view = Page(form);
+            Gui.Click(form, "rbHomeEditLink_Click");
+            // What Save As does on its worker thread before the page views are rebuilt: the finished save makes the
+            // page list anew, the reopen closes the document; the window paints in between.
+            form.EditorProj.Document.InitPageList();
+            form.EditorProj.CloseFile();
+            using (var bmp = new Bitmap(view.Width, view.Height))
+            using (Graphics g = Graphics.FromImage(bmp))
+                Gui.Call(view, "OnPaint", new WUL.Forms.SkinPaintEventArgs(g));
+            Gui.Close(form);
+        }
+
+        [Fact]
         public void StickyNoteAndTextBoxKeepWhatIsTyped()
         {
             EditorForm form = Open("note.pdf");
