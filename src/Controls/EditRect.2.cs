@@ -31,6 +31,7 @@ namespace PdfEditor.Controls
         private bool ownsGrip = false;
         private bool isRectChanged = false;
         private bool cursorSet = false;
+        private bool released = false;
         private bool disposed = false;
 
         public EditRect(GControl parent, Rectangle rect)
@@ -87,9 +88,13 @@ namespace PdfEditor.Controls
         public event EventHandler RectChanged2;
         public event EventHandler Disposing;
 
+        /// <summary>
+        /// False once disposed, empty, or let go by a press outside the selection (the page then
+        /// selects anew).
+        /// </summary>
         public static bool IsValid(EditRect r)
         {
-            return r != null && !r.disposed && r.Rect.Width > 0 && r.Rect.Height > 0;
+            return r != null && !r.disposed && !r.released && r.Rect.Width > 0 && r.Rect.Height > 0;
         }
 
         public void Offset(int dx, int dy)
@@ -214,6 +219,10 @@ namespace PdfEditor.Controls
             {
                 this.isActive = true;
                 this.EditType = RectEditType.MoveRect;
+            }
+            else if (gripDownArgs != e)
+            {
+                this.released = true;
             }
         }
 

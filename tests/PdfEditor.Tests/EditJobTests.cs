@@ -181,6 +181,26 @@ namespace PdfEditor.Tests
         }
 
         [Fact]
+        public void EditObjectAClickOnAnotherObjectSelectsIt()
+        {
+            EditorForm form = Gui.Open(TestPdf.Make("two-objects.pdf", "alpha one"));
+            PdfPageView view = Page(form);
+            Gui.Click(form, "rbHomeEditObj_Click");
+            Press(view, Center(Content(view)[0].Rect));
+            Gui.Click(form, "rbHomeCopy_Click");
+            Press(view, new Point(100, 400));
+            Gui.Click(form, "rbHomePaste_Click");
+            List<Element> both = Content(view);
+            Assert.Equal(2, both.Count);
+            foreach (Element element in both)
+            {
+                Press(view, Center(element.Rect));
+                Assert.Equal(element.Rect, view.CurrentObjEditElement.Rect);
+            }
+            Close(form);
+        }
+
+        [Fact]
         public void InsertPictureAtTheClickedPoint()
         {
             EditorForm form = Gui.Open(TestPdf.Make("picture.pdf", "alpha one"));
