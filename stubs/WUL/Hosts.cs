@@ -93,6 +93,16 @@ namespace WUL.Ctrls
                 c.MouseClick += (s, me) => { if (this.HandleMessage) this.OnMouseClick(new MouseEventArgs(me.Button, me.Clicks, me.X + c.Left, me.Y + c.Top, me.Delta)); };
         }
 
+        /// <summary>
+        /// A left click gives the control the keyboard, as on Windows. Mono moves the focus into a container control
+        /// only while its form already holds it, which it doesn't after a modal dialog has closed.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left && this.CanSelect && !this.ContainsFocus) this.Focus();
+            base.OnMouseDown(e);
+        }
+
         protected virtual void OnImeStartComposition(EventArgs e) { }
 
         protected override void WndProc(ref Message m)

@@ -29,6 +29,8 @@ namespace WUL.RibbonCtrls
         {
             this.TabPages = new RibbonTabPageCollection(this);
             this.SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
+            // A click on a tab header leaves the keyboard where it was.
+            this.SetStyle(ControlStyles.Selectable, false);
             this.TabButtonPadding = new Padding(2, 3, 3, 3);
         }
 
@@ -302,6 +304,8 @@ namespace WUL.RibbonCtrls
         public RibbonButton()
         {
             this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+            // Like a ribbon's items, the button takes no focus: its command acts on the control that has it.
+            this.SetStyle(ControlStyles.Selectable, false);
             this.LargeModeArrowAreaHeight = 14;
         }
 
