@@ -4,7 +4,8 @@ namespace PdfEditor.BLL
 {
     /// <summary>
     /// Editing state shared by the page views of a document: the current tool and the step each tool is at.
-    /// Changing the tool remembers the one before (OldToolType, and the last reading tool in OldReadType) and
+    /// Changing the tool remembers the one before (OldToolType, and the last reading tool in OldReadType),
+    /// puts the annotation tool's step back to InitStatus when that tool is left, and
     /// raises PageStatusChanged. The annotation tool takes effect with its status, which the program sets right
     /// after the tool: its change is raised when the status is set (or before the next change of tool), so the
     /// page views act on the new tool with its new status.
@@ -38,6 +39,11 @@ namespace PdfEditor.BLL
                 if (this.toolType == ToolType.Read || this.toolType == ToolType.Hand)
                 {
                     this.OldReadType = this.toolType;
+                }
+                else if (this.toolType == ToolType.AnnotationEdit)
+                {
+                    // A later switch back (as Insert Note to Text makes) finds no text markup pending.
+                    this.AnnotationStatus = AnnotationEditStatus.InitStatus;
                 }
                 this.toolType = value;
                 if (value == ToolType.AnnotationEdit)

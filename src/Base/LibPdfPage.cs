@@ -14,6 +14,7 @@ namespace PdfEditor.Base
     public class LibPdfPage
     {
         private ClrTextReader textReader;
+        private bool released;
         /// <summary>
         /// Elements handed out by the Fetch methods, locked until UnLockFetchElement; fetching the same object again gives
         /// the same element.
@@ -60,7 +61,15 @@ namespace PdfEditor.Base
         /// </summary>
         public LibPDFNotify Notify { get; private set; }
 
-        public bool Released { get; private set; }
+        /// <summary>
+        /// True once released, or once a newer page of the same engine page took its notifications:
+        /// PdfDocument.InitPageList (after a save as, undo or page operation) makes new pages, and CloseFile
+        /// releases only those while page views may still hold the older ones.
+        /// </summary>
+        public bool Released
+        {
+            get { return this.released || (!this.ParentDocument.IsClone && this.ClrPage.Notify != this.Notify); }
+        }
 
         /// <summary>
         /// 1-based.
@@ -82,7 +91,7 @@ namespace PdfEditor.Base
 
         public void Release()
         {
-            this.Released = true;
+            this.released = true;
             this.ClrPage.Release();
         }
 

@@ -131,6 +131,22 @@ namespace PdfEditor.Tests
         }
 
         [Fact]
+        public void PagesPaintedWhileSaveAsReopensTheFileDrawNothingOfTheClosedDocument()
+        {
+            EditorForm form = Open("link-saveas.pdf");
+            PdfPageView view = Page(form);
+            Gui.Click(form, "rbHomeEditLink_Click");
+            // What Save As does on its worker thread before the page views are rebuilt: the finished save makes the
+            // page list anew, the reopen closes the document; the window paints in between.
+            form.EditorProj.Document.InitPageList();
+            form.EditorProj.CloseFile();
+            using (var bmp = new Bitmap(view.Width, view.Height))
+            using (Graphics g = Graphics.FromImage(bmp))
+                Gui.Call(view, "OnPaint", new WUL.Forms.SkinPaintEventArgs(g));
+            Gui.Close(form);
+        }
+
+        [Fact]
         public void StickyNoteAndTextBoxKeepWhatIsTyped()
         {
             EditorForm form = Open("note.pdf");
@@ -193,6 +209,23 @@ namespace PdfEditor.Tests
                 Assert.Equal(annots.Select(a => a.AnnotType + " " + a.Color.ToArgb()), list.Select(a => a.AnnotType + " " + a.Color.ToArgb()));
                 Assert.Equal(Point.Round(((TextMarkupAnnotation)annots[0]).QuardRectList[0].P1), Point.Round(((TextMarkupAnnotation)list[0]).QuardRectList[0].P1));
             });
+            CloseWithoutSaving(form);
+        }
+
+        [Fact]
+        public void InsertNoteToTextAfterTheHighlightToolOpensTheNotesPopUp()
+        {
+            EditorForm form = Open("note-on-text.pdf");
+            PdfPageView view = Page(form);
+            Gui.Click(form, "rbHomeHighlight_Click");
+            Drag(view, At(view, 60, 85), At(view, 400, 85));
+            // Then the Select tool, text selected on page two, right-click ▸ Insert Note to Text.
+            Gui.Click(form, "rbHomeSelTxt_Click");
+            PdfPageView second = Gui.Field<PdfListView>(form, "pdfListView").Items[1];
+            Drag(second, At(second, 60, 85), At(second, 200, 85));
+            Assert.True(second.InsertNoteToText());
+            Assert.Single(Annots(second));
+            Assert.True(second.GControls.OfType<PdfPopupAnnotCtrl>().Single().Visible);
             CloseWithoutSaving(form);
         }
 
