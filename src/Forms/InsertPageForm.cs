@@ -153,7 +153,7 @@ namespace PdfEditor.Forms
             ClrFileInformation clrFileInformation = PdfDocument.FileInfo(filePath);
             pwd = string.Empty;
             uint num = 0;
-            if (clrFileInformation.Encrypted)
+            if (clrFileInformation != null && clrFileInformation.Encrypted)
             {
                 DialogResult dialogResult;
                 bool flag = false;

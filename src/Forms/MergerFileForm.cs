@@ -78,7 +78,7 @@ namespace PdfEditor.Forms
                         ClrFileInformation fileInfo = PdfDocument.FileInfo(fileName);
                         uint pages = 0;
                         string userPassword = string.Empty;
-                        if (fileInfo.Encrypted)
+                        if (fileInfo != null && fileInfo.Encrypted)
                         {
                             bool showInfo = false;
                             PasswordType pwdType = PasswordType.Unknow;

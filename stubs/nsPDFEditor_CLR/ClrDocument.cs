@@ -406,6 +406,10 @@ namespace nsPDFEditor_CLR
 
         public void Dispose()
         {
+            // Environment.Exit suspends the render worker where it stands, maybe holding the locks below, and then runs
+            // the finalizers: waiting on those locks held the exit up (Mono's 40 s finalizer timeout, the window not
+            // responding), and the process frees everything anyway.
+            if (Environment.HasShutdownStarted) return;
             if (this.render != null)
                 this.render.Release(true);
             lock (Pdfium.Sync)

@@ -75,6 +75,30 @@ namespace PdfEditor.Tests
         }
 
         [Fact]
+        public void InsertFromAFileThatIsNoPdfSaysSoAndInsertsNothing()
+        {
+            string junk = Path.Combine(TestPdf.Dir, "ins-junk.pdf");
+            File.WriteAllText(junk, "no PDF");
+            EditorForm form = Gui.Open(Pdf("ins-junk-main.pdf", 2));
+            bool chosen = false;
+            var seen = Gui.WithDialogs(() => Gui.Click(form, "rbInsFromPDF_Click"), f =>
+            {
+                if (f is MsgForm)
+                    Press(f, "OK");
+                else if (!chosen)
+                {
+                    Gui.ChooseFile(f, junk);
+                    chosen = true;
+                }
+                else
+                    Gui.Press(f, "Cancel");   // the file is asked for again
+            });
+            Assert.Contains(seen, s => s.Contains("'ins-junk.pdf' can not be read by Syromex PDF Editor"));
+            Assert.Equal(2, form.EditorProj.Document.PageCount);
+            Gui.Close(form);
+        }
+
+        [Fact]
         public void DeletePagesFromTo()
         {
             EditorForm form = Gui.Open(Pdf("del.pdf", 4));
@@ -149,6 +173,24 @@ namespace PdfEditor.Tests
             Assert.Equal("merge-a_merged.pdf", Path.GetFileName(merged.EditorProj.FileName));
             Assert.Equal(3, merged.EditorProj.Document.PageCount);
             Gui.Close(merged);
+            Gui.Close(form);
+        }
+
+        [Fact]
+        public void MergeSaysAFileThatIsNoPdfCanNotBeRead()
+        {
+            string junk = Path.Combine(TestPdf.Dir, "merge-junk.pdf");
+            File.WriteAllText(junk, "no PDF");
+            EditorForm form = Gui.Open(Pdf("merge-c.pdf", 1));
+            var seen = Gui.WithDialogs(() => Gui.Click(form, "rbPagesMerge_Click"), f =>
+            {
+                // Added once this answer has returned, so that the message it shows is answered too.
+                if (f is MergerFileForm)
+                    f.BeginInvoke((Action)(() => { try { Gui.Call(f, "AddFiles", (object)new[] { junk }); } finally { Gui.Press(f, "Cancel"); } }));
+                else
+                    Press(f, "OK");
+            });
+            Assert.Contains(seen, s => s.Contains("'merge-junk.pdf' can not be read by Syromex PDF Editor"));
             Gui.Close(form);
         }
 
