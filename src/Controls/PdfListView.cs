@@ -42,6 +42,7 @@ namespace PdfEditor.Controls
         private PdfDocument renderDoc;
         private RenderPageNotify renderNotify;
         private Dictionary<PdfPageView, float> requestedDpi = new Dictionary<PdfPageView, float>();
+        private Dictionary<LibPdfPage, SearchPointF[]> searchResultHighlightRects;
 
         // Hand tool
         private bool handDragging = false;
@@ -107,7 +108,14 @@ namespace PdfEditor.Controls
             }
         }
 
-        public Dictionary<LibPdfPage, SearchPointF[]> SearchResultHighlightRects { get; set; }
+        /// <summary>
+        /// The search hits to highlight, by page; setting them repaints the pages in view.
+        /// </summary>
+        public Dictionary<LibPdfPage, SearchPointF[]> SearchResultHighlightRects
+        {
+            get { return this.searchResultHighlightRects; }
+            set { this.searchResultHighlightRects = value; this.Invalidate(true); }
+        }
 
         public Size IconSpacing
         {

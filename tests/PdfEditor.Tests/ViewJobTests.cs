@@ -148,6 +148,21 @@ namespace PdfEditor.Tests
         }
 
         [Fact]
+        public void QuickSearchHighlightsAHitOnThePageInView()
+        {
+            EditorForm form = Gui.Open(TestPdf.Make("find-here.pdf", "needle here"));
+            PdfListView list = List(form);
+            Gui.Pump(300);
+            bool highlighted = false;
+            list.Items[0].Paint += delegate { highlighted = list.SearchResultHighlightRects != null; };
+            GEdit box = Gui.Field<GEdit>(form, "txtFlashSearch");
+            box.Text = "needle";
+            Gui.Call(form, "txtFlashSearch_KeyDown", box, new KeyEventArgs(Keys.Return));
+            Gui.Until(() => highlighted);
+            Gui.Close(form);
+        }
+
+        [Fact]
         public void NavigationPaneThumbnailsAndSearchResultsGoToTheirPage()
         {
             EditorForm form = Gui.Open(TestPdf.Make("pane.pdf", "one", "two word", "three", "four word"));
