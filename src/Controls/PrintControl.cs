@@ -109,6 +109,9 @@ namespace PdfEditor.Controls
                 this.edtPages.Text = string.Empty;
                 this.rbAllPages.Checked = true;
             }
+            // As the File panel's Print tab, Print follows the document's permission to print.
+            this.btnPrint.Enabled = data != null && data.EditorProj != null && data.EditorProj.Loaded
+                && data.EditorProj.PermissionInstance.IsPrinting;
             this.ShowPreview();
         }
 

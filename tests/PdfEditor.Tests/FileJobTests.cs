@@ -192,6 +192,17 @@ namespace PdfEditor.Tests
         }
 
         [Fact]
+        public void CtrlPOnADocumentThatForbidsPrintingShowsPrintGreyed()
+        {
+            EditorForm form = Gui.Open(Restricted("restricted-print.pdf"));
+            Gui.Call(form, "EditorForm_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.P));
+            PrintControl print = Gui.Descendants<PrintControl>(form).Single();
+            Assert.True(print.Visible);
+            Assert.False(Gui.Field<GButton>(print, "btnPrint").Enabled);
+            Gui.Close(form);
+        }
+
+        [Fact]
         public void ClosingAChangedDocumentAsksToSaveAndNoLeavesTheFileAsItWas()
         {
             string path = TestPdf.Make("close.pdf", "close page");
