@@ -711,7 +711,6 @@ namespace PdfEditor.Controls
                 {
                     this.pdfListView.LocateToPage(hit.PageObj.PageNumber - 1, hit.TxtRects[0].p3);
                     this.pdfListView.SearchResultHighlightRects = new Dictionary<LibPdfPage, SearchPointF[]>() { { hit.PageObj, hit.TxtRects.ToArray() } };
-                    this.pdfListView.CurrentPage.Invalidate();
                 }
             }
         }
