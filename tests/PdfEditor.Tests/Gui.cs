@@ -110,9 +110,18 @@ namespace PdfEditor.Tests
         /// <summary>Answers a (Mono) file dialog: types the path into its file name box and presses Open/Save.</summary>
         public static void ChooseFile(Form dialog, string path)
         {
-            Descendants<ComboBox>(dialog).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;   // the file name box, not the file type list
-            // OnClick, not PerformClick: a dialog answered before it is laid out can't be selected yet and ignores PerformClick.
-            Call(Descendants<Button>(dialog).First(b => b.Text.Contains("Open") || b.Text.Contains("Save")), "OnClick", EventArgs.Empty);
+            // Mono's file list hands each picture's thumbnail to the window (Invoke) while holding a lock that Open takes
+            // too, so Open pressed in between waits for ever: press it holding that lock, or try again on the next tick.
+            object thumbs = Field<object>(Descendants<ListView>(dialog).First(), "thumbCreator");
+            object gate = thumbs == null ? new object() : Field<object>(thumbs, "lockobject");
+            if (!Monitor.TryEnter(gate)) throw new InvalidOperationException("thumbnail being shown");
+            try
+            {
+                Descendants<ComboBox>(dialog).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;   // the file name box, not the file type list
+                // OnClick, not PerformClick: a dialog answered before it is laid out can't be selected yet and ignores PerformClick.
+                Call(Descendants<Button>(dialog).First(b => b.Text.Contains("Open") || b.Text.Contains("Save")), "OnClick", EventArgs.Empty);
+            }
+            finally { Monitor.Exit(gate); }
         }
 
         /// <summary>Presses the dialog button whose caption (without '&amp;') is caption.</summary>
