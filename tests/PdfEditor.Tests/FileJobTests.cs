@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using PdfEditor.BLL;
 using PdfEditor.BLL.Configs;
@@ -243,27 +242,15 @@ namespace PdfEditor.Tests
         [Fact]
         public void OptionsOkSavesTheChangedSetting()
         {
-            string file = AppSetting.UserConfigFile;
-            string saved = File.Exists(file) ? File.ReadAllText(file) : null;
-            int wanted = Config.Instance.general.RecentListCount == 7 ? 8 : 7;
             EditorForm form = StartPage();
-            try
+            Gui.WithDialogs(() => Gui.Click(form, "settingToolStripMenuItem_Click"), d =>
             {
-                Gui.WithDialogs(() => Gui.Click(form, "settingToolStripMenuItem_Click"), d =>
-                {
-                    Gui.Field<GSpinEdit>(d, "editListCount").Value = wanted;
-                    Gui.Press(d, "OK");
-                });
-                Assert.Equal(wanted, Config.Instance.general.RecentListCount);
-                Assert.Contains("<RecentListCount>" + wanted + "</RecentListCount>", File.ReadAllText(file));
-            }
-            finally
-            {
-                // The settings of this user go back to what they were (file and loaded copy).
-                if (saved == null) File.Delete(file); else File.WriteAllText(file, saved);
-                typeof(Config).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-                Gui.Close(form);
-            }
+                Gui.Field<GSpinEdit>(d, "editListCount").Value = 7;
+                Gui.Press(d, "OK");
+            });
+            Assert.Equal(7, Config.Instance.general.RecentListCount);
+            Assert.Contains("<RecentListCount>7</RecentListCount>", File.ReadAllText(AppSetting.UserConfigFile));
+            Gui.Close(form);
         }
 
         [Fact]

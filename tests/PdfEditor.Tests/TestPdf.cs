@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Text;
 using PdfSharp.Pdf.IO;
 using Xunit;
@@ -20,6 +21,18 @@ namespace PdfEditor.Tests
                 Directory.CreateDirectory(dir);
                 return dir;
             }
+        }
+
+        /// <summary>
+        /// Runs before the tests: the program keeps its settings under ApplicationData, which Mono takes from
+        /// XDG_CONFIG_HOME; the run gets a fresh folder of its own there, so it neither reads nor changes the user's.
+        /// </summary>
+        [ModuleInitializer]
+        internal static void OwnSettingsFolder()
+        {
+            string config = Path.Combine(Dir, "config");
+            if (Directory.Exists(config)) Directory.Delete(config, true);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
         }
 
         public static string Make(string name, params string[] pageTexts)
@@ -68,4 +81,10 @@ namespace PdfEditor.Tests
             }
         }
     }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>The compiler's mark for a module initializer (net48 lacks the attribute).</summary>
+    sealed class ModuleInitializerAttribute : Attribute { }
 }
