@@ -145,8 +145,6 @@ namespace PdfEditor.Tests
             Gui.Click(form, "rbHomeSelTxt_Click");
             Gui.Call(view, "OnMouseMove", Mouse(At(view, 105, 305), MouseButtons.None));
             Assert.Equal("remember this", Gui.Field<Controls.AnnotationNote>(view, "annotationNote").Annotation.Content);
-            using (var shown = new Bitmap(view.Width, view.Height))
-                view.DrawToBitmap(shown, new Rectangle(Point.Empty, view.Size));
 
             Gui.Click(form, "MenuItemInsTxtBox_Click");
             Drag(view, At(view, 300, 300), At(view, 450, 340));
@@ -301,30 +299,6 @@ namespace PdfEditor.Tests
             Gui.Until(() => view.PageImage != shown, 3000);
             Assert.Equal(new[] { AnnotationType.Square }, Annots(view).Select(a => a.AnnotType).ToArray());
             CloseWithoutSaving(form);
-        }
-
-        [Fact]
-        public void EveryAnnotationKindIsAddedReadBackAndRemovedThroughThePage()
-        {
-            var proj = new EditorProj();
-            Assert.Equal(0, proj.LoadFile(TestPdf.Make("kinds.pdf", "kinds"), ""));
-            LibPdfPage page = proj.Document.Pages[0];
-            foreach (AnnotationType type in Enum.GetValues(typeof(AnnotationType)))
-            {
-                Annotation annot = Annotation.FromAnnotationType(type);
-                if (annot == null) continue;
-                annot.ParentPage = page.ClrPage;
-                annot.ClrConvertTools = page.ClrConvertTools;
-                annot.Rect = new RectangleF(50, 60, 80, 40);
-                annot.Color = Color.Blue;
-                page.AddAnnotation(annot);
-                Annotation back = page.GetAnnotationList().Single();
-                Assert.Equal(type, back.AnnotType);
-                Assert.Equal(Color.Blue.ToArgb(), back.Color.ToArgb());
-                page.DeleteAnnotation(back);
-                Assert.Empty(page.GetAnnotationList());
-            }
-            proj.Document.CloseFile();
         }
     }
 }

@@ -97,17 +97,19 @@ namespace PdfEditor.Tests
             EditorForm form = StartPage();
             var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { damaged, locked }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
 
+            int asked = 0;
             var seen = Gui.WithDialogs(() => Gui.Call(form, "EditorForm_DragDrop", form, drop), d =>
             {
                 if (d is PasswordForm)
                 {
-                    Gui.Field<GEdit>(d, "gEditPassword").Text = "user1";
+                    Gui.Field<GEdit>(d, "gEditPassword").Text = asked++ == 0 ? "wrong" : "user1";
                     Gui.Press(d, "OK");
                 }
                 else d.Close();
             });
             Assert.Contains("Could not open 'drop-damaged.pdf'", seen[0]);
             Assert.Contains("\"drop-locked.pdf\" is protected", seen[1]);
+            Assert.Contains("The password is incorrect", seen[2]);
             Assert.Equal(locked, form.EditorProj.FileName);
             Gui.Close(form);
         }
