@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using PdfEditor.BLL;
 using PdfEditor.BLL.Configs;
@@ -98,17 +97,19 @@ namespace PdfEditor.Tests
             EditorForm form = StartPage();
             var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { damaged, locked }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
 
+            int asked = 0;
             var seen = Gui.WithDialogs(() => Gui.Call(form, "EditorForm_DragDrop", form, drop), d =>
             {
                 if (d is PasswordForm)
                 {
-                    Gui.Field<GEdit>(d, "gEditPassword").Text = "user1";
+                    Gui.Field<GEdit>(d, "gEditPassword").Text = asked++ == 0 ? "wrong" : "user1";
                     Gui.Press(d, "OK");
                 }
                 else d.Close();
             });
             Assert.Contains("Could not open 'drop-damaged.pdf'", seen[0]);
             Assert.Contains("\"drop-locked.pdf\" is protected", seen[1]);
+            Assert.Contains("The password is incorrect", seen[2]);
             Assert.Equal(locked, form.EditorProj.FileName);
             Gui.Close(form);
         }
@@ -298,27 +299,15 @@ namespace PdfEditor.Tests
         [Fact]
         public void OptionsOkSavesTheChangedSetting()
         {
-            string file = AppSetting.UserConfigFile;
-            string saved = File.Exists(file) ? File.ReadAllText(file) : null;
-            int wanted = Config.Instance.general.RecentListCount == 7 ? 8 : 7;
             EditorForm form = StartPage();
-            try
+            Gui.WithDialogs(() => Gui.Click(form, "settingToolStripMenuItem_Click"), d =>
             {
-                Gui.WithDialogs(() => Gui.Click(form, "settingToolStripMenuItem_Click"), d =>
-                {
-                    Gui.Field<GSpinEdit>(d, "editListCount").Value = wanted;
-                    Gui.Press(d, "OK");
-                });
-                Assert.Equal(wanted, Config.Instance.general.RecentListCount);
-                Assert.Contains("<RecentListCount>" + wanted + "</RecentListCount>", File.ReadAllText(file));
-            }
-            finally
-            {
-                // The settings of this user go back to what they were (file and loaded copy).
-                if (saved == null) File.Delete(file); else File.WriteAllText(file, saved);
-                typeof(Config).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-                Gui.Close(form);
-            }
+                Gui.Field<GSpinEdit>(d, "editListCount").Value = 7;
+                Gui.Press(d, "OK");
+            });
+            Assert.Equal(7, Config.Instance.general.RecentListCount);
+            Assert.Contains("<RecentListCount>7</RecentListCount>", File.ReadAllText(AppSetting.UserConfigFile));
+            Gui.Close(form);
         }
 
         [Fact]
