@@ -16,7 +16,6 @@ namespace PdfEditor.Tests
 {
     /// <summary>
     /// Jobs 1-7, 35, 36, 40-43 (file, print, mail, options, register, update, help) through the main window's handlers.
-    /// The desktop's launchers xdg-open and xdg-email are replaced by scripts that note their arguments.
     /// </summary>
     public class FileJobTests
     {
@@ -33,29 +32,13 @@ namespace PdfEditor.Tests
             return dialog.GetType().DeclaringType == typeof(CommonDialog);
         }
 
-        /// <summary>Runs action with xdg-open and xdg-email on PATH as scripts that note their arguments; returns those notes.</summary>
+        /// <summary>Runs action and returns the notes of the launchers it called (TestPdf.HostsLog).</summary>
         static string[] Hosts(Action action, int calls = 1)
         {
-            string bin = Path.Combine(TestPdf.Dir, "hosts");
-            string log = Path.Combine(bin, "calls.log");
-            Directory.CreateDirectory(bin);
+            string log = TestPdf.HostsLog;
             File.Delete(log);
-            foreach (string name in new[] { "xdg-open", "xdg-email" })
-            {
-                File.WriteAllText(Path.Combine(bin, name), "#!/bin/sh\necho \"" + name + " $*\" >> \"" + log + "\"\n");
-                Process.Start("chmod", "+x \"" + Path.Combine(bin, name) + "\"").WaitForExit();
-            }
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
-            try
-            {
-                action();
-                Gui.Until(() => File.Exists(log) && File.ReadAllLines(log).Length >= calls);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-            }
+            action();
+            Gui.Until(() => File.Exists(log) && File.ReadAllLines(log).Length >= calls);
             return File.ReadAllLines(log);
         }
 

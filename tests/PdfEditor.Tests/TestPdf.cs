@@ -23,9 +23,17 @@ namespace PdfEditor.Tests
             }
         }
 
+        /// <summary>Where the desktop's launchers, replaced for the run, note their calls.</summary>
+        public static string HostsLog
+        {
+            get { return Path.Combine(Dir, "hosts", "calls.log"); }
+        }
+
         /// <summary>
         /// Runs before the tests: the program keeps its settings under ApplicationData, which Mono takes from
         /// XDG_CONFIG_HOME; the run gets a fresh folder of its own there, so it neither reads nor changes the user's.
+        /// The desktop's launchers xdg-open and xdg-email are replaced on PATH by scripts that note their arguments,
+        /// so no test starts the user's browser or mail client.
         /// </summary>
         [ModuleInitializer]
         internal static void OwnSettingsFolder()
@@ -33,6 +41,14 @@ namespace PdfEditor.Tests
             string config = Path.Combine(Dir, "config");
             if (Directory.Exists(config)) Directory.Delete(config, true);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+            string bin = Path.GetDirectoryName(HostsLog);
+            Directory.CreateDirectory(bin);
+            foreach (string name in new[] { "xdg-open", "xdg-email" })
+            {
+                File.WriteAllText(Path.Combine(bin, name), "#!/bin/sh\necho \"" + name + " $*\" >> \"" + HostsLog + "\"\n");
+                System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(bin, name) + "\"").WaitForExit();
+            }
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
         }
 
         public static string Make(string name, params string[] pageTexts)
