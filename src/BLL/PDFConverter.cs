@@ -366,6 +366,8 @@ namespace PdfEditor.BLL
 
         private void ProCancelTarget()
         {
+            outDocObject.Close();
+            inDocObject.Close();
           
         }
 
