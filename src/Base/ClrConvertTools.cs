@@ -330,9 +330,9 @@ namespace PdfEditor.Base
             {
                 // The annotation is converted before the null check. ClrAnnot2Annot returns null
                 // for a null input, and Annotation.FromClrAnnotation may also return null, so the
-                // list can hold nulls.
+                // converted result is what gets checked.
                 var annot = ClrAnnot2Annot(clrAnnot);
-                if (clrAnnot != null)
+                if (annot != null)
                     annots.Add(annot);
             }
             return annots;
