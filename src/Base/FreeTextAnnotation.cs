@@ -123,10 +123,10 @@ namespace PdfEditor.Base
         }
         public RectangleF RectDiff
         {
-            // Only the first two of the stored points are read, as the left-top and right-top
-            // corners.
+            // Only the first and third of the stored points are read, as the left-top and
+            // right-bottom corners.
             get { return RectangleF.FromLTRB(ClrFreeTextAnnot.RectanglesDiff[0].X, ClrFreeTextAnnot.RectanglesDiff[0].Y,
-                        ClrFreeTextAnnot.RectanglesDiff[1].X, ClrFreeTextAnnot.RectanglesDiff[1].Y); }
+                        ClrFreeTextAnnot.RectanglesDiff[2].X, ClrFreeTextAnnot.RectanglesDiff[2].Y); }
             set
             {
                 // Written as four corners clockwise from the left-top corner.

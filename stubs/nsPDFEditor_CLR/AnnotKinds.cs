@@ -340,23 +340,24 @@ namespace nsPDFEditor_CLR
             get { return this.Str("DA") ?? string.Empty; }
         }
 
-        /// <summary>/RD as points: [0] = (left, top), [1] = (right, bottom) margins.</summary>
+        /// <summary>/RD as the corners left-top, right-top, right-bottom, left-bottom of the margins.</summary>
         public ClrPoint[] RectanglesDiff
         {
             get
             {
-                return this.PsRead("RD", new[] { new ClrPoint(), new ClrPoint() }, d =>
+                return this.PsRead("RD", new[] { new ClrPoint(), new ClrPoint(), new ClrPoint(), new ClrPoint() }, d =>
                 {
                     double[] rd = Ps.Nums(d, "/RD") ?? new double[4];
-                    return new[] { new ClrPoint((float)rd[0], (float)rd[1]), new ClrPoint((float)rd[2], (float)rd[3]) };
+                    return new[] { new ClrPoint((float)rd[0], (float)rd[1]), new ClrPoint((float)rd[2], (float)rd[1]),
+                        new ClrPoint((float)rd[2], (float)rd[3]), new ClrPoint((float)rd[0], (float)rd[3]) };
                 });
             }
             set
             {
                 // Given as the corners left-top, right-top, right-bottom, left-bottom.
                 ClrPoint[] v = value;
-                this.PsWrite("RD", new[] { v[0], v.Length > 2 ? v[2] : v[1] }, d =>
-                    d.Elements["/RD"] = Ps.Array(d.Owner, new double[] { v[0].X, v[0].Y, (v.Length > 2 ? v[2] : v[1]).X, (v.Length > 2 ? v[2] : v[1]).Y }));
+                this.PsWrite("RD", v, d =>
+                    d.Elements["/RD"] = Ps.Array(d.Owner, new double[] { v[0].X, v[0].Y, v[2].X, v[2].Y }));
             }
         }
 
