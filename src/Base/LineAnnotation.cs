@@ -378,8 +378,8 @@ namespace PdfEditor.Base
             {
                 using (Pen pen = new Pen(InnerColor))
                 {
-                    // Only Dimension and Arrow intents can be drawn. Any other intent throws while
-                    // painting.
+                    // Only Dimension and Arrow intents have their own drawing. Any other intent is
+                    // drawn as a plain line.
                     switch (LineIntent)
                     {
                         case LineIntent.LineDimension:
@@ -389,7 +389,8 @@ namespace PdfEditor.Base
                             DrawArrow(g, pen);
                             break;
                         default:
-                            throw new ArgumentOutOfRangeException("LineIntent");
+                            DrawLine(g, pen);
+                            break;
                     }
                 }
             }
@@ -481,7 +482,7 @@ namespace PdfEditor.Base
                 // General case. First find the base point on the line, backed off from the head by
                 // width*cos(angle) along x. The sign is chosen so the base point lies between the
                 // two endpoints.
-                x0_Sleeve = (int)(_arrow_head_width * (x_head - x_tail) * Math.Cos(_arrow_corner) / dist);
+                x0_Sleeve = (float)(_arrow_head_width * (x_head - x_tail) * Math.Cos(_arrow_corner) / dist);
                 x0 = x_head + x0_Sleeve;
                 if (x0>Math.Min(x_tail, x_head) && x0<  Math.Max(x_tail, x_head) )
                    x_end_0 = x0;
@@ -497,7 +498,7 @@ namespace PdfEditor.Base
                 // The two wing points are set either side of the base point, perpendicular to the
                 // line, at a distance of about width*sin(angle). Their y values come from the
                 // perpendicular slope, and y_head differs from y_tail here.
-                x0_Sleeve = (int)(_arrow_head_width * Math.Sin(_arrow_corner) * (y_head - y_tail) / dist);
+                x0_Sleeve = (float)(_arrow_head_width * Math.Sin(_arrow_corner) * (y_head - y_tail) / dist);
                 x_end_1 = x_end_0 + x0_Sleeve;
                 x_end_2 = x_end_0 - x0_Sleeve;
                 y_end_1 = y_end_0 + (x_tail - x_head) * (x_end_1 - x_end_0) / (y_head - y_tail);
