@@ -221,18 +221,24 @@ namespace PdfEditor.Base
                 {
                     //把相同页面的任务清理掉, 现象: 如果在页面加重渲染的同时, 缩放文档, 页面不会重渲染, 图片会model
                     bool hasSamePageTask = false;
+                    ClrRenderTask staleTask = null;
                     foreach (ClrRenderTask t in renderList)
                     {
                         if (t.Page.PageNumber == page.ClrPage.PageNumber) //找到相同的页面
                         {
                             hasSamePageTask = true;
+                            staleTask = t;
                             break;
                         }
                     }
-                    // If the same page number is already queued, the new task is not added, yet
-                    // the method still returns true.
-                    if (!hasSamePageTask)
-                        renderList.Add(task);
+                    // If the same page number is already queued, the queued task is replaced by
+                    // the new one.
+                    if (hasSamePageTask)
+                    {
+                        renderList.Remove(staleTask);
+                        staleTask.Dispose();
+                    }
+                    renderList.Add(task);
                 }
                 //如果文档没有渲染过, 开始渲染
                 if (!Rendering)     //未开始渲染
