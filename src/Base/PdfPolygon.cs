@@ -29,10 +29,12 @@ namespace PdfEditor.Base
             get { return polygonPoints; }
             set
             {
+                if (polygonPoints != null)
+                    polygonPoints.ListChanged -= new EventHandler<EventArgs>(polygonPoints_ListChanged);
                 polygonPoints = value;
-                // The new list gets the same handler. Rect keeps its previous value until this
-                // list changes or ReCalcRect is called.
+                // The new list gets the same handler, and Rect is recomputed from it.
                 polygonPoints.ListChanged += new EventHandler<EventArgs>(polygonPoints_ListChanged);
+                ReCalcRect();
             }
         }
 
@@ -325,6 +327,8 @@ namespace PdfEditor.Base
             Pen pen = Pens.Red;
             // DrawLines only joins consecutive points, so the outline looks closed only after
             // Flush. GDI+ needs at least two points here.
+            if (PolygonPoints.Count < 2)
+                return;
             g.DrawLines(pen, PolygonPoints.ToArray());
         }
 
@@ -418,15 +422,19 @@ namespace PdfEditor.Base
             float ar = 0;
             while (polygon.Count > 2)
             {
-                for (int n = polygon.Count, i = 0; i < n && n > 3; ++i)
+                bool clipped = false;
+                for (int n = polygon.Count, i = 0; i < n; ++i)
                 {
                     if (GraphUtil.IsBulge(polygon[(i - 1 + n) % n], polygon[i], polygon[(i + 1) % n], ref ar))
                     {
                         area += ar;
                         polygon.RemoveAt(i);
+                        clipped = true;
                         break;
                     }
                 }
+                if (!clipped)
+                    break;
             }
 
             return area;
@@ -445,7 +453,7 @@ namespace PdfEditor.Base
             }
 
             // The absolute value makes the result independent of winding direction.
-            return Math.Abs(area);
+            return Math.Abs(area) / 2;
         }
 
         #endregion
