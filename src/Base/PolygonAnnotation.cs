@@ -131,6 +131,8 @@ namespace PdfEditor.Base
         // fresh copy from the native annotation.
         if (vertices == null || vertices.Count == 0)
         {
+          if (vertices != null)
+            vertices.ListChanged -= vertices_ListChanged;
           vertices = GetFromClrVertices();
           vertices.ListChanged += vertices_ListChanged;
         }
@@ -138,6 +140,8 @@ namespace PdfEditor.Base
       }
       set
       {
+        if (vertices != null)
+          vertices.ListChanged -= vertices_ListChanged;
         vertices = value;
         if (vertices != null)
         {
@@ -208,8 +212,9 @@ namespace PdfEditor.Base
             cloud.Draw(g);
             break;
           default:
-            // Any intent other than the two dimension kinds and cloud cannot be drawn.
-            throw new ArgumentOutOfRangeException();
+            // Any other intent is drawn as plain lines.
+            g.DrawLines(pen, Vertices.ToArray());
+            break;
         }
       }
     }
