@@ -326,20 +326,24 @@ namespace PdfEditor.Base
 			preLineInfo.MidStartAngle = startAngle;
 			preLineInfo.Singn = num2;
 			preLineInfo.SweepAngle = sweepAngle;
-			float endAngle = PolygonAnnotationPath.GetEndAngle(list, (float)radius);
-			preLineInfo.EndAngle = endAngle;
-			ptStart = list[list.Count - 2];
-			ptEnd = list[list.Count - 1];
-			// The edge's last arc sits before a gap that may be shorter than the step. It is cut
-			// by endAngle and lengthened by 30°, in the direction of the sweep's sign.
-			sweepAngle = ((sweepAngle < 0f) ? (sweepAngle + endAngle - 30f) : (sweepAngle - endAngle + 30f));
-			this.CloudDrawArc(g, new RectangleF(ptStart.X - (float)radius, ptStart.Y - (float)radius, (float)(radius * 2), (float)(radius * 2)), startAngle, sweepAngle);
-			preLineInfo.StartAngle = startAngle - angle * (float)num2;
-			startAngle -= angle * (float)num2;
-			startAngle += endAngle * (float)num2;
-			// Normalised to [0, 360) because GetJunctionAngle compares it against angles in that
-			// range.
-			preLineInfo.EndAngleOfCoordinate = (startAngle + 360f) % 360f;
+			float endAngle = 0f;
+			if (list.Count >= 2)
+			{
+				endAngle = PolygonAnnotationPath.GetEndAngle(list, (float)radius);
+				preLineInfo.EndAngle = endAngle;
+				ptStart = list[list.Count - 2];
+				ptEnd = list[list.Count - 1];
+				// The edge's last arc sits before a gap that may be shorter than the step. It is cut
+				// by endAngle and lengthened by 30°, in the direction of the sweep's sign.
+				sweepAngle = ((sweepAngle < 0f) ? (sweepAngle + endAngle - 30f) : (sweepAngle - endAngle + 30f));
+				this.CloudDrawArc(g, new RectangleF(ptStart.X - (float)radius, ptStart.Y - (float)radius, (float)(radius * 2), (float)(radius * 2)), startAngle, sweepAngle);
+				preLineInfo.StartAngle = startAngle - angle * (float)num2;
+				startAngle -= angle * (float)num2;
+				startAngle += endAngle * (float)num2;
+				// Normalised to [0, 360) because GetJunctionAngle compares it against angles in that
+				// range.
+				preLineInfo.EndAngleOfCoordinate = (startAngle + 360f) % 360f;
+			}
 			preLineInfo.UnLine = unLine;
 			bool flag2 = unLine;
 			this.CloudDrawLine(g, polygon[0], polygon[1]);
@@ -464,7 +468,7 @@ namespace PdfEditor.Base
 		private CloudPointInfo DrawCloudLine(Graphics g, PointF ptStart, PointF ptEnd, int radius, float angle, bool upLine, CloudPointInfo preLineInfo)
 		{
 			List<PointF> cloudKeyPoints = PolygonAnnotationPath.GetCloudKeyPoints(ptStart, ptEnd, 2f * (float)radius * (float)Math.Cos((double)(angle / 180f) * 3.1415926535897931));
-			if (cloudKeyPoints.Count < 1)
+			if (cloudKeyPoints.Count < 2)
 			{
 				return null;
 			}

@@ -245,7 +245,10 @@ namespace PdfEditor.Tests
             {
                 Gui.Click(form, tool);
                 float x = tool == "rbHomePolygon_Click" ? 50 : tool == "rbHomeCloud_Click" ? 250 : 450;
-                foreach (Point p in new[] { At(view, x, 400), At(view, x + 100, 400), At(view, x + 50, 480), At(view, x, 400) }.Take(tool == "rbHomePolygonLine_Click" ? 3 : 4))
+                var points = new List<Point> { At(view, x, 400), At(view, x + 100, 400), At(view, x + 50, 480), At(view, x, 400) };
+                // The cloud's first vertex is clicked twice, as a double click does: its first side has no length.
+                if (tool == "rbHomeCloud_Click") points.Insert(0, points[0]);
+                foreach (Point p in points.Take(tool == "rbHomePolygonLine_Click" ? 3 : points.Count))
                     Drag(view, p);
             }
             Gui.Call(view, "tsmiFinish_Click", null, EventArgs.Empty);
