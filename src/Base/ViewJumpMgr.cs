@@ -217,6 +217,10 @@ namespace PdfEditor.Base
             // not a view was added.
             if (!isViewJumping)
             {
+                if (currIndex >= 0 && currIndex < viewList.Count - 1)
+                {
+                    viewList.RemoveRange(currIndex + 1, viewList.Count - currIndex - 1);
+                }
                 // When the history is full, the oldest view is dropped so the count stays at
                 // maxCapacity.
                 if (viewList.Count >= maxCapacity)
@@ -224,8 +228,7 @@ namespace PdfEditor.Base
                     viewList.RemoveAt(0);
                 }
                 viewList.Add(newPdfPage);
-                // Adding a view makes it current, so earlier forward entries stay after it but are
-                // no longer reachable through Back.
+                // Adding a view makes it current; earlier forward entries were discarded above.
                 currIndex = viewList.Count - 1;
                 OnCurrentViewChanged(true);
             }
@@ -237,12 +240,12 @@ namespace PdfEditor.Base
         /// </summary>
         public void ClearView()
         {
-            // currIndex is left unchanged here; CanPrevView and CanNextView still test it against
-            // the empty list.
+            // currIndex is reset to -1 so the empty history is reported consistently.
             if (viewList != null)
             {
                 viewList.Clear();
             }
+            currIndex = -1;
         }
 
         public void InitViewJump()

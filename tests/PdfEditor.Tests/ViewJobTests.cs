@@ -71,6 +71,13 @@ namespace PdfEditor.Tests
             Gui.Click(form, "rbViewNext_Click");
             Assert.Equal(3, form.EditorProj.CurPageIndex);
             Assert.False(Gui.Field<RibbonButton>(form, "rbViewNext").Enabled);
+
+            // A page visited after going back replaces the views ahead, so Back returns to where it was left.
+            Gui.Click(form, "rbViewPrevious_Click");
+            Gui.Click(form, "btnNextPage_Click");
+            Gui.Pump(100);
+            Gui.Click(form, "rbViewPrevious_Click");
+            Assert.Equal(0, form.EditorProj.CurPageIndex);
             Gui.Close(form);
         }
 
