@@ -272,7 +272,6 @@ namespace PdfEditor.Controls {
         {
             if (isMouseDown)
             {
-                isRectChanged = true;
                 // With more than one rectangle only a whole-group move is possible. Resize handles
                 // work only when exactly one rectangle is present.
                 if (this.Count > 1 && EditType == RectEditType.MoveRect)
@@ -288,6 +287,7 @@ namespace PdfEditor.Controls {
                         delta = this[i].Rect.Size;
                         this[i].Rect = new Rectangle(mouseDownLocations[i] + new Size(dstPoint), delta);
                     }
+                    isRectChanged = true;
                     this.OnRectsChanged(EventArgs.Empty);
                     return;
                 }
@@ -337,6 +337,7 @@ namespace PdfEditor.Controls {
                     }
                     if (isChanged)
                     {
+                        isRectChanged = true;
                         this.OnRectsChanged(EventArgs.Empty);
                         return;
                     }
