@@ -236,7 +236,7 @@ namespace PdfEditor.Controls.GraphicCtrls
         protected virtual void OnPrepareMoveGraphic(MouseEventArgs e)
         {
             moveStartLocation = Location;
-            moveLastMouseLocation = e.Location;
+            moveLastMouseLocation = PointToScreen(e.Location);
             moveStartMousePosition = e.Location;
         }
         /// <summary>
