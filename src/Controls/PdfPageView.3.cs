@@ -158,6 +158,7 @@ namespace PdfEditor.Controls
                 // the selected frame.
                 if (mouseOverLinkEditRects[0].Rect.Contains(mouseDownPt))
                 {
+                    linkEditRects.Clear();
                     linkEditRects.Add(mouseOverLinkEditRects[0]);
                     mouseOverLinkEditRects.Clear();
                     CurrentSelectObj = new SelectObject((LinkAnnotation)linkEditRects[0].Tag);
@@ -875,7 +876,7 @@ namespace PdfEditor.Controls
                     OnMouseOverAnnot(aer);
             }
 
-            if (isMouseOnLink && isOnLinkAppearance)
+            if (isMouseOnLink && !isOnLinkAppearance)
             {
                 OnMosueLeaveLink(EventArgs.Empty);
             }
