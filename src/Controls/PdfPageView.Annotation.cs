@@ -411,7 +411,7 @@ namespace PdfEditor.Controls
             ink.BorderStyleWidth = property.BorderStyleWidth;
             ink.Color = property.Color;
             ink.Alpha = property.Alpha;
-            // pencilPath gathers strokes across calls and is only reset by the cancel command. A
+            // pencilPath gathers strokes until the ink is finished or cancelled. A
             // new path with fewer than two points is not added, so a lone click adds nothing to
             // the bounds.
             GraphicsPath path = LibAnnotationMgr.ConvertInkList(this.pencilArcPoints);
@@ -426,8 +426,8 @@ namespace PdfEditor.Controls
 
             using (Pen backPen = new Pen(Color.Red, (float)property.BorderStyleWidth))
             {
-                // The bounds come from the whole of pencilPath widened by the border width. Any
-                // strokes still in it from earlier drawings are counted as well.
+                // The bounds come from the whole of pencilPath widened by the border width.
+                // Strokes from earlier drawings are not in it, since it is reset once the ink is made.
                 ink.Rect = this.pencilPath.GetBounds(new System.Drawing.Drawing2D.Matrix(), backPen);
             }
 
@@ -445,6 +445,7 @@ namespace PdfEditor.Controls
             // the path above were made from them.
             this.pencilArcPoints.Clear();
             this.pencilArcs.Clear();
+            this.pencilPath.Reset();
 
             this.OnAnnotFinished(new AnnotFinishArgs(ink));
         }
@@ -466,8 +467,7 @@ namespace PdfEditor.Controls
                     ParentPage = this.LibPdfPage.ClrPage,
                     ClrConvertTools = this.LibPdfPage.ClrConvertTools
                 };
-                // The region list is shared with the annotation, and then cleared below. This
-                // means the QuardRectList may end up empty after this call.
+                // The setter copies the region list, so it may be cleared below.
                 highlightAnnotation.QuardRectList = this.selectedTextRegns;
                 highlightAnnotation.Rect = Regn.GetRegnsRect(highlightAnnotation.QuardRectList.ToArray());
                 //note
@@ -515,7 +515,7 @@ namespace PdfEditor.Controls
                         ParentPage = this.LibPdfPage.ClrPage,
                         ClrConvertTools = this.LibPdfPage.ClrConvertTools
                     };
-                    // As with the highlight, the region list is shared and then cleared below.
+                    // As with the highlight, the setter copies the region list cleared below.
                     strikeOut.QuardRectList = this.selectedTextRegns;
                     strikeOut.Rect = Regn.GetRegnsRect(strikeOut.QuardRectList.ToArray());
                     //note
@@ -561,7 +561,7 @@ namespace PdfEditor.Controls
                         ParentPage = this.LibPdfPage.ClrPage,
                         ClrConvertTools = this.LibPdfPage.ClrConvertTools
                     };
-                    // The region list is shared and then cleared below.
+                    // The setter copies the region list cleared below.
                     underline.QuardRectList = this.selectedTextRegns;
                     underline.Rect = Regn.GetRegnsRect(underline.QuardRectList.ToArray());
                     //note
@@ -614,9 +614,8 @@ namespace PdfEditor.Controls
                         if (!rect.Contains(point))
                             continue;
                         var inkAnnot = (InkAnnotation)annot;
-                        // A new handler is attached on every pass over this annotation while the
-                        // mouse is down, and none is ever removed. Each VectorChanged raised after
-                        // that calls ModifyAnnotation once for each handler attached so far.
+                        // AnnotsInPage wraps the annotations anew on every pass, so the handler
+                        // goes on a fresh ink path and each VectorChanged calls ModifyAnnotation once.
                         inkAnnot.InkPath.VectorChanged += (sender, e2) =>
                         {
                             this.LibPdfPage.ModifyAnnotation(inkAnnot);
