@@ -167,7 +167,7 @@ namespace PdfEditor.Controls.Search
             int showingPageNum = 0;
             // When going up from no hit, the position starts one past the last hit so the
             // decrement below lands on the last one.
-            if ((searchDirection == SearchDirection.Up) && (showingPos == -1))
+            if ((searchDirection == SearchDirection.Up) && (showingPos == -1) && this.searchResultList.ContainsKey(showingPageObj))
             {
                 showingPos = this.searchResultList[showingPageObj].Count;
             }
@@ -267,6 +267,12 @@ namespace PdfEditor.Controls.Search
             while (true)
             {
                 this.searchResetEvent.WaitOne();
+                PdfEditor.Base.LibPdfPage showingPage = this.CurrShowingPage;
+                ClrSearchResult result = this.searchResult;
+                if ((showingPage == null) || (result == null))
+                {
+                    continue;
+                }
                 switch (this.globleSearchDirn)
                 {
                     case SearchDirection.Up:
@@ -274,43 +280,45 @@ namespace PdfEditor.Controls.Search
                         // moves one page on, wrapping at either end.
                         if (this.isCycleSearch)
                         {
-                            if (this.CurrShowingPage.PageNumber == 1)
+                            if (showingPage.PageNumber == 1)
                             {
-                                this.CurrShowingPage = this.editorProj.Document.Pages[this.editorProj.Document.PageCount - 1];
+                                showingPage = this.editorProj.Document.Pages[this.editorProj.Document.PageCount - 1];
                             }
                             else
                             {
-                                this.CurrShowingPage = this.editorProj.Document.Pages[this.CurrShowingPage.PageNumber - 2];
+                                showingPage = this.editorProj.Document.Pages[showingPage.PageNumber - 2];
                             }
+                            this.CurrShowingPage = showingPage;
                         }
-                        if (!this.CheckPageObjExist(this.CurrShowingPage))
+                        if (!this.CheckPageObjExist(showingPage))
                         {
-                            this.searchResult.PrevPage(this.notify);
+                            result.PrevPage(this.notify);
                             break;
                         }
-                        this.DisplaySearchResult(this.CurrShowingPage, ref this.showingPos, SearchDirection.Up);
+                        this.DisplaySearchResult(showingPage, ref this.showingPos, SearchDirection.Up);
                         this.isCycleSearch = false;
                         break;
 
                     case SearchDirection.Down:
                         if (this.isCycleSearch)
                         {
-                            if (this.CurrShowingPage.PageNumber == this.editorProj.Document.PageCount)
+                            if (showingPage.PageNumber == this.editorProj.Document.PageCount)
                             {
-                                this.CurrShowingPage = this.editorProj.Document.Pages[0];
+                                showingPage = this.editorProj.Document.Pages[0];
                             }
                             else
                             {
-                                this.CurrShowingPage = this.editorProj.Document.Pages[this.CurrShowingPage.PageNumber];
+                                showingPage = this.editorProj.Document.Pages[showingPage.PageNumber];
                             }
+                            this.CurrShowingPage = showingPage;
                         }
-                        if (!this.CheckPageObjExist(this.CurrShowingPage))
+                        if (!this.CheckPageObjExist(showingPage))
                         {
-                            this.searchResult.NextPage(this.notify);
+                            result.NextPage(this.notify);
                         }
                         else
                         {
-                            this.DisplaySearchResult(this.CurrShowingPage, ref this.showingPos, SearchDirection.Down);
+                            this.DisplaySearchResult(showingPage, ref this.showingPos, SearchDirection.Down);
                             this.isCycleSearch = false;
                         }
                         break;
