@@ -126,15 +126,15 @@ namespace PdfEditor.Forms.CBS
 
         private DateTime editModeStartTime = DateTime.Now;
         /// <summary>
-        /// Restarts the timer, so each call reports only the interval since the previous call.
-        /// Seconds is the seconds component, 0 to 59, so 75 s gives "15".
+        /// Restarts the timer, so each call reports only the interval since the previous call,
+        /// in whole seconds, so 75 s gives "75".
         /// </summary>
         public string GetPrevEditModeTime()
         {
             TimeSpan ts = DateTime.Now - editModeStartTime;
             editModeStartTime = DateTime.Now;
 
-            return ts.Seconds.ToString();
+            return ((int)ts.TotalSeconds).ToString();
         }
 
         public int GetDocOpendTime()
@@ -142,7 +142,7 @@ namespace PdfEditor.Forms.CBS
             TimeSpan ts = DateTime.Now - docOpenTime;
             // This also restarts the edit mode timer.
             editModeStartTime = DateTime.Now;
-            return ts.Seconds;
+            return (int)ts.TotalSeconds;
         }
 
         public static string GetDetailVersion(string version)
