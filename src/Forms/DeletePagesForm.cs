@@ -222,12 +222,10 @@ namespace PdfEditor.Forms
         public static void DeletePagesWithoutForm(Form parentForm,EditorProj editorProj, List<uint> pageIndexs)
         {
             parentForm.Cursor = Cursors.WaitCursor;
-            int i = 0;
-            pageIndexs.ForEach(delegate(uint item)
+            for (int i = 0; i < pageIndexs.Count; i++)
             {
-                pageIndexs[i] = item+1;
-                i++;
-            });
+                pageIndexs[i] = pageIndexs[i]+1;
+            }
             editorProj.Document.DeletePages(pageIndexs);
             parentForm.Cursor = Cursors.Default;
         }
