@@ -595,8 +595,13 @@ namespace PdfEditor.Forms
                     if (dr == DialogResult.Yes)
                     {
                         // Yes saves before the close goes on. For a new or unnamed file this goes
-                        // through the Save As dialog.
+                        // through the Save As dialog. If the document still has unsaved changes
+                        // afterwards, the close is cancelled.
                         SaveFile();
+                        if (EditorProj.Document.CanSave || string.IsNullOrEmpty(EditorProj.FileName) || EditorProj.IsNewFile)
+                        {
+                            dr = DialogResult.Cancel;
+                        }
                     }
                 }
             }

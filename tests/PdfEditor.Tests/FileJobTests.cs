@@ -220,6 +220,19 @@ namespace PdfEditor.Tests
             var seen = Gui.WithDialogs(() => Gui.Click(form, "closeToolStripMenuItem_Click"), d => Gui.Press(d, "Cancel"));
             Assert.Contains("Do you want to save changes to 'close.pdf' before closing?", seen.Single());
             Assert.True(form.EditorProj.Loaded);
+
+            // Yes, with a save that fails and Save As then cancelled, keeps the document open.
+            File.Move(path, path + ".away");
+            Directory.CreateDirectory(path);
+            Gui.WithDialogs(() => Gui.Click(form, "closeToolStripMenuItem_Click"), d =>
+            {
+                if (IsFileDialog(d)) Gui.Press(d, "Cancel");
+                else Gui.Press(d, Gui.AllText(d).Contains("before closing") ? "Yes" : "OK");
+            });
+            Assert.True(form.EditorProj.Loaded);
+            Directory.Delete(path);
+            File.Move(path + ".away", path);
+
             Gui.WithDialogs(() => Gui.Click(form, "closeToolStripMenuItem_Click"), d => Gui.Press(d, "No"));
             Assert.False(form.EditorProj.Loaded);
             Assert.True(Gui.Descendants<GuidePage>(form).Single().Visible);
