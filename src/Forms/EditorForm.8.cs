@@ -723,7 +723,7 @@ namespace PdfEditor.Forms
 			{
 				// LParam packs the screen coordinates: x in the low word, y in the high word. The
 				// Point(int) constructor unpacks them that way.
-				Point lnPt = new Point((int)m.LParam);
+				Point lnPt = new Point(unchecked((int)m.LParam.ToInt64()));
 				lnPt = PointToClient(lnPt);
 				var ctrl = GetControlAtPoint(lnPt);
 				if ((ctrl == null) && lnPt.X > 0)
