@@ -376,6 +376,14 @@ namespace PdfEditor.Forms
 			string defaultFont = fs == cbTxtboxFont ? PrevTxtboxFont : PrevTxtFont;
 
 			ClrFontData data = GetNewFont(fs.Text.Trim(), defaultFont);
+			if (data == null && fontList != null && fontList.Count > 0)
+			{
+				data = fontList[0];
+			}
+			if (data == null)
+			{
+				return;
+			}
 			fs.Text = data.FontName;
 			SetFontStyle(data, fs);
 			if (fs == cbTxtboxFont)

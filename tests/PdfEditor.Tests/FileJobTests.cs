@@ -296,11 +296,16 @@ namespace PdfEditor.Tests
         public void OptionsOkSavesTheChangedSetting()
         {
             EditorForm form = StartPage();
+            // The saved text box font is not installed here: the dialog still opens, on an installed font.
+            string font = Config.Instance.font.TxtboxFont;
+            Config.Instance.font.TxtboxFont = "No Such Font";
             Gui.WithDialogs(() => Gui.Click(form, "settingToolStripMenuItem_Click"), d =>
             {
                 Gui.Field<GSpinEdit>(d, "editListCount").Value = 7;
                 Gui.Press(d, "OK");
             });
+            Assert.NotEqual("No Such Font", Config.Instance.font.TxtboxFont);
+            Config.Instance.font.TxtboxFont = font;
             Assert.Equal(7, Config.Instance.general.RecentListCount);
             Assert.Contains("<RecentListCount>7</RecentListCount>", File.ReadAllText(AppSetting.UserConfigFile));
             Gui.Close(form);
