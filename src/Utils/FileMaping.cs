@@ -7,7 +7,7 @@ namespace PdfEditor.Utils
 {
     public class FileMaping : IDisposable
     {
-        const uint INVALID_HANDLE_VALUE = 0xFFFFFFFF;
+        static readonly IntPtr INVALID_HANDLE_VALUE = new IntPtr(-1);
         const int FILE_MAP_WRITE = 0x0002;
         const int FILE_MAP_READ = 0x0004;
 
@@ -23,7 +23,7 @@ namespace PdfEditor.Utils
             string lpName);
         [DllImport("Kernel32.dll", EntryPoint = "CreateFileMapping", CharSet = CharSet.Auto, SetLastError = true)]
         static extern IntPtr CreateFileMapping(   // return CreateFileMapping  
-            uint hFile,         // handle to file  
+            IntPtr hFile,       // handle to file  
             IntPtr lpAttributes, // security  
             uint flProtect,     // protection  
             uint dwMaximumSizeHigh,     // high-order 32 bits of object size  
@@ -136,6 +136,7 @@ namespace PdfEditor.Utils
             Marshal.WriteIntPtr(pMapView, handle);
             // 取消内存映射  
             UnmapViewOfFile(pMapView);
+            pMapView = MapViewOfFile(pMaping, (uint)FILE_MAP_WRITE, 0, 0, MaxSize);
         }
         /// <summary>  
         /// Dispose  
