@@ -28,7 +28,7 @@ namespace PdfEditor.Utils {
             FileStream fs = null;
             try {
                 string directoryPath = Path.GetDirectoryName(fileName);
-                if (!Directory.Exists(directoryPath)) {
+                if (!string.IsNullOrEmpty(directoryPath) && !Directory.Exists(directoryPath)) {
                     Directory.CreateDirectory(directoryPath);
                 }
                 // The serializer is built from the runtime type, so a derived object is written
