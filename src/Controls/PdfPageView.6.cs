@@ -939,8 +939,8 @@ namespace PdfEditor.Controls
 		/// <param name="e"></param>
 		private void pageStatus_PageStatusChanged(object sender, PageStatus.PageStatusChangedArgs e)
 		{
-			// Leaving a text-markup selection state with text still selected finishes the
-			// strikeout, underline or highlight so the selection is not lost.
+			// Entering a text-markup selection state with text already selected marks that text
+			// at once (the ribbon's one-shot strikeout, underline or highlight).
 			if (this.PageStatus.ToolType == ToolType.AnnotationEdit)
 			{
 				if (PageStatus.AnnotationStatus == AnnotationEditStatus.BeginSelectStrikeoutText)
