@@ -220,6 +220,19 @@ namespace PdfEditor.Tests
             var seen = Gui.WithDialogs(() => Gui.Click(form, "closeToolStripMenuItem_Click"), d => Gui.Press(d, "Cancel"));
             Assert.Contains("Do you want to save changes to 'close.pdf' before closing?", seen.Single());
             Assert.True(form.EditorProj.Loaded);
+
+            // Yes, with a save that fails and Save As then cancelled, keeps the document open.
+            File.Move(path, path + ".away");
+            Directory.CreateDirectory(path);
+            Gui.WithDialogs(() => Gui.Click(form, "closeToolStripMenuItem_Click"), d =>
+            {
+                if (IsFileDialog(d)) Gui.Press(d, "Cancel");
+                else Gui.Press(d, Gui.AllText(d).Contains("before closing") ? "Yes" : "OK");
+            });
+            Assert.True(form.EditorProj.Loaded);
+            Directory.Delete(path);
+            File.Move(path + ".away", path);
+
             Gui.WithDialogs(() => Gui.Click(form, "closeToolStripMenuItem_Click"), d => Gui.Press(d, "No"));
             Assert.False(form.EditorProj.Loaded);
             Assert.True(Gui.Descendants<GuidePage>(form).Single().Visible);
@@ -283,11 +296,16 @@ namespace PdfEditor.Tests
         public void OptionsOkSavesTheChangedSetting()
         {
             EditorForm form = StartPage();
+            // The saved text box font is not installed here: the dialog still opens, on an installed font.
+            string font = Config.Instance.font.TxtboxFont;
+            Config.Instance.font.TxtboxFont = "No Such Font";
             Gui.WithDialogs(() => Gui.Click(form, "settingToolStripMenuItem_Click"), d =>
             {
                 Gui.Field<GSpinEdit>(d, "editListCount").Value = 7;
                 Gui.Press(d, "OK");
             });
+            Assert.NotEqual("No Such Font", Config.Instance.font.TxtboxFont);
+            Config.Instance.font.TxtboxFont = font;
             Assert.Equal(7, Config.Instance.general.RecentListCount);
             Assert.Contains("<RecentListCount>7</RecentListCount>", File.ReadAllText(AppSetting.UserConfigFile));
             Gui.Close(form);
