@@ -15,8 +15,8 @@ using Xunit;
 namespace PdfEditor.Tests
 {
     /// <summary>
-    /// Jobs 19-24 (links, notes and text boxes, text markup, drawing markups, pencil and eraser, annotation
-    /// properties/pop-ups/delete) through the ribbon handlers and the mouse on the page view; added annotations
+    /// Links, notes and text boxes, text markup, drawing markups, pencil and eraser, and annotation
+    /// properties/pop-ups/delete through the ribbon handlers and the mouse on the page view; added annotations
     /// are saved and read back from the file.
     /// </summary>
     public class AnnotationJobTests

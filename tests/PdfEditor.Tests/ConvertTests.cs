@@ -6,7 +6,7 @@ using Xunit;
 
 namespace PdfEditor.Tests
 {
-    /// <summary>Job 4: converting to Word through ConvertFile, unregistered (five pages and the trial notice).</summary>
+    /// <summary>Converting to Word through ConvertFile, unregistered (five pages and the trial notice).</summary>
     public class ConvertTests
     {
         [Fact]

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace PdfEditor.Tests
 {
-    /// <summary>Jobs 14-18 and 34 (clipboard, text editing, formatting, page objects, pictures, undo) through the page view.</summary>
+    /// <summary>Clipboard, text editing, formatting, page objects, pictures and undo through the page view.</summary>
     public class EditJobTests
     {
         static PdfPageView Page(EditorForm form)

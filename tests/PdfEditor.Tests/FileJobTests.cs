@@ -15,7 +15,7 @@ using Xunit;
 namespace PdfEditor.Tests
 {
     /// <summary>
-    /// Jobs 1-7, 35, 36, 40-43 (file, print, mail, options, register, update, help) through the main window's handlers.
+    /// File, print, mail, options, register, update and help through the main window's handlers.
     /// </summary>
     public class FileJobTests
     {

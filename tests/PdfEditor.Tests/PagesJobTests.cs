@@ -13,7 +13,7 @@ using Xunit;
 
 namespace PdfEditor.Tests
 {
-    /// <summary>Jobs 25-32 (bookmarks, watermarks, insert, delete, extract, crop, merge, split) through the main window's handlers and their dialogs.</summary>
+    /// <summary>Bookmarks, watermarks, insert, delete, extract, crop, merge and split through the main window's handlers and their dialogs.</summary>
     public class PagesJobTests
     {
         static string Pdf(string name, int pages)

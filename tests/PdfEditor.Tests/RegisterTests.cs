@@ -5,7 +5,7 @@ using Xunit;
 
 namespace PdfEditor.Tests
 {
-    /// <summary>Job 41: registering is refused by the licence server; the program stays on trial.</summary>
+    /// <summary>Registering is refused by the licence server; the program stays on trial.</summary>
     public class RegisterTests
     {
         static string Register(string email, string code)

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace PdfEditor.Tests
 {
-    /// <summary>Jobs 8-13 and 37-39 (navigation, view history, zoom, layout, search, navigation pane, windows, workspace) through the main window.</summary>
+    /// <summary>Navigation, view history, zoom, layout, search, navigation pane, windows and workspace through the main window.</summary>
     public class ViewJobTests
     {
         static string Pdf(string name, int pages)
