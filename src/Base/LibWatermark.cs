@@ -21,7 +21,7 @@ namespace PdfEditor.Base
             document = docObj;
         }
         #region viriable
-        private event PDFNotifyEventHandler dr;
+        private event PDFNotifyEventHandler watermarkEvented;
 
         private nsPDFEditor_CLR.ClrWatermarks libObj;
         #endregion
@@ -50,11 +50,11 @@ namespace PdfEditor.Base
         {
             add
             {
-                dr += value;
+                watermarkEvented += value;
             }
             remove
             {
-                dr -= value;
+                watermarkEvented -= value;
             }
         }
 
@@ -69,8 +69,8 @@ namespace PdfEditor.Base
                 case ClrNotification.ClrTNotifyID.NI_SET_WATERMARK_MSG:
                 case ClrNotification.ClrTNotifyID.NI_DEL_WATERMARK_MSG:
                 case ClrNotification.ClrTNotifyID.NI_MOD_WATERMARK_MSG:
-                    if (dr != null)
-                        dr(sender, e);
+                    if (watermarkEvented != null)
+                        watermarkEvented(sender, e);
                     // Any watermark change marks the document as needing a save, even when no
                     // handler is subscribed.
                     document.CanSave = true;

@@ -32,18 +32,18 @@ namespace PdfEditor.Controls
                         Size size2 = TextRenderer.MeasureText(this.Content, this.ContentFont);
                         // Width is the content width capped at 220, then widened to fit the author
                         // line, so the author never wraps.
-                        this.with = Math.Min(220, size2.Width);
-                        this.with = Math.Max(this.with, size.Width);
+                        this.width = Math.Min(220, size2.Width);
+                        this.width = Math.Max(this.width, size.Width);
                         this.authorHeight = size.Height;
                         // Content height is one line height times the number of wrapped lines,
                         // e.g. 500 px of text in a 220 px note gives ceil(2.27) = 3 lines.
-                        this.contentHeight = size2.Height * (int)Math.Ceiling((double)(((float)size2.Width) / ((float)this.with)));
+                        this.contentHeight = size2.Height * (int)Math.Ceiling((double)(((float)size2.Width) / ((float)this.width)));
                     }
                     else
                     {
                         // With no annotation the note has zero width and only the spacing remains
                         // in its height.
-                        this.with = 0;
+                        this.width = 0;
                         this.authorHeight = 0;
                         this.contentHeight = 0;
                     }
@@ -59,7 +59,7 @@ namespace PdfEditor.Controls
             {
                 Point location = this.Location;
                 // Height adds the author line, the wrapped content and the fixed spacing.
-                return new Rectangle(location.X, this.Location.Y, this.with, this.authorHeight + this.contentHeight + this.SpacingHeighgt);
+                return new Rectangle(location.X, this.Location.Y, this.width, this.authorHeight + this.contentHeight + this.SpacingHeighgt);
             }
         }
 
@@ -67,7 +67,7 @@ namespace PdfEditor.Controls
         {
             get
             {
-                return this.with;
+                return this.width;
             }
         }
 
@@ -165,7 +165,7 @@ namespace PdfEditor.Controls
             return str.Substring(0, maxLen - 2) + "…";
         }
         private MarkupAnnotWithPopup annot;
-        private int with;
+        private int width;
         private int authorHeight;
         private int contentHeight;
         private int spacingHeighgt = 10;
