@@ -11,7 +11,7 @@ namespace PdfEditor.Controls
     /// One selection rectangle with eight grips over a content element of a page. It draws itself
     /// on its parent and follows the parent's mouse: a drag on a grip resizes it around the
     /// opposite grip, a drag inside the selection (PointEnableMethod, the whole group) moves it.
-    /// RectChanged2 is raised once when such a drag ends.
+    /// RectChangeCommitted is raised once when such a drag ends.
     /// </summary>
     public class EditRect : EditRect8, IDisposable
     {
@@ -85,7 +85,7 @@ namespace PdfEditor.Controls
         #endregion
 
         public event EventHandler EditTypeChanged;
-        public event EventHandler RectChanged2;
+        public event EventHandler RectChangeCommitted;
         public event EventHandler Disposing;
 
         /// <summary>
@@ -114,7 +114,7 @@ namespace PdfEditor.Controls
         }
 
         /// <summary>
-        /// Sets the rectangle without raising RectChanged2 and repaints the parent.
+        /// Sets the rectangle without raising RectChangeCommitted and repaints the parent.
         /// </summary>
         public void ResetRect(Rectangle rect)
         {
@@ -283,9 +283,9 @@ namespace PdfEditor.Controls
             bool changed = this.isActive && this.isRectChanged && e.Location != this.mouseDownPt;
             this.isActive = false;
             this.isRectChanged = false;
-            if (changed && this.RectChanged2 != null)
+            if (changed && this.RectChangeCommitted != null)
             {
-                this.RectChanged2(this, EventArgs.Empty);
+                this.RectChangeCommitted(this, EventArgs.Empty);
             }
         }
 

@@ -144,7 +144,7 @@ namespace PdfEditor.Controls {
         /// Raised once on mouse up after a real drag. RectsChanged, by contrast, fires on every
         /// mouse move during the drag.
         /// </summary>
-        public event EventHandler RectsChanged2;
+        public event EventHandler RectsChangeCommitted;
 
         /// <summary>
         /// 判断一个点是否在矩形框集中的一个矩形对象里面
@@ -202,11 +202,11 @@ namespace PdfEditor.Controls {
             this.ParentCtrl.Invalidate();
         }
 
-        protected virtual void OnRectsChanged2(EventArgs e)
+        protected virtual void OnRectsChangeCommitted(EventArgs e)
         {
-            if (RectsChanged2 != null)
+            if (RectsChangeCommitted != null)
             {
-                RectsChanged2(this, e);
+                RectsChangeCommitted(this, e);
             }
             this.ParentCtrl.Invalidate();
         }
@@ -436,7 +436,7 @@ namespace PdfEditor.Controls {
                 else
                 {
                     // A press outside every rectangle clears the whole selection. isRectChanged
-                    // stays false, so the following mouse up raises no RectsChanged2.
+                    // stays false, so the following mouse up raises no RectsChangeCommitted.
                     this.Clear();
                     this.isRectChanged = false;
                 }
@@ -505,12 +505,12 @@ namespace PdfEditor.Controls {
         void parentControl_MouseUp(object sender, MouseEventArgs e)
         {
             isMouseDown = false;
-            // RectsChanged2 fires only if the mouse moved while down and was released away from
+            // RectsChangeCommitted fires only if the mouse moved while down and was released away from
             // the press point. A click, or a drag that returns to where it started, reports
             // nothing.
             if (isRectChanged && e.Location != mouseDownPt)
             {
-                OnRectsChanged2(EventArgs.Empty);
+                OnRectsChangeCommitted(EventArgs.Empty);
             }
         }
     }

@@ -69,7 +69,7 @@ namespace PdfEditor.Controls
 
         #endregion
         #region LinkEdit
-        private void linkEditRects_RectsChanged2(object sender, EventArgs e)
+        private void linkEditRects_RectsChangeCommitted(object sender, EventArgs e)
         {
             List<LinkAnnotation> tags = linkEditRects.GetTags<LinkAnnotation>();
             // Tags and edit rects are paired by index, which holds only while GetTags returns them
@@ -81,7 +81,7 @@ namespace PdfEditor.Controls
             }
         }
 
-        private void mouseOverLinkEditRects_RectsChanged2(object sender, EventArgs e)
+        private void mouseOverLinkEditRects_RectsChangeCommitted(object sender, EventArgs e)
         {
             List<LinkAnnotation> tags = mouseOverLinkEditRects.GetTags<LinkAnnotation>();
             // A hover frame is committed only when it holds exactly one link. It then moves into

@@ -70,9 +70,9 @@ namespace PdfEditor.Controls
             linkEditRects = new EditRect8s(this);
             mouseOverLinkEditRects = new EditRect8s(this);
             linkEditRects.MoveCursor = CursorTools.BlackArrow;
-            linkEditRects.RectsChanged2 += new EventHandler(linkEditRects_RectsChanged2);
+            linkEditRects.RectsChangeCommitted += new EventHandler(linkEditRects_RectsChangeCommitted);
             mouseOverLinkEditRects.MoveCursor = CursorTools.BlackArrow;
-            mouseOverLinkEditRects.RectsChanged2 += new EventHandler(mouseOverLinkEditRects_RectsChanged2);
+            mouseOverLinkEditRects.RectsChangeCommitted += new EventHandler(mouseOverLinkEditRects_RectsChangeCommitted);
         }
         #endregion
 
@@ -877,7 +877,7 @@ namespace PdfEditor.Controls
                                 er.Tag = ent;
                                 // Moving or resizing any rectangle applies the change to the whole
                                 // group and repaints.
-                                er.RectChanged2 += ( sender, e )=>
+                                er.RectChangeCommitted += ( sender, e )=>
                                 {
                                     OnElementsRectChanged(currentObjEditRects, (EditRect)sender);
                                     OnPageChanged(EventArgs.Empty);

@@ -473,7 +473,7 @@ namespace PdfEditor.Controls
                         EditRect tmpRect = new EditRect(this, Rectangle.Ceiling(element.Rect)) {Tag = element};
                         // Moving or resizing any one rectangle applies to the whole group, then
                         // redraws the page image.
-                        tmpRect.RectChanged2 +=
+                        tmpRect.RectChangeCommitted +=
                             delegate
                             {
                                 this.OnElementsRectChanged(this.currentObjEditRects, tmpRect);
@@ -869,7 +869,7 @@ namespace PdfEditor.Controls
                 foreach (Element element in elements)
                 {
                     EditRect tmpRect = new EditRect(this, Rectangle.Ceiling(element.Rect)) { Tag = element };
-                    tmpRect.RectChanged2 +=
+                    tmpRect.RectChangeCommitted +=
                     delegate
                     {
                         this.OnElementsRectChanged(this.currentObjEditRects, tmpRect);
