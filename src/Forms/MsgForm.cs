@@ -40,7 +40,7 @@ namespace PdfEditor.Forms
         private GButton[] btns;
 
         /// <summary>
-        /// b_Click compares button text with these strings to choose the DialogResult, so a button
+        /// MessageButton_Click compares button text with these strings to choose the DialogResult, so a button
         /// whose text matches none of them sets no result.
         /// </summary>
         private string okString = "OK";
@@ -221,7 +221,7 @@ namespace PdfEditor.Forms
             using (MsgForm f = new MsgForm())
             {
                 // A null or empty string keeps the default caption. The replacement also becomes
-                // the text b_Click matches against.
+                // the text MessageButton_Click matches against.
                 if (!string.IsNullOrEmpty(okStr))
                 {
                     f.okString = okStr;
@@ -305,7 +305,7 @@ namespace PdfEditor.Forms
                 {
                     i++;
                     b.Location = new Point(ClientSize.Width - 8 - i * 80, ClientSize.Height - 29);
-                    b.Click += new System.EventHandler(b_Click);
+                    b.Click += new System.EventHandler(MessageButton_Click);
                     this.GControls.Add(b);
                 }
                 this.InitImageIcon(icon);
@@ -344,7 +344,7 @@ namespace PdfEditor.Forms
                     i++;
                     // Same right-to-left layout as the owner overload.
                     b.Location = new Point(ClientSize.Width - 8 - i * 80, ClientSize.Height - 29);
-                    b.Click += new System.EventHandler(b_Click);
+                    b.Click += new System.EventHandler(MessageButton_Click);
                     this.GControls.Add(b);
                 }
                 this.InitImageIcon(icon);
@@ -412,7 +412,7 @@ namespace PdfEditor.Forms
         }
 
         //return the desired result to ShowMsg method
-        public void b_Click(object sender, System.EventArgs e)
+        public void MessageButton_Click(object sender, System.EventArgs e)
         {
             GButton b = (GButton)sender;
             if (b != null)
