@@ -513,17 +513,17 @@ namespace PdfEditor.Forms
         }
         private void UpdateButtomStatus()
         {
-            WSLog.ToDoList();
+            WSLog.LogNotImplemented();
         }
 
         private void UpdateMenusStatus()
         {
-            WSLog.ToDoList();
+            WSLog.LogNotImplemented();
         }
 
         private void UpdateToolsStatus()
         {
-            WSLog.ToDoList();
+            WSLog.LogNotImplemented();
         }
 
         public void ModifyMenuState(StateType stateType)

@@ -5,7 +5,7 @@ namespace PdfEditor.Utils
 {
     class WSLog
     {
-        public static void ToDoList()
+        public static void LogNotImplemented()
         {
             StackTrace st = new StackTrace(true);
             StackFrame sf = st.GetFrame(1);
