@@ -81,9 +81,9 @@ namespace PdfEditor.Base
                 polygonPts = new List<PointF>();
                 foreach (PointNode pn in pts)
                 {
-                    polygonPts.Add(pn.Self);
+                    polygonPts.Add(pn.Location);
                 }
-                area = GetPolygonArea2(polygonPts);
+                area = GetShoelaceArea(polygonPts);
                 // Strict greater-than keeps the first polygon when two areas tie.
                 if (area > maxArea)
                 {
@@ -158,10 +158,10 @@ namespace PdfEditor.Base
 
                     // Every point, intersection or not, goes into the outline in its original
                     // order.
-                    polygonPts.Add(pn.Self);
+                    polygonPts.Add(pn.Location);
                 }
 
-                area = GetPolygonArea2(polygonPts);
+                area = GetShoelaceArea(polygonPts);
 
                 if (area > maxArea)
                 {

@@ -157,7 +157,7 @@ namespace PdfEditor.Base
         {
             get
             {
-                return GetPolygonArea2(polygonPoints);
+                return GetShoelaceArea(polygonPoints);
             }
         }
 
@@ -195,7 +195,7 @@ namespace PdfEditor.Base
 
             for (int i = 0; i < polygon.PolygonPoints.Count; ++i)
             {
-                pts.Add(new PointNode() { Self = polygon.PolygonPoints[i], SrcIndex = i });
+                pts.Add(new PointNode() { Location = polygon.PolygonPoints[i], SrcIndex = i });
             }
 
             if (polygon.IsIntersectSelf)
@@ -220,7 +220,7 @@ namespace PdfEditor.Base
 
                             PointNode node = new PointNode();
                             node.IsIntersectPoint = true;
-                            node.Self = pt;
+                            node.Location = pt;
                             Line l1 = new Line() { pt1 = polygon.PolygonPoints[j], pt2 = polygon.PolygonPoints[(j + 1) % n] };
                             Line l2 = new Line();
                             l2.pt1 = ptA;
@@ -440,7 +440,7 @@ namespace PdfEditor.Base
             return area;
         }
 
-        public static float GetPolygonArea2(List<PointF> polygon)
+        public static float GetShoelaceArea(List<PointF> polygon)
         {
             float area = 0;
             int n = polygon.Count;
@@ -467,7 +467,7 @@ namespace PdfEditor.Base
     /// </summary>
     public class PointNode
     {
-        public PointF Self;
+        public PointF Location;
         public double Len;
         public bool IsIntersectPoint;
         public int SrcIndex;

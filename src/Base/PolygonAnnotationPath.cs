@@ -132,11 +132,11 @@ namespace PdfEditor.Base
 				// Inside gives unLine false, and outside gives true.
 				if (PolygonAnnotationPath.PointInPolygon(midpoint, maxAreaPolygon))
 				{
-					this.DrawCloud2(g, list2.ToArray(), radius, angle, false);
+					this.DrawCloudOutline(g, list2.ToArray(), radius, angle, false);
 				}
 				else
 				{
-					this.DrawCloud2(g, list2.ToArray(), radius, angle, true);
+					this.DrawCloudOutline(g, list2.ToArray(), radius, angle, true);
 				}
 				return;
 			}
@@ -152,10 +152,10 @@ namespace PdfEditor.Base
 			}
 			if (PolygonAnnotationPath.PointInPolygon(midpoint2, list))
 			{
-				this.DrawCloud2(g, list.ToArray(), radius, angle, false);
+				this.DrawCloudOutline(g, list.ToArray(), radius, angle, false);
 				return;
 			}
-			this.DrawCloud2(g, list.ToArray(), radius, angle, true);
+			this.DrawCloudOutline(g, list.ToArray(), radius, angle, true);
 		}
 
 		/// <summary>
@@ -173,7 +173,7 @@ namespace PdfEditor.Base
 			{
 				list2.Add(new PointNode
 				{
-					Self = polygon[i],
+					Location = polygon[i],
 					SrcIndex = i
 				});
 			}
@@ -192,7 +192,7 @@ namespace PdfEditor.Base
 							PointF pointOfIntersection = GraphUtil.GetPointOfIntersection(polygon[k], polygon[(k + 1) % j], pt, pt2);
 							PointNode pointNode = new PointNode();
 							pointNode.IsIntersectPoint = true;
-							pointNode.Self = pointOfIntersection;
+							pointNode.Location = pointOfIntersection;
 							Line l2 = new Line
 							{
 								pt1 = polygon[k],
@@ -299,7 +299,7 @@ namespace PdfEditor.Base
 			return n1.L1 != null && n1.L2 != null && n2.L1 != null && n2.L2 != null && ((GraphUtil.IsSameLine(n1.L1, n2.L1) && GraphUtil.IsSameLine(n1.L2, n2.L2)) || (GraphUtil.IsSameLine(n1.L2, n2.L1) && GraphUtil.IsSameLine(n1.L1, n2.L2)));
 		}
 
-		private void DrawCloud2(Graphics g, PointF[] polygon, int radius, float angle, bool unLine)
+		private void DrawCloudOutline(Graphics g, PointF[] polygon, int radius, float angle, bool unLine)
 		{
 			int num = polygon.Length;
 			List<PointF> list = null;
@@ -1234,7 +1234,7 @@ namespace PdfEditor.Base
 							flag2 = true;
 						}
 					}
-					list2.Add(item.Self);
+					list2.Add(item.Location);
 				}
 				num3 = PolygonAnnotationPath.GetPolygonArea2(list2);
 				if (num3 > num)
