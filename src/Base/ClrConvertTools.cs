@@ -518,9 +518,9 @@ namespace PdfEditor.Base
             return attrs;
         }
 
-        public static DateTime timet2DateTime(long timt_t)
+        public static DateTime timet2DateTime(long unixTime)
         {
-            double t = Convert.ToDouble(timt_t);
+            double t = Convert.ToDouble(unixTime);
             // Seconds are added to a DateTime of unspecified kind, which ToLocalTime treats as
             // UTC, so the result is local time. Example: 0 gives 1970-01-01 00:00 shifted by the
             // machine's UTC offset.

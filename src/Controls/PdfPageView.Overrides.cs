@@ -178,24 +178,24 @@ namespace PdfEditor.Controls
 		{
 			for (int i = 0; i < base.GControls.Count; i++)
 			{
-				GControl gutc = base.GControls[i];
+				GControl control = base.GControls[i];
 
-				PdfAnnotation pdfAnnotCtrl = gutc as PdfAnnotation;
-				PdfPopupAnnotCtrl popupCtrl = gutc as PdfPopupAnnotCtrl;
+				PdfAnnotation pdfAnnotCtrl = control as PdfAnnotation;
+				PdfPopupAnnotCtrl popupCtrl = control as PdfPopupAnnotCtrl;
 
 				if (pdfAnnotCtrl != null && pdfAnnotCtrl.Annotation == annot)
 				{
-					base.GControls.Remove(gutc);
+					base.GControls.Remove(control);
 					// Step back after removal so the next control, now shifted to index i, is
 					// still examined.
 					i--;
 				}
 
-				// The second test runs on the same gutc even if the first branch already removed
-				// it; it only matches when gutc is a popup control.
+				// The second test runs on the same control even if the first branch already removed
+				// it; it only matches when control is a popup control.
 				if (popupCtrl != null && popupCtrl.Annotation == annot)
 				{
-					base.GControls.Remove(gutc);
+					base.GControls.Remove(control);
 					i--;
 				}
 			}
