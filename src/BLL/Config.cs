@@ -33,15 +33,15 @@ namespace PdfEditor.BLL
             update = new UpdateConfig();
             setting = new AppSetting();
 
-            general.ShowStartPage = true;
-            general.RecentListCount = 20;
-            general.DefaultPageLayout = 0;
-            general.DefaultZoom = 0;
-            general.MatchCase = false;
+            general.ShowStartPage = OptionsDefaultValue.defaultShowStartPage;
+            general.RecentListCount = OptionsDefaultValue.defaultRecentListCount;
+            general.DefaultPageLayout = OptionsDefaultValue.defaultLayout;
+            general.DefaultZoom = OptionsDefaultValue.defaultZoom;
+            general.MatchCase = OptionsDefaultValue.defaultMatchCase;
 
-            font.TxtboxFont = "Tahoma";
-            font.TxtboxFontSize = 10;
-            font.TxtboxStyle = 3;
+            font.TxtboxFont = OptionsDefaultValue.defaultTxtFont;
+            font.TxtboxFontSize = OptionsDefaultValue.defaultTxtFontSize;
+            font.TxtboxStyle = OptionsDefaultValue.defaultTxtStyle;
             // The Int32.Parse round trip on byte.ToString only widens the byte, so red gives 255,
             // 0, 0.
             font.TxtboxColorR = Int32.Parse(OptionsDefaultValue.defaultTxtColor.R.ToString());
@@ -50,16 +50,16 @@ namespace PdfEditor.BLL
 
             // The second font group is filled from defaultCtColor (black), while the group above
             // uses defaultTxtColor (red).
-            font.TxtFont = "Tahoma";
-            font.TxtFontSize = 10;
-            font.TxtStyle = 3;
+            font.TxtFont = OptionsDefaultValue.defaultCtFont;
+            font.TxtFontSize = OptionsDefaultValue.defaultCtFontSize;
+            font.TxtStyle = OptionsDefaultValue.defaultCtStyle;
             font.TxtColorR = Int32.Parse(OptionsDefaultValue.defaultCtColor.R.ToString());
             font.TxtColorG = Int32.Parse(OptionsDefaultValue.defaultCtColor.G.ToString());
             font.TxtColorB = Int32.Parse(OptionsDefaultValue.defaultCtColor.B.ToString());
 
-            font.AutoMatchFont = true;
+            font.AutoMatchFont = OptionsDefaultValue.defaultAutoMatchFont;
             // A value of 1 means a daily update check, following the codes on UpdatePeriod.
-            update.UpdatePeriod = 1;
+            update.UpdatePeriod = OptionsDefaultValue.defaultUpdatePeriod;
         }
         public static Config Instance
         {

@@ -16,11 +16,11 @@ namespace PdfEditor.Base {
             if (this.NotifyEnable) {
                 // Only notification ids 1 to 4 are expected here. Any other id throws while
                 // notifications are enabled.
-                switch ((int)e.NotifyId) {
-                    case 1:
-                    case 2:
-                    case 3:
-                    case 4:
+                switch (e.NotifyId) {
+                    case ClrNotification.ClrTNotifyID.CLR_NOTIFY_BOOKMARK_ADD:
+                    case ClrNotification.ClrTNotifyID.CLR_NOTIFY_BOOKMARK_DELETE:
+                    case ClrNotification.ClrTNotifyID.CLR_NOTIFY_BOOKMARK_MODIFY:
+                    case ClrNotification.ClrTNotifyID.CLR_NOTIFY_BOOKMARK_MOVE:
                         if (this.BookmarkEvented != null) {
                             this.BookmarkEvented(this, e);
                         }

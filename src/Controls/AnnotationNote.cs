@@ -32,7 +32,7 @@ namespace PdfEditor.Controls
                         Size size2 = TextRenderer.MeasureText(this.Content, this.ContentFont);
                         // Width is the content width capped at 220, then widened to fit the author
                         // line, so the author never wraps.
-                        this.with = Math.Min(220, size2.Width);
+                        this.with = Math.Min(MaxWidth, size2.Width);
                         this.with = Math.Max(this.with, size.Width);
                         this.authorHeight = size.Height;
                         // Content height is one line height times the number of wrapped lines,

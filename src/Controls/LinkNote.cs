@@ -28,7 +28,7 @@ namespace PdfEditor.Controls {
                     if (this.link != null && this.link.LinkType == LinkType.URI)
                     {
                         Size size = TextRenderer.MeasureText(this.link.ActionUri, this.NoteFont);
-                        int width = Math.Min(size.Width, 220);
+                        int width = Math.Min(size.Width, MaxWidth);
                         // Height is one text line times the number of 220 px lines the address
                         // needs, e.g. 450 px wide gives 3 lines.
                         int height = size.Height * (int)Math.Ceiling((double)(((float)size.Width) / ((float)width)));

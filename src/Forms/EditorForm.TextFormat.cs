@@ -57,7 +57,7 @@ namespace PdfEditor.Forms
             {
                 // Accepted range is 1 to 800 inclusive, e.g. "12.5" is kept, while "0" or "900"
                 // shows an error and restores the previous size.
-                if (fSize >= 1f && fSize <= 800f)
+                if (fSize >= ShareDefine.MinFontSize && fSize <= ShareDefine.MaxFontSize)
                 {
                     // The text is written back in float form, so input such as " 012 " appears as
                     // "12".
@@ -67,8 +67,8 @@ namespace PdfEditor.Forms
                 else
                 {
                     MsgForm.ShowError(ML.GetText("Error_FontSizeArea", "字体大小应在范围") +
-                                     "  \" " + 1f.ToString() + " - "
-                                     + 800f.ToString() + " \"");
+                                     "  \" " + ShareDefine.MinFontSize.ToString() + " - "
+                                     + ShareDefine.MaxFontSize.ToString() + " \"");
                     cbFontSize.Text = oldFontSize.ToString();
                 }
             }

@@ -197,7 +197,7 @@ namespace PdfEditor.Forms
 		void ResetGeneralSetting()
 		{
 			chkShowStartpage.Checked = true;
-			editListCount.Value = 20;
+			editListCount.Value = OptionsDefaultValue.defaultRecentListCount;
 			cbPageLayout.SelectedItem = PageLayoutMode.Automatic;
 			cbZoom.SelectedItem = ZoomMode.Automatic;
 			chkMatchCase.Checked = false;
@@ -217,17 +217,17 @@ namespace PdfEditor.Forms
 		/// </summary>
 		void ResetTextFont()
 		{
-			cbTxtboxFont.Text = "Tahoma";
+			cbTxtboxFont.Text = OptionsDefaultValue.defaultTxtFont;
 			UpdateFontStyle(cbTxtboxFont);
-			cbTxtboxFontSize.Text = (10).ToString();
+			cbTxtboxFontSize.Text = OptionsDefaultValue.defaultTxtFontSize.ToString();
 			pnlTxtboxFontColor.BackColor = OptionsDefaultValue.defaultTxtColor;
 		}
 
 		void ResetCommentFont()
 		{
-			cbTxtFont.Text = "Tahoma";
+			cbTxtFont.Text = OptionsDefaultValue.defaultCtFont;
 			UpdateFontStyle(cbTxtFont);
-			cbTxtFontSize.Text = (10).ToString();
+			cbTxtFontSize.Text = OptionsDefaultValue.defaultCtFontSize.ToString();
 			pnlTxtFontColor.BackColor = OptionsDefaultValue.defaultCtColor;
 		}
 
