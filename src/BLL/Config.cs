@@ -42,20 +42,19 @@ namespace PdfEditor.BLL
             font.TxtboxFont = OptionsDefaultValue.defaultTxtFont;
             font.TxtboxFontSize = OptionsDefaultValue.defaultTxtFontSize;
             font.TxtboxStyle = OptionsDefaultValue.defaultTxtStyle;
-            // The Int32.Parse round trip on byte.ToString only widens the byte, so red gives 255,
-            // 0, 0.
-            font.TxtboxColorR = Int32.Parse(OptionsDefaultValue.defaultTxtColor.R.ToString());
-            font.TxtboxColorG = Int32.Parse(OptionsDefaultValue.defaultTxtColor.G.ToString());
-            font.TxtboxColorB = Int32.Parse(OptionsDefaultValue.defaultTxtColor.B.ToString());
+            // Each byte channel only widens to int, so red gives 255, 0, 0.
+            font.TxtboxColorR = OptionsDefaultValue.defaultTxtColor.R;
+            font.TxtboxColorG = OptionsDefaultValue.defaultTxtColor.G;
+            font.TxtboxColorB = OptionsDefaultValue.defaultTxtColor.B;
 
             // The second font group is filled from defaultCtColor (black), while the group above
             // uses defaultTxtColor (red).
             font.TxtFont = OptionsDefaultValue.defaultCtFont;
             font.TxtFontSize = OptionsDefaultValue.defaultCtFontSize;
             font.TxtStyle = OptionsDefaultValue.defaultCtStyle;
-            font.TxtColorR = Int32.Parse(OptionsDefaultValue.defaultCtColor.R.ToString());
-            font.TxtColorG = Int32.Parse(OptionsDefaultValue.defaultCtColor.G.ToString());
-            font.TxtColorB = Int32.Parse(OptionsDefaultValue.defaultCtColor.B.ToString());
+            font.TxtColorR = OptionsDefaultValue.defaultCtColor.R;
+            font.TxtColorG = OptionsDefaultValue.defaultCtColor.G;
+            font.TxtColorB = OptionsDefaultValue.defaultCtColor.B;
 
             font.AutoMatchFont = OptionsDefaultValue.defaultAutoMatchFont;
             // A value of 1 means a daily update check, following the codes on UpdatePeriod.

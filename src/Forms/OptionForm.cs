@@ -255,17 +255,17 @@ namespace PdfEditor.Forms
 			FontMode TxtboxStyle = cbTxtboxStyle.SelectedItem as FontMode;
 			fontConfig.TxtboxStyle = TxtboxStyle.index;
 			// A Color channel is a byte, so each stored value is 0..255.
-			fontConfig.TxtboxColorR = int.Parse(pnlTxtboxFontColor.BackColor.R.ToString());
-			fontConfig.TxtboxColorG = int.Parse(pnlTxtboxFontColor.BackColor.G.ToString());
-			fontConfig.TxtboxColorB = int.Parse(pnlTxtboxFontColor.BackColor.B.ToString());
+			fontConfig.TxtboxColorR = pnlTxtboxFontColor.BackColor.R;
+			fontConfig.TxtboxColorG = pnlTxtboxFontColor.BackColor.G;
+			fontConfig.TxtboxColorB = pnlTxtboxFontColor.BackColor.B;
 
 			fontConfig.TxtFont = cbTxtFont.Text;
 			fontConfig.TxtFontSize = float.Parse(cbTxtFontSize.Text.Trim());
 			FontMode TxtStyle = cbTxtStyle.SelectedItem as FontMode;
 			fontConfig.TxtStyle = TxtStyle.index;
-			fontConfig.TxtColorR = int.Parse(pnlTxtFontColor.BackColor.R.ToString());
-			fontConfig.TxtColorG = int.Parse(pnlTxtFontColor.BackColor.G.ToString());
-			fontConfig.TxtColorB = int.Parse(pnlTxtFontColor.BackColor.B.ToString());
+			fontConfig.TxtColorR = pnlTxtFontColor.BackColor.R;
+			fontConfig.TxtColorG = pnlTxtFontColor.BackColor.G;
+			fontConfig.TxtColorB = pnlTxtFontColor.BackColor.B;
 
 			fontConfig.AutoMatchFont = chkMatchFont.Checked;
 
