@@ -39,15 +39,13 @@ namespace PdfEditor.Base {
             // Edits are serialized on the same object that ModifyRenderLockObject hands out, so
             // they cannot run alongside other code that holds it.
             lock (this.ModifyRenderLockObject) {
-                ClrIBookmark result = this.Bookmarks.Add(attr, parent, prev, (ClrNotification)base.NotifyObj);
-                return result;
+                return this.Bookmarks.Add(attr, parent, prev, base.NotifyObj);
             }
         }
 
         public bool Delete(ClrIBookmark bookmark) {
             lock (this.ModifyRenderLockObject) {
-                bool result = this.Bookmarks.Delete(bookmark, (ClrNotification)base.NotifyObj);
-                return result;
+                return this.Bookmarks.Delete(bookmark, base.NotifyObj);
             }
         }
 
@@ -67,15 +65,13 @@ namespace PdfEditor.Base {
 
         public bool Modify(ClrBookmarkAttributes newAttr, ClrIBookmark bookmark) {
             lock (this.ModifyRenderLockObject) {
-                bool result = this.Bookmarks.Modify(newAttr, bookmark, (ClrNotification)base.NotifyObj);
-                return result;
+                return this.Bookmarks.Modify(newAttr, bookmark, base.NotifyObj);
             }
         }
 
         public bool Move(ClrIBookmark bookmark, ClrIBookmark newParent, ClrIBookmark newPrev) {
             lock (this.ModifyRenderLockObject) {
-                bool result = this.Bookmarks.Move(bookmark, newParent, newPrev, (ClrNotification)base.NotifyObj);
-                return result;
+                return this.Bookmarks.Move(bookmark, newParent, newPrev, base.NotifyObj);
             }
         }
 

@@ -407,8 +407,7 @@ namespace PdfEditor.Base
         
         public nsPDFEditor_CLR.ClrDocument.ClrInformation GetDocumentInfo()
         {
-            ClrDocument.ClrInformation info = this.clrDocument.GetDocumentInfo();
-            return info;
+            return this.clrDocument.GetDocumentInfo();
         }
 
         public static void SetErrorMessageHandler()
@@ -434,8 +433,7 @@ namespace PdfEditor.Base
         }
         public bool SetDocumentInfo(nsPDFEditor_CLR.ClrDocument.ClrInformation obj)
         {
-            bool res = this.clrDocument.SetDocumentInfo(obj, null);
-            return res;
+            return this.clrDocument.SetDocumentInfo(obj, null);
         }
 
         public ClrDocument.ClrEncryptInfo GetEncryptInfo()
@@ -526,13 +524,11 @@ namespace PdfEditor.Base
         }
         public bool Undo()
         {
-            bool ret = this.clrDocument.Undo();
-            return ret;
+            return this.clrDocument.Undo();
         }
         public bool Redo()
         {
-            bool ret = this.clrDocument.Redo();
-            return ret;
+            return this.clrDocument.Redo();
         }
         public void StartOperation()
         {

@@ -38,8 +38,7 @@ namespace PdfEditor.Base
 
 		public void DrawCloud(Graphics g, PolygonAnnotation annot)
 		{
-			// Vertices must be a List<PointF>, or the cast throws InvalidCastException.
-			this.DrawCloud(g, (List<PointF>)annot.Vertices);
+			this.DrawCloud(g, annot.Vertices);
 		}
 
 		public void DrawCloud(Graphics g, List<PointF> vertices)
@@ -51,7 +50,7 @@ namespace PdfEditor.Base
 		{
 			if (annot.PolyIntent == PolyIntent.PolygonCloud)
 			{
-				return this.GraphicsPathFromCloud((List<PointF>)annot.Vertices);
+				return this.GraphicsPathFromCloud(annot.Vertices);
 			}
 			// Only cloud markups have a cloud path.
 			return null;

@@ -317,8 +317,7 @@ namespace PdfEditor.Controls
             // The popup is pinned to the right edge with a 1-pixel inset. For example, a client
             // width of 475 and a popup width of 200 give X = 475 - 200 - 1 = 274, at the
             // annotation's Y.
-            var r = new Rectangle(ClientRectangle.Right - s.Width - 1, annotPt.Y, s.Width, s.Height);
-            return r;
+            return new Rectangle(ClientRectangle.Right - s.Width - 1, annotPt.Y, s.Width, s.Height);
         }
         #endregion  
         #region Properties

@@ -413,16 +413,14 @@ namespace PdfEditor.Forms
             while (Directory.Exists(directory));
             Directory.CreateDirectory(directory);
             string name = string.Format("{0}_{1}.pdf", fName, ML.GetText("Info_MergeText", "merged"));
-            string fileName = Path.Combine(directory, name);
-            return fileName;
+            return Path.Combine(directory, name);
         }
 
         private string GetFirstFileName()
         {
             // The output is named after the first list entry's text, so the list must hold at
             // least one item here; the Merge button is only enabled with two or more.
-            string fName = lvFiles.Items[0].ToString();
-            return fName;
+            return lvFiles.Items[0].ToString();
         }
 
         private void MergerFileForm_FormClosed(object sender, FormClosedEventArgs e)

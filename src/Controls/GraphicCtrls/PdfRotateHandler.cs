@@ -281,16 +281,14 @@ namespace PdfEditor.Controls.GraphicCtrls
         #region DrawHandler
         private PointF GetVertexPoint()
         {
-            PointF vertexPoint = new PointF((float)(parent.Width / 2), 0f);
-            return vertexPoint;
+            return new PointF(parent.Width / 2, 0f);
         }
 
         private PointF GetHandlerPoint()
         {
             // Bottom end of the stem, at the same x as VertexRect. Its y is 2 × radius + length,
             // for example 26.
-            PointF handlerPoint = new PointF((float)(parent.Width / 2), (float)(vertexRadius * 2f + handlerLength));
-            return handlerPoint;
+            return new PointF(parent.Width / 2, vertexRadius * 2f + handlerLength);
         }
 
         public void DrawHandler(Graphics g)
