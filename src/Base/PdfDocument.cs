@@ -220,20 +220,18 @@ namespace PdfEditor.Base
                 lock (this.ModifyRenderLockObject)
                 {
                     //把相同页面的任务清理掉, 现象: 如果在页面加重渲染的同时, 缩放文档, 页面不会重渲染, 图片会model
-                    bool hasSamePageTask = false;
                     ClrRenderTask staleTask = null;
                     foreach (ClrRenderTask t in renderList)
                     {
                         if (t.Page.PageNumber == page.ClrPage.PageNumber) //找到相同的页面
                         {
-                            hasSamePageTask = true;
                             staleTask = t;
                             break;
                         }
                     }
                     // If the same page number is already queued, the queued task is replaced by
                     // the new one.
-                    if (hasSamePageTask)
+                    if (staleTask != null)
                     {
                         renderList.Remove(staleTask);
                         staleTask.Dispose();
