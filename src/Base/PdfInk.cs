@@ -32,12 +32,12 @@ namespace PdfEditor.Base {
         }
 
         /// <summary>
-        /// DrawLines is given each stroke as it is. A stroke with fewer than two points is not
-        /// accepted by DrawLines.
+        /// DrawLines is given each stroke as it is. A stroke with fewer than two points is skipped,
+        /// since DrawLines does not accept it.
         /// </summary>
         public void Draw(Graphics g, Pen pen) {
             foreach (List<PointF> arc in innerArcs) {
-                g.DrawLines(pen, arc.ToArray());
+                if (arc.Count > 1) g.DrawLines(pen, arc.ToArray());
             }
         }
 

@@ -8,6 +8,7 @@ using PdfEditor.Base;
 using PdfEditor.BLL;
 using PdfEditor.Controls;
 using PdfEditor.Controls.AnnotationCtrls;
+using PdfEditor.Controls.GraphicCtrls;
 using PdfEditor.Forms;
 using WUL.Ctrls;
 using Xunit;
@@ -253,6 +254,11 @@ namespace PdfEditor.Tests
             }
             Gui.Call(view, "tsmiFinish_Click", null, EventArgs.Empty);
             List<Annotation> annots = Annots(view);
+            // A hidden rotation grip on a shape takes no press on its spot.
+            var grip = new PdfRotateHandler(view.GControls.OfType<PdfGraphicsCtrl>().Last()) { Visible = false };
+            grip.StartDrag += (s, e) => Assert.Fail("a hidden grip started a drag");
+            Gui.Call(grip.Parent, "OnMouseDown", Mouse(Point.Round(new PointF(grip.VertexRect.X + 1, 1))));
+            Assert.False(grip.Visible);
             Assert.Equal(new[] { AnnotationType.Line, AnnotationType.Line, AnnotationType.Square, AnnotationType.Circle,
                 AnnotationType.Polygon, AnnotationType.Polygon, AnnotationType.PolyLine }, annots.Select(a => a.AnnotType).ToArray());
             Assert.Equal(new[] { PolyIntent.PolygonDimension, PolyIntent.PolygonCloud, PolyIntent.PolyLineDimension },
@@ -292,6 +298,10 @@ namespace PdfEditor.Tests
             Assert.Equal(lower, ink.InkPath.Arcs[2]);
             Assert.True(Math.Abs(before.Left - ink.Rect.Left) + Math.Abs(before.Bottom - ink.Rect.Bottom) + Math.Abs(before.Right - ink.Rect.Right) < 6,
                 "the ink moved: " + before + " -> " + ink.Rect);
+            // A stroke of one point, as a tap leaves in a file, is drawn without a throw.
+            using (var bitmap = new Bitmap(10, 10))
+            using (Graphics g = Graphics.FromImage(bitmap))
+                new PdfInk(new List<List<PointF>> { new List<PointF> { new PointF(5, 5) } }).Draw(g, Pens.Red);
             CloseWithoutSaving(form);
         }
 

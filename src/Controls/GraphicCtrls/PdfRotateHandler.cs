@@ -254,9 +254,7 @@ namespace PdfEditor.Controls.GraphicCtrls
 
         void parent_MouseDown(object sender, MouseEventArgs e)
         {
-            // The field is forced to true without calling the setter, so no repaint happens and
-            // the check below always passes.
-            visible = true;
+            // A hidden grip takes no press.
             if (visible)
             {
                 if (VertexRect.Contains(e.Location))
